@@ -47,6 +47,20 @@ namespace PlugIn
 		public static bool operator>(tri_version v1, tri_version v2) {
 			return !(v1 < v2) && !(v1.Equals(v2));
 		}
+
+		/// <summary>
+		/// Not less than: 1.2.3 &gt;= 1.2.3 is true.
+		/// </summary>
+		public static bool operator>=(tri_version v1, tri_version v2) {
+			return !(v1 < v2);
+		}
+
+		/// <summary>
+		/// Not greater than: 1.2.3 &lt;= 1.2.3 is true.
+		/// </summary>
+		public static bool operator<=(tri_version v1, tri_version v2) {
+			return !(v1 > v2);
+		}
 	}
 
 	public class WindowInformation
@@ -263,6 +277,14 @@ namespace PlugIn
 	}
 
 	
+	/// <summary>
+	/// Base of every resource interface a device offers.
+	/// </summary>
+	public interface IResource
+	{
+	}
+
+
 	public interface IAccelerometerResource : IResource
 	{
 		void enableAccelerometer();
