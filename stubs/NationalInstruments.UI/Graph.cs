@@ -526,7 +526,8 @@ namespace NationalInstruments.UI.WindowsForms
 			if (r != null) bounds = RangeRect(pa, r);
 			else if (pt != null) bounds = new RectangleF(ToX(pa, AxisOf(pt), pt.XPosition), ToY(pa, AxisOf2(pt), pt.YPosition), 0, 0);
 			else return false;
-			if (bounds.Width < 0 || bounds.Height < 0) return false;
+			// a range wholly outside the plot area shows no caption
+			if (r != null && bounds == RectangleF.Empty) return false;
 			anchor = new PointF(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
 			if (string.IsNullOrEmpty(an.Caption)) return true;
 			SizeF s = measure.MeasureString(an.Caption, an.CaptionFont ?? Font);
