@@ -24,7 +24,6 @@ namespace NationalInstruments.UI
 	public enum AnnotationInteractionMode { None, DragCaption }
 	public enum AnnotationZOrder { AbovePlots, BehindPlots }
 	public enum FormatStringMode { Numeric, Engineering }
-	public enum Action { Programmatic, Mouse, Keyboard }
 
 	/// <summary>What a mouse drag in the plot area does when it does not grab a cursor or caption.</summary>
 	public enum GraphDefaultInteractionMode { None, ZoomX, ZoomY, ZoomXY, ZoomAroundPoint, ZoomInXAndYAroundPoint, PanX, PanY, PanAlongXAndY, PointSelection }
@@ -36,11 +35,7 @@ namespace NationalInstruments.UI
 		EditRange = 128, ZoomXY = ZoomX | ZoomY
 	}
 
-	public class ActionEventArgs : EventArgs
-	{
-		public ActionEventArgs(Action action) { Action = action; }
-		public Action Action { get; private set; }
-	}
+	public class ActionEventArgs : EventArgs { }
 	public delegate void ActionEventHandler(object sender, ActionEventArgs e);
 
 	public class XAxisEventArgs : EventArgs
@@ -59,21 +54,18 @@ namespace NationalInstruments.UI
 
 	public class AfterMoveXYCursorEventArgs : EventArgs
 	{
-		public AfterMoveXYCursorEventArgs(XYCursor cursor, Action action) { Cursor = cursor; Action = action; }
+		public AfterMoveXYCursorEventArgs(XYCursor cursor) { Cursor = cursor; }
 		public XYCursor Cursor { get; private set; }
-		public Action Action { get; private set; }
-		public double XPosition { get { return Cursor.XPosition; } }
-		public double YPosition { get { return Cursor.YPosition; } }
 	}
 	public delegate void AfterMoveXYCursorEventHandler(object sender, AfterMoveXYCursorEventArgs e);
 
 	public class BeforeMoveXYCursorEventArgs : System.ComponentModel.CancelEventArgs
 	{
-		public BeforeMoveXYCursorEventArgs(XYCursor cursor, double x, double y, Action action) { Cursor = cursor; XPosition = x; YPosition = y; Action = action; }
+		public BeforeMoveXYCursorEventArgs(XYCursor cursor, double x, double y) { Cursor = cursor; XPosition = x; YPosition = y; }
 		public XYCursor Cursor { get; private set; }
+		/// <summary>Where the cursor is about to go.</summary>
 		public double XPosition { get; set; }
 		public double YPosition { get; set; }
-		public Action Action { get; private set; }
 	}
 	public delegate void BeforeMoveXYCursorEventHandler(object sender, BeforeMoveXYCursorEventArgs e);
 

@@ -65,7 +65,6 @@ namespace NationalInstruments.UI.WindowsForms
 		public event MouseEventHandler PlotAreaMouseMove;
 		public event MouseEventHandler PlotAreaMouseUp;
 		public event ActionEventHandler Zoom;
-		public event ActionEventHandler Pan;
 
 		public NIItemCollection<XAxis> XAxes { get; private set; }
 		public NIItemCollection<YAxis> YAxes { get; private set; }
@@ -86,7 +85,6 @@ namespace NationalInstruments.UI.WindowsForms
 		public GraphDefaultInteractionMode InteractionModeDefault { get; set; }
 		public float ZoomFactor { get; set; }
 		public bool ZoomAnimation { get; set; }
-		public bool UseColorGenerator { get; set; }
 
 		public void BeginInit() { }
 		public void EndInit() { RequestRedraw(); }
@@ -109,8 +107,10 @@ namespace NationalInstruments.UI.WindowsForms
 		public void ToStream(Stream stream, ImageType type)
 		{
 			long start = stream.CanSeek ? stream.Position : 0;
-			using (Bitmap bmp = ToImage())
+			using (Bitmap bmp = new Bitmap(Math.Max(1, ClientSize.Width), Math.Max(1, ClientSize.Height)))
 			{
+				using (Graphics g = Graphics.FromImage(bmp))
+					Render(g, new Rectangle(Point.Empty, bmp.Size));
 				ImageFormat f = type == ImageType.Png ? ImageFormat.Png : type == ImageType.Jpeg ? ImageFormat.Jpeg
 					: type == ImageType.Gif ? ImageFormat.Gif : ImageFormat.Bmp;
 				bmp.Save(stream, f);
@@ -118,21 +118,11 @@ namespace NationalInstruments.UI.WindowsForms
 			if (stream.CanSeek) stream.Position = start;
 		}
 
-		public Bitmap ToImage() { return ToImage(ClientSize); }
-
-		public Bitmap ToImage(Size size)
-		{
-			Bitmap bmp = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
-			using (Graphics g = Graphics.FromImage(bmp))
-				Render(g, new Rectangle(Point.Empty, bmp.Size));
-			return bmp;
-		}
-
 		// ---------------------------------------------------------------- notifications
 
 		internal void RequestRedraw()
 		{
-			if (!InvokeRequired) { Invalidate(); return; }
+			if (!InvokeRequired) { Invalidate(); if (ImmediateUpdates && IsHandleCreated) Update(); return; }
 			if (!IsHandleCreated || IsDisposed) return;
 			if (System.Threading.Interlocked.Exchange(ref redrawPending, 1) == 1) return;
 			try { BeginInvoke((MethodInvoker)delegate { redrawPending = 0; Invalidate(); }); }
@@ -164,7 +154,7 @@ namespace NationalInstruments.UI.WindowsForms
 		YAxis AxisOf2(XYAnnotation a) { return a.YAxis ?? (YAxes.Count > 0 ? YAxes[0] : defaultY); }
 
 		/// <summary>Axes in an AutoScale mode take the span of the data of the plots that may scale them.</summary>
-		void AutoScale()
+		internal void AutoScale()
 		{
 			List<Axis> axes = new List<Axis>();
 			foreach (XAxis a in XAxes) axes.Add(a);
@@ -188,14 +178,16 @@ namespace NationalInstruments.UI.WindowsForms
 
 		// ---------------------------------------------------------------- layout and mapping
 
+		static SizeF Measure(string text, Font font) { lock (measure) return measure.MeasureString(text, font); }
+
 		int AxisWidth(YAxis a)
 		{
 			if (!a.Visible) return 0;
 			float w = 0;
 			if (a.MajorDivisions.LabelVisible)
-				foreach (double v in a.MajorTicks(200)) w = Math.Max(w, measure.MeasureString(a.MajorDivisions.LabelFormat.FormatDouble(v), Font).Width);
+				foreach (double v in a.MajorTicks(200)) w = Math.Max(w, Measure(a.MajorDivisions.LabelFormat.FormatDouble(v), Font).Width);
 			foreach (AxisCustomDivision d in a.CustomDivisions)
-				if (d.LabelVisible) w = Math.Max(w, measure.MeasureString(d.Text ?? "", Font).Width);
+				if (d.LabelVisible) w = Math.Max(w, Measure(d.Text ?? "", Font).Width);
 			return (int)w + 8 + (string.IsNullOrEmpty(a.Caption) ? 0 : Font.Height + 2);
 		}
 
@@ -216,6 +208,10 @@ namespace NationalInstruments.UI.WindowsForms
 			if (XAxes.Count == 0) bottom = AxisHeight(defaultX);
 			top += CaptionPosition == CaptionPosition.Top ? capH : 0;
 			bottom += CaptionPosition == CaptionPosition.Bottom ? capH : 0;
+			// room for half of the last x label
+			foreach (XAxis a in XAxes.Count > 0 ? (IEnumerable<XAxis>)XAxes : new[] { defaultX })
+				if (a.Visible && a.MajorDivisions.LabelVisible)
+					right = Math.Max(right, (int)Measure(a.MajorDivisions.LabelFormat.FormatDouble(a.Range.Maximum), Font).Width / 2 + 2);
 			left = Math.Max(left, 6); right = Math.Max(right, 10); top = Math.Max(top, Font.Height / 2 + 2); bottom = Math.Max(bottom, 6);
 			return new Rectangle(r.Left + left, r.Top + top, Math.Max(1, r.Width - left - right), Math.Max(1, r.Height - top - bottom));
 		}
@@ -226,19 +222,19 @@ namespace NationalInstruments.UI.WindowsForms
 		{
 			double min = a.Range.Minimum, max = a.Range.Maximum;
 			double f = max == min ? 0.5 : (v - min) / (max - min);
-			return a.Inverted ? 1 - f : f;
+			return f;
 		}
 
 		static float ToX(Rectangle pa, Axis a, double v) { return Clamp(pa.Left + Fraction(a, v) * pa.Width); }
 		static float ToY(Rectangle pa, Axis a, double v) { return Clamp(pa.Bottom - Fraction(a, v) * pa.Height); }
 		static double FromX(Rectangle pa, Axis a, float x)
 		{
-			double f = (x - pa.Left) / (double)pa.Width; if (a.Inverted) f = 1 - f;
+			double f = (x - pa.Left) / (double)pa.Width;
 			return a.Range.Minimum + f * (a.Range.Maximum - a.Range.Minimum);
 		}
 		static double FromY(Rectangle pa, Axis a, float y)
 		{
-			double f = (pa.Bottom - y) / (double)pa.Height; if (a.Inverted) f = 1 - f;
+			double f = (pa.Bottom - y) / (double)pa.Height;
 			return a.Range.Minimum + f * (a.Range.Maximum - a.Range.Minimum);
 		}
 
@@ -260,7 +256,8 @@ namespace NationalInstruments.UI.WindowsForms
 		internal static void DrawPoint(Graphics g, PointStyle style, Color c, Size size, PointF pt)
 		{
 			if (style == PointStyle.None) return;
-			float w = Math.Max(3, size.Width), h = Math.Max(3, size.Height);
+			float w = size.Width, h = size.Height;
+			if (w <= 0 && h <= 0) return;
 			RectangleF r = new RectangleF(pt.X - w / 2, pt.Y - h / 2, w, h);
 			using (Pen p = new Pen(c))
 			using (Brush b = new SolidBrush(c))
@@ -357,7 +354,7 @@ namespace NationalInstruments.UI.WindowsForms
 						GridLine(g, pa, a, isX, v, p);
 			}
 			if (a.MajorDivisions.GridVisible)
-				using (Pen p = MakePen(a.MajorDivisions.GridColor, 1, a.MajorDivisions.GridLineStyle))
+				using (Pen p = MakePen(a.MajorDivisions.GridColor, 1, LineStyle.Dot))
 					foreach (double v in major) GridLine(g, pa, a, isX, v, p);
 			foreach (AxisCustomDivision d in a.CustomDivisions)
 				if (d.GridVisible)
@@ -375,7 +372,7 @@ namespace NationalInstruments.UI.WindowsForms
 		void DrawYScale(Graphics g, Rectangle pa, YAxis a, int edge, bool right)
 		{
 			int dir = right ? 1 : -1;
-			using (Brush tb = new SolidBrush(a.MajorDivisions.LabelForeColor))
+			using (Brush tb = new SolidBrush(ForeColor))
 			using (Pen tp = new Pen(a.MajorDivisions.TickColor))
 			using (StringFormat sf = new StringFormat { Alignment = right ? StringAlignment.Near : StringAlignment.Far, LineAlignment = StringAlignment.Center })
 			{
@@ -404,9 +401,9 @@ namespace NationalInstruments.UI.WindowsForms
 					int w = AxisWidth(a);
 					g.TranslateTransform(right ? edge + w - Font.Height : edge - w, pa.Top + pa.Height / 2);
 					g.RotateTransform(-90);
-					using (Brush cb = new SolidBrush(a.CaptionForeColor))
+					using (Brush cb = new SolidBrush(ForeColor))
 					using (StringFormat cf = new StringFormat { Alignment = StringAlignment.Center })
-						g.DrawString(a.Caption, a.CaptionFont ?? Font, cb, 0, 0, cf);
+						g.DrawString(a.Caption, Font, cb, 0, 0, cf);
 					g.Restore(st);
 				}
 			}
@@ -415,7 +412,7 @@ namespace NationalInstruments.UI.WindowsForms
 		void DrawXScale(Graphics g, Rectangle pa, XAxis a, int edge, bool top)
 		{
 			int dir = top ? -1 : 1;
-			using (Brush tb = new SolidBrush(a.MajorDivisions.LabelForeColor))
+			using (Brush tb = new SolidBrush(ForeColor))
 			using (Pen tp = new Pen(a.MajorDivisions.TickColor))
 			using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = top ? StringAlignment.Far : StringAlignment.Near })
 			{
@@ -434,8 +431,8 @@ namespace NationalInstruments.UI.WindowsForms
 						using (Brush b = new SolidBrush(d.LabelForeColor)) g.DrawString(d.Text, Font, b, x, edge + dir * 5, sf);
 				}
 				if (!string.IsNullOrEmpty(a.Caption))
-					using (Brush cb = new SolidBrush(a.CaptionForeColor))
-						g.DrawString(a.Caption, a.CaptionFont ?? Font, cb, pa.Left + pa.Width / 2f, edge + dir * (Font.Height + 6), sf);
+					using (Brush cb = new SolidBrush(ForeColor))
+						g.DrawString(a.Caption, Font, cb, pa.Left + pa.Width / 2f, edge + dir * (Font.Height + 6), sf);
 			}
 		}
 
@@ -445,6 +442,8 @@ namespace NationalInstruments.UI.WindowsForms
 			p.Snapshot(out xs, out ys);
 			if (xs.Length == 0) return;
 			Axis xa = AxisOf(p), ya = AxisOf2(p);
+			if (p.PointStyle == PointStyle.None && xs.Length > 4 * pa.Width && Ascending(xs))
+				Decimate(pa, xa, ya, ref xs, ref ys);
 			List<PointF> run = new List<PointF>();
 			using (Pen pen = MakePen(p.LineColor, p.LineWidth, p.LineStyle))
 			{
@@ -460,6 +459,34 @@ namespace NationalInstruments.UI.WindowsForms
 					}
 				}
 			}
+		}
+
+		static bool Ascending(double[] xs)
+		{
+			for (int i = 1; i < xs.Length; i++) if (!(xs[i] >= xs[i - 1])) return false;
+			return true;
+		}
+
+		/// <summary>Keeps first, lowest, highest and last sample of each pixel column (same picture, fewer points).</summary>
+		static void Decimate(Rectangle pa, Axis xa, Axis ya, ref double[] xs, ref double[] ys)
+		{
+			List<double> ox = new List<double>(), oy = new List<double>();
+			int i = 0, lastAdded = -1;
+			while (i < xs.Length)
+			{
+				int col = (int)ToX(pa, xa, xs[i]), start = i, lo = i, hi = i;
+				while (i < xs.Length && (int)ToX(pa, xa, xs[i]) == col && !double.IsNaN(ys[i]))
+				{
+					if (ys[i] < ys[lo]) lo = i;
+					if (ys[i] > ys[hi]) hi = i;
+					i++;
+				}
+				if (i == start) { ox.Add(xs[i]); oy.Add(ys[i]); lastAdded = i++; continue; }
+				int last = i - 1;
+				foreach (int k in new[] { start, Math.Min(lo, hi), Math.Max(lo, hi), last })
+					if (k != lastAdded) { ox.Add(xs[k]); oy.Add(ys[k]); lastAdded = k; }
+			}
+			xs = ox.ToArray(); ys = oy.ToArray();
 		}
 
 		void DrawCursor(Graphics g, Rectangle pa, XYCursor c)
@@ -512,25 +539,23 @@ namespace NationalInstruments.UI.WindowsForms
 				using (Brush b = new SolidBrush(r.RangeFillColor.A == 255 ? Color.FromArgb(110, r.RangeFillColor) : r.RangeFillColor))
 					g.FillRectangle(b, rr);
 			if (r.RangeLineStyle != LineStyle.None)
-				using (Pen p = MakePen(r.RangeLineColor, r.RangeLineWidth, r.RangeLineStyle))
+				using (Pen p = MakePen(Color.Gray, r.RangeLineWidth, r.RangeLineStyle))
 					g.DrawRectangle(p, rr.X, rr.Y, rr.Width, rr.Height);
 		}
 
-		/// <summary>Anchor point (range centre / point) and caption rectangle of an annotation.</summary>
+		/// <summary>Anchor point (range centre) and caption rectangle of an annotation.</summary>
 		bool CaptionGeometry(Rectangle pa, XYAnnotation an, out PointF anchor, out RectangleF cap)
 		{
 			anchor = PointF.Empty; cap = RectangleF.Empty;
 			RectangleF bounds;
 			XYRangeAnnotation r = an as XYRangeAnnotation;
-			XYPointAnnotation pt = an as XYPointAnnotation;
-			if (r != null) bounds = RangeRect(pa, r);
-			else if (pt != null) bounds = new RectangleF(ToX(pa, AxisOf(pt), pt.XPosition), ToY(pa, AxisOf2(pt), pt.YPosition), 0, 0);
-			else return false;
+			if (r == null) return false;
+			bounds = RangeRect(pa, r);
 			// a range wholly outside the plot area shows no caption
-			if (r != null && bounds == RectangleF.Empty) return false;
+			if (bounds == RectangleF.Empty) return false;
 			anchor = new PointF(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
 			if (string.IsNullOrEmpty(an.Caption)) return true;
-			SizeF s = measure.MeasureString(an.Caption, an.CaptionFont ?? Font);
+			SizeF s = Measure(an.Caption, an.CaptionFont ?? Font);
 			float x, y;
 			switch (an.CaptionAlignment.Alignment)
 			{
@@ -558,7 +583,7 @@ namespace NationalInstruments.UI.WindowsForms
 			if (an.ArrowVisible && !cap.Contains(anchor))
 			{
 				PointF from = new PointF(cap.Left + cap.Width / 2, anchor.Y < cap.Top ? cap.Top : cap.Bottom);
-				using (Pen p = new Pen(an.ArrowColor))
+				using (Pen p = new Pen(an.CaptionForeColor))
 				{
 					if (an.ArrowHeadStyle != ArrowStyle.None) p.CustomEndCap = new AdjustableArrowCap(3, 4, an.ArrowHeadStyle == ArrowStyle.SolidTriangle);
 					g.DrawLine(p, from, anchor);
@@ -655,7 +680,7 @@ namespace NationalInstruments.UI.WindowsForms
 			{
 				double x, y;
 				CursorTarget(pa, dragCursor, e.Location, out x, out y);
-				dragCursor.MoveByUser(x, y, Action.Mouse);
+				dragCursor.MoveByUser(x, y);
 			}
 			else if (dragCaption != null)
 			{
@@ -678,7 +703,6 @@ namespace NationalInstruments.UI.WindowsForms
 					kv.Key.Mode = AxisMode.Fixed;
 					kv.Key.Range = new Range(kv.Value.Minimum + d, kv.Value.Maximum + d);
 				}
-				if (Pan != null) Pan(this, new ActionEventArgs(Action.Mouse));
 			}
 			else if (zoomRect) Invalidate();
 		}
@@ -700,7 +724,7 @@ namespace NationalInstruments.UI.WindowsForms
 					SaveRanges();
 					if (zx) foreach (XAxis a in XAxes) { a.Mode = AxisMode.Fixed; a.Range = new Range(FromX(pa, a, z.Left), FromX(pa, a, z.Right)); }
 					if (zy) foreach (YAxis a in YAxes) { a.Mode = AxisMode.Fixed; a.Range = new Range(FromY(pa, a, z.Bottom), FromY(pa, a, z.Top)); }
-					if (Zoom != null) Zoom(this, new ActionEventArgs(Action.Mouse));
+					if (Zoom != null) Zoom(this, new ActionEventArgs());
 				}
 				Invalidate();
 			}
@@ -730,7 +754,7 @@ namespace NationalInstruments.UI.WindowsForms
 				double c = FromY(pa, a, m.Y), h = (a.Range.Maximum - a.Range.Minimum) / factor / 2;
 				a.Mode = AxisMode.Fixed; a.Range = new Range(c - h, c + h);
 			}
-			if (Zoom != null) Zoom(this, new ActionEventArgs(Action.Mouse));
+			if (Zoom != null) Zoom(this, new ActionEventArgs());
 		}
 	}
 
@@ -753,10 +777,8 @@ namespace NationalInstruments.UI.WindowsForms
 			return Plots[0];
 		}
 
-		public void PlotY(double[] yData) { First().PlotY(yData); }
 		public void PlotY(double[] yData, double start, double increment) { First().PlotY(yData, start, increment); }
 		public void PlotYAppend(double yValue) { First().PlotYAppend(yValue); }
-		public void PlotYAppend(double[] yData) { First().PlotYAppend(yData); }
 	}
 
 	/// <summary>A graph of ScatterPlots (x/y pairs).</summary>
@@ -778,8 +800,6 @@ namespace NationalInstruments.UI.WindowsForms
 			return Plots[0];
 		}
 
-		public void PlotXY(double[] xData, double[] yData) { First().PlotXY(xData, yData); }
 		public void PlotXYAppend(double[] xData, double[] yData) { First().PlotXYAppend(xData, yData); }
-		public void PlotXYAppend(double xValue, double yValue) { First().PlotXYAppend(xValue, yValue); }
 	}
 }

@@ -29,11 +29,9 @@ namespace NationalInstruments.UI
 		public LineStyle LineStyle { get; set; } = LineStyle.Solid;
 		public PointStyle PointStyle { get; set; } = PointStyle.None;
 		public Color PointColor { get; set; } = Color.White;
-		public Color FillToBaseColor { get; set; }
 		public bool CanScaleXAxis { get; set; } = true;
 		public bool CanScaleYAxis { get; set; } = true;
 		public bool ToolTipsEnabled { get; set; }
-		public bool AntiAliased { get; set; }
 		public bool Visible
 		{
 			get { return visible; }
@@ -114,11 +112,6 @@ namespace NationalInstruments.UI
 		public WaveformPlot() { }
 		public WaveformPlot(XAxis xAxis, YAxis yAxis) : base(xAxis, yAxis) { }
 
-		public double DefaultStart { get; set; }
-		public double DefaultIncrement { get; set; } = 1;
-
-		public void PlotY(double[] yData) { PlotY(yData, DefaultStart, DefaultIncrement); }
-
 		/// <summary>Replaces the data with yData (all of it, whatever HistoryCapacity says).</summary>
 		public void PlotY(double[] yData, double start, double increment)
 		{
@@ -132,20 +125,18 @@ namespace NationalInstruments.UI
 			DataChanged();
 		}
 
-		public void PlotYAppend(double yValue) { PlotYAppend(new double[] { yValue }); }
-
-		/// <summary>Adds samples after the last one; keeps at most HistoryCapacity points.</summary>
-		public void PlotYAppend(double[] yData)
+		/// <summary>Adds a sample after the last one; keeps at most HistoryCapacity points.</summary>
+		public void PlotYAppend(double yValue)
 		{
 			lock (sync)
 			{
-				foreach (double v in yData) { xs.Add(start + next * increment); ys.Add(v); next++; }
+				xs.Add(start + next * increment); ys.Add(yValue); next++;
 				Trim();
 			}
 			DataChanged();
 		}
 
-		internal override void OnCleared() { next = 0; start = DefaultStart; increment = DefaultIncrement; }
+		internal override void OnCleared() { next = 0; start = 0; increment = 1; }
 	}
 
 	/// <summary>A plot of (x, y) pairs.</summary>
@@ -164,8 +155,6 @@ namespace NationalInstruments.UI
 			}
 			DataChanged();
 		}
-
-		public void PlotXYAppend(double xValue, double yValue) { PlotXYAppend(new double[] { xValue }, new double[] { yValue }); }
 
 		public void PlotXYAppend(double[] xData, double[] yData)
 		{
@@ -193,7 +182,6 @@ namespace NationalInstruments.UI
 		public XYCursor(XYPlot plot) { Plot = plot; }
 
 		public event AfterMoveXYCursorEventHandler AfterMove;
-		public event BeforeMoveXYCursorEventHandler BeforeMove;
 
 		public XYPlot Plot { get; set; }
 		public double XPosition { get { return x; } set { if (x != value) { x = value; Redraw(); } } }
@@ -217,16 +205,15 @@ namespace NationalInstruments.UI
 		public void BeginInit() { }
 		public void EndInit() { }
 
-		/// <summary>Moves the cursor as a user move does: BeforeMove (may cancel), then AfterMove.</summary>
-		internal void MoveByUser(double nx, double ny, Action action)
+		/// <summary>Moves the cursor as a user move does: the graph's BeforeMoveCursor (may cancel), then AfterMove.</summary>
+		internal void MoveByUser(double nx, double ny)
 		{
-			BeforeMoveXYCursorEventArgs be = new BeforeMoveXYCursorEventArgs(this, nx, ny, action);
-			if (BeforeMove != null) BeforeMove(this, be);
+			BeforeMoveXYCursorEventArgs be = new BeforeMoveXYCursorEventArgs(this, nx, ny);
 			if (owner != null) owner.RaiseBeforeMoveCursor(be);
 			if (be.Cancel) return;
 			XPosition = be.XPosition;
 			YPosition = be.YPosition;
-			AfterMoveXYCursorEventArgs ae = new AfterMoveXYCursorEventArgs(this, action);
+			AfterMoveXYCursorEventArgs ae = new AfterMoveXYCursorEventArgs(this);
 			if (AfterMove != null) AfterMove(this, ae);
 			if (owner != null) owner.RaiseAfterMoveCursor(ae);
 		}
@@ -271,7 +258,6 @@ namespace NationalInstruments.UI
 		public AnnotationCaptionAlignment CaptionAlignment { get; set; } = new AnnotationCaptionAlignment(BoundsAlignment.Auto, 0, 0);
 		public AnnotationInteractionMode InteractionMode { get; set; } = AnnotationInteractionMode.DragCaption;
 		public bool ArrowVisible { get; set; } = true;
-		public Color ArrowColor { get; set; } = Color.White;
 		public ArrowStyle ArrowHeadStyle { get; set; } = ArrowStyle.SolidTriangle;
 		public BoundsAlignment ArrowHeadAlignment { get; set; } = BoundsAlignment.Auto;
 		public bool AutoHide { get; set; }
@@ -288,15 +274,7 @@ namespace NationalInstruments.UI
 		public Color RangeFillColor { get; set; } = Color.FromArgb(80, Color.Gray);
 		public FillStyle RangeFillStyle { get; set; } = FillStyle.Solid;
 		public LineStyle RangeLineStyle { get; set; } = LineStyle.Solid;
-		public Color RangeLineColor { get; set; } = Color.Gray;
 		public float RangeLineWidth { get; set; } = 1;
 		public AnnotationZOrder RangeZOrder { get; set; } = AnnotationZOrder.AbovePlots;
-	}
-
-	/// <summary>A point annotation: caption with an arrow to (XPosition, YPosition).</summary>
-	public class XYPointAnnotation : XYAnnotation
-	{
-		public double XPosition { get; set; }
-		public double YPosition { get; set; }
 	}
 }

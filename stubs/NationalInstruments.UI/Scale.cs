@@ -18,7 +18,6 @@ namespace NationalInstruments.UI
 		public double Minimum { get; private set; }
 		public double Maximum { get; private set; }
 		public double Interval { get { return Maximum - Minimum; } }
-		public bool InRange(double value) { return value >= Minimum && value <= Maximum; }
 
 		public override bool Equals(object obj)
 		{
@@ -79,12 +78,10 @@ namespace NationalInstruments.UI
 		public bool GridVisible { get; set; }
 		public bool LabelVisible { get; set; }
 		public bool TickVisible { get; set; }
-		public int TickLength { get; set; }
+		public float TickLength { get; set; }
 		public Color GridColor { get; set; } = Color.FromArgb(90, 90, 90);
 		public Color TickColor { get; set; } = Color.Gray;
-		public Color LabelForeColor { get; set; } = Color.Black;
 		public FormatString LabelFormat { get; set; } = new FormatString();
-		public LineStyle GridLineStyle { get; set; } = LineStyle.Dot;
 	}
 
 	/// <summary>A tick, label and grid line at a chosen value of a scale.</summary>
@@ -101,7 +98,7 @@ namespace NationalInstruments.UI
 		public Color LabelForeColor { get; set; } = Color.Black;
 		public Color TickColor { get; set; } = Color.Gray;
 		public Color GridColor { get; set; } = Color.Gray;
-		public int TickLength { get; set; } = 5;
+		public float TickLength { get; set; } = 5;
 		public float LineWidth { get; set; } = 1;
 	}
 
@@ -138,6 +135,7 @@ namespace NationalInstruments.UI
 	public abstract class Axis
 	{
 		Range range = new Range(0, 10);
+		AxisMode mode = AxisMode.AutoScaleLoose;
 		internal XYGraph owner;
 
 		protected Axis()
@@ -165,15 +163,21 @@ namespace NationalInstruments.UI
 			Range = new Range(min, max);
 		}
 
-		public AxisMode Mode { get; set; } = AxisMode.Fixed;
+		/// <summary>AutoScaleLoose unless set; an AutoScale mode rescales to the data at once.</summary>
+		public AxisMode Mode
+		{
+			get { return mode; }
+			set
+			{
+				mode = value;
+				if (owner != null && (value == AxisMode.AutoScaleLoose || value == AxisMode.AutoScaleExact)) owner.AutoScale();
+			}
+		}
 		public bool AutoSpacing { get; set; } = true;
 		public bool Visible { get; set; } = true;
 		public string Caption { get; set; } = "";
-		public Color CaptionForeColor { get; set; } = Color.Black;
-		public Font CaptionFont { get; set; }
 		public int AutoMinorDivisionFrequency { get; set; } = 2;
 		public ScaleInteractionMode InteractionMode { get; set; }
-		public bool Inverted { get; set; }
 		public ScaleDivisions MajorDivisions { get; } = new ScaleDivisions(true);
 		public ScaleDivisions MinorDivisions { get; } = new ScaleDivisions(false);
 		public NIItemCollection<AxisCustomDivision> CustomDivisions { get; private set; }
@@ -198,9 +202,12 @@ namespace NationalInstruments.UI
 				origin = MajorDivisions.Base;
 			}
 			if ((max - min) / step > 200) step = (max - min) / 200;
-			double first = origin + Math.Ceiling((min - origin) / step - 1e-9) * step;
-			for (double v = first; v <= max + step * 1e-9; v += step)
+			double first = Math.Ceiling((min - origin) / step - 1e-9);
+			for (double k = first; origin + k * step <= max + step * 1e-9; k++)
+			{
+				double v = origin + k * step;
 				ticks.Add(Math.Abs(v) < step * 1e-9 ? 0 : v);
+			}
 			return ticks;
 		}
 	}
@@ -231,7 +238,7 @@ namespace NationalInstruments.UI
 		internal Color start, end;
 		internal double pointRatio;
 		ScaleRangeFillStyle(Color start, Color end, double pointRatio) { this.start = start; this.end = end; this.pointRatio = pointRatio; }
-		public static ScaleRangeFillStyle CreateSolidStyle(Color color) { return new ScaleRangeFillStyle(color, color, 0.5); }
+		internal static ScaleRangeFillStyle CreateSolidStyle(Color color) { return new ScaleRangeFillStyle(color, color, 0.5); }
 		public static ScaleRangeFillStyle CreateGradientStyle(Color start, Color end, double gradientPointRatio)
 		{
 			return new ScaleRangeFillStyle(start, end, gradientPointRatio);

@@ -29,7 +29,7 @@ namespace NationalInstruments.UI.WindowsForms
 		public bool Value
 		{
 			get { return value; }
-			set { SetValue(value, Action.Programmatic); }
+			set { SetValue(value); }
 		}
 
 		public BooleanInteractionMode InteractionMode { get; set; }
@@ -43,12 +43,12 @@ namespace NationalInstruments.UI.WindowsForms
 		public void BeginInit() { }
 		public void EndInit() { }
 
-		void SetValue(bool v, Action action)
+		void SetValue(bool v)
 		{
 			if (value == v) return;
 			value = v;
 			Invalidate();
-			if (StateChanged != null) StateChanged(this, new ActionEventArgs(action));
+			if (StateChanged != null) StateChanged(this, new ActionEventArgs());
 			if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
 		}
 
@@ -58,7 +58,7 @@ namespace NationalInstruments.UI.WindowsForms
 			if (e.Button != MouseButtons.Left || !Enabled) return;
 			pressed = true;
 			if (InteractionMode == BooleanInteractionMode.SwitchWhenPressed || InteractionMode == BooleanInteractionMode.SwitchUntilReleased)
-				SetValue(!value, Action.Mouse);
+				SetValue(!value);
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)
@@ -68,7 +68,7 @@ namespace NationalInstruments.UI.WindowsForms
 			pressed = false;
 			if (InteractionMode == BooleanInteractionMode.SwitchUntilReleased
 				|| (InteractionMode == BooleanInteractionMode.SwitchWhenReleased && ClientRectangle.Contains(e.Location)))
-				SetValue(!value, Action.Mouse);
+				SetValue(!value);
 		}
 
 		/// <summary>The part of the client area left for the control after the caption.</summary>
@@ -92,8 +92,7 @@ namespace NationalInstruments.UI.WindowsForms
 	{
 		public Led() { Size = new Size(32, 32); InteractionMode = BooleanInteractionMode.Indicator; }
 
-		public LedStyle LedStyle { get; set; } = LedStyle.Round3D;
-		public Color BlinkColor { get; set; }
+		public LedStyle LedStyle { get; set; } = LedStyle.Round;
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
@@ -128,7 +127,7 @@ namespace NationalInstruments.UI.WindowsForms
 	{
 		public Switch() { Size = new Size(64, 32); InteractionMode = BooleanInteractionMode.SwitchWhenPressed; OnColor = Color.Lime; OffColor = Color.Gray; }
 
-		public SwitchStyle SwitchStyle { get; set; } = SwitchStyle.HorizontalSlide;
+		public SwitchStyle SwitchStyle { get; set; } = SwitchStyle.VerticalToggle;
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
@@ -185,8 +184,7 @@ namespace NationalInstruments.UI.WindowsForms
 		public string Caption { get { return Text; } set { Text = value; Invalidate(); } }
 		public CaptionPosition CaptionPosition { get; set; } = CaptionPosition.Top;
 		public FillStyle FillStyle { get; set; } = FillStyle.Solid;
-		public Color FillColor { get; set; } = Color.RoyalBlue;
-		public Color TankColor { get; set; } = Color.White;
+		static readonly Color FillColor = Color.RoyalBlue, TankColor = Color.White;
 		public FormatString ToolTipFormat { get; set; } = new FormatString();
 		public ScaleDivisions MajorDivisions { get; } = new ScaleDivisions(true);
 		public ScaleDivisions MinorDivisions { get; } = new ScaleDivisions(false);
@@ -229,7 +227,7 @@ namespace NationalInstruments.UI.WindowsForms
 			{
 				Color c = FillColor;
 				foreach (ScaleRangeFill f in RangeFills)
-					if (f.Visible && f.Range.InRange(value)) c = f.Style.end;
+					if (f.Visible && value >= f.Range.Minimum && value <= f.Range.Maximum) c = f.Style.end;
 				using (Brush b = FillStyle == FillStyle.VerticalGradient
 					? (Brush)new LinearGradientBrush(new RectangleF(tank.Left, tank.Top - 1, tank.Width, tank.Height + 2), ControlPaint.Light(c), c, 90f)
 					: new SolidBrush(c))
@@ -262,7 +260,7 @@ namespace NationalInstruments.UI.WindowsForms
 		public NIItemCollection<LegendItem> Items { get; private set; }
 		public string Caption { get { return Text; } set { Text = value; Invalidate(); } }
 		public Border Border { get; set; } = Border.None;
-		public Size ItemLayoutSize { get; set; } = new Size(24, 12);
+		static readonly Size ItemLayoutSize = new Size(24, 12);
 
 		public void BeginInit() { }
 		public void EndInit() { }
