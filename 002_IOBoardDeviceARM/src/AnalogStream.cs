@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 using NationalInstruments.Analysis.SpectralMeasurements;
-using NationalInstruments.Analysis.Statistics;
-using NationalInstruments.Analysis.Math;
 
 using System.IO;
 

@@ -4,7 +4,6 @@ using System.Text;
 using NationalInstruments;
 using NationalInstruments.VisaNS;
 using NationalInstruments.Analysis.SignalGeneration;
-using NationalInstruments.Analysis.Conversion;
 
 using System.Drawing;
 using System.ComponentModel;

@@ -16,13 +16,9 @@ using Xceed.SmartUI.Style;
 using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI;
 using System.Data.OleDb;
-using NationalInstruments.Analysis.Routines;
 using PlugIn;
 using StreamingIOTools;
-using NationalInstruments.Analysis.Dsp.Filters;
-using NationalInstruments.Analysis.Conversion;
 using NationalInstruments.Analysis.SpectralMeasurements;
-using NationalInstruments.Analysis.Conversion.Filters;
 using NationalInstruments.Analysis.Dsp;
 using NationalInstruments.Analysis.Monitoring;
 

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 
 using ActiproSoftware.UIStudio.Dock;
 using ActiproSoftware.UIStudio.TabStrip;
-using NationalInstruments.Analysis.Conversion;
 using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.Analysis.Dsp.Filters;
-using NationalInstruments.Analysis.Math;
 using NationalInstruments.Analysis.SignalGeneration;
 using NationalInstruments.UI;
 using Xceed.SmartUI.Controls.MenuBar;

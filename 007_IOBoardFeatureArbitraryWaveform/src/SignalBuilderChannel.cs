@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using NationalInstruments.Analysis.SignalGeneration;
-using NationalInstruments.Analysis.Math;
 using NationalInstruments.Analysis;
 
 using Xceed.SmartUI;

@@ -1,7 +1,6 @@
 using System;
 using NationalInstruments.Analysis.SignalGeneration;
 using System.Xml.Serialization;
-using NationalInstruments.Analysis.Routines;
 using PlugIn;
 
 

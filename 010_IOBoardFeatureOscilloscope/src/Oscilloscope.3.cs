@@ -9,7 +9,6 @@ using ActiproSoftware.Shared.Rendering;
 using NationalInstruments.Analysis.SpectralMeasurements;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
-using NationalInstruments.Analysis.Conversion;
 
 using PlugIn;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ActiproSoftware.UIStudio.Dock;
-using NationalInstruments.Analysis.Math;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using PlugIn;

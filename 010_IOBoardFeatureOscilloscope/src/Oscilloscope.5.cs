@@ -10,7 +10,6 @@ using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.Analysis.Monitoring;
 using NationalInstruments.Analysis.SpectralMeasurements;
-using NationalInstruments.Analysis.Conversion;
 
 
 using System.Threading;

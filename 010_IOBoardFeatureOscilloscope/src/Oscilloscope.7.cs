@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using PlugIn;
-using NationalInstruments.Analysis.Math;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using Xceed.SmartUI;

@@ -10,9 +10,7 @@ using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.Analysis;
 using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.Analysis.Math;
 using NationalInstruments.Analysis.Monitoring;
-using NationalInstruments.Analysis.Conversion;
 using NationalInstruments.Analysis.SpectralMeasurements;
 
 using PlugIn;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using PlugIn;
 using NationalInstruments;
 using NationalInstruments.Analysis;
-using NationalInstruments.Analysis.Dynamic;
 using NationalInstruments.Analysis.SpectralMeasurements;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;

@@ -8,9 +8,7 @@ using NationalInstruments;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.Analysis.Dsp.Filters;
 using NationalInstruments.Analysis.Monitoring;
-using NationalInstruments.Analysis.Math;
 using Xceed.SmartUI.Controls.MenuBar;
 //This node holds all the code for the handling of button clicks.
 namespace IOBoard_Feature_SpectrumAnalyzer
