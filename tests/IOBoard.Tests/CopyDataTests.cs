@@ -54,6 +54,9 @@ namespace IOBoard.Tests
 				Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
 			}
 			Directory.Delete(dir, true);
+			// Dispose took the registration back: its channel folder is empty.
+			Directory.Delete(Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(
+				Environment.SpecialFolder.LocalApplicationData), "vbAccelerator"), "CopyData"), channel));
 		}
 
 		static int Run(string file, string args, string monoPath, Action<int> started = null)
