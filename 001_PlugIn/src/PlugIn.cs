@@ -195,7 +195,8 @@ namespace PlugIn
 		Right,
 		Left,
 		Bottom,
-		None
+		None,
+		Floating
 	}
 	/// <summary>
 	/// If a feature has multiple instances, each instance will get one of these items.  
@@ -523,7 +524,8 @@ namespace PlugIn
 	{
 		DC,
 		AC,
-		Ground
+		Ground,
+		DC_1MOhm_10X
 	}
 	
 
@@ -531,7 +533,8 @@ namespace PlugIn
 	{
 		Off,
 		Normal,
-		Auto
+		Auto,
+		Single
 	}
 	public enum StreamTriggerSlope
 	{

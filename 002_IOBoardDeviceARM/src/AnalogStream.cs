@@ -87,7 +87,7 @@ namespace IOBoard_Device_ARM
 		//States
 		internal bool running = false;
 
-		StreamStatus status = StreamStatus.Sampling;
+		StreamStatus status = StreamStatus.Working;
 
 		//If Channel count or stream mode are changed, mark true to throw out next set of data.
 		bool throwOutData = false;
@@ -131,7 +131,7 @@ namespace IOBoard_Device_ARM
 			set{
 					trigger = value;
 					byte settings = getScopeSettings(this.device);
-					if (trigger == StreamTriggerMode.AUTO)
+					if (trigger == StreamTriggerMode.Auto)
 					{
                         // Mode lives in bits 1 and 2: AUTO clears both, SINGLE sets both, and any
                         // other mode sets bit 1 and clears bit 2. Each setter reads the register
@@ -139,7 +139,7 @@ namespace IOBoard_Device_ARM
                         settings &= 0xF9;               //1111 1001
                         setScopeSettings(this.device, settings);
 					}
-					else if (trigger == StreamTriggerMode.SINGLE)
+					else if (trigger == StreamTriggerMode.Single)
 					{
                         settings |= 0x06;               //0000 0110
                         setScopeSettings(this.device, settings);
@@ -162,7 +162,7 @@ namespace IOBoard_Device_ARM
 				//set slope
 				slope = value;
 				byte settings = getScopeSettings(this.device);
-				if (slope == StreamTriggerSlope.POSITIVE)
+				if (slope == StreamTriggerSlope.Rising)
 				{
 					// Bit 5 clear means positive slope; every other slope sets it.
 					settings &= 0xDF;               //1101 1111
@@ -184,7 +184,7 @@ namespace IOBoard_Device_ARM
 			{					
 					source = value;
 					byte settings = getScopeSettings(this.device);
-					if (source.Equals(StreamTriggerSource.ACQUISITION))
+					if (source.Equals(StreamTriggerSource.Internal))
 					{
                         // Bit 7 clear selects acquisition triggering; set selects any other
                         // source.
@@ -224,7 +224,7 @@ namespace IOBoard_Device_ARM
 				{
 					this.collectionMode = value;
 					byte settings = getScopeSettings(this.device);
-					if (collectionMode == StreamCollectMode.ROLL)
+					if (collectionMode == StreamCollectMode.Stream)
 					{
                         // Bit 6 clear is roll, set is burst. Roll also fixes the point count to
                         // 512/channelCount.
@@ -236,7 +236,7 @@ namespace IOBoard_Device_ARM
 						setEPTimeout(this.device, 1, 200);
 
 					}
-					else if (collectionMode == StreamCollectMode.BURST)
+					else if (collectionMode == StreamCollectMode.Buffered)
 					{
                         setScopeSettings(this.device, (byte)(settings | 0x40));
 						if (((Device)this.USBDevice).highSpeed)
@@ -260,7 +260,7 @@ namespace IOBoard_Device_ARM
 
 				// With an external trigger the level is ignored and the stored level stays
 				// unchanged.
-				if (this.source == StreamTriggerSource.EXTERNAL )
+				if (this.source == StreamTriggerSource.External )
 				{
 					return;
 				}
@@ -353,7 +353,7 @@ namespace IOBoard_Device_ARM
 			get{return this.pointsPerChannel;}
 			set
 			{
-				if (this.collectionMode == StreamCollectMode.ROLL)
+				if (this.collectionMode == StreamCollectMode.Stream)
 				{
 					// Roll mode ignores the requested value and fixes the total to 512 points
 					// across channels, e.g. 256 each with two channels.
@@ -392,7 +392,7 @@ namespace IOBoard_Device_ARM
                     setScopeSettings(this.device, (byte)(x1 | 0x10));     // two channel ON
                 }
 
-				if (this.collectionMode == StreamCollectMode.ROLL) //If in roll mode, reevaluate points per channel.
+				if (this.collectionMode == StreamCollectMode.Stream) //If in roll mode, reevaluate points per channel.
 				{
 					this.PointsPerChannel = 512 / this.channelCount;
 				}
@@ -440,22 +440,22 @@ namespace IOBoard_Device_ARM
 				double sampleperiod = 0;
 				if (this.channelCount == 1)
 				{
-					if (this.collectionMode == StreamCollectMode.ROLL)
+					if (this.collectionMode == StreamCollectMode.Stream)
 					{
 						sampleperiod = 1.065 / (1000000); //936 ksa/s
 					}
-					else if (this.collectionMode == StreamCollectMode.BURST)
+					else if (this.collectionMode == StreamCollectMode.Buffered)
 					{
 						sampleperiod = 8.791 / (1000000); //113.7 ksa/s
 					}
 				}
 				else if (this.channelCount == 2)
 				{
-					if (this.collectionMode == StreamCollectMode.ROLL)
+					if (this.collectionMode == StreamCollectMode.Stream)
 					{
 						sampleperiod = 9.97 / (1000000); //100.1 ksa/s
 					}
-					else if (this.collectionMode == StreamCollectMode.BURST)
+					else if (this.collectionMode == StreamCollectMode.Buffered)
 					{
 						sampleperiod = 15.235 / (1000000); //65.6 ksa/s
 					}
@@ -508,7 +508,7 @@ namespace IOBoard_Device_ARM
 
                 if(this.PointsPerChannel != pts)timeRange.Maximum = timeRange.Minimum + this.PointsPerChannel*this.DataRatePeriod;
 
-                status = StreamStatus.Waiting;
+                status = StreamStatus.NoData;
                 if(StreamStatusChanged != null)StreamStatusChanged(status);
                 if(this.SampleRateChanged != null) this.SampleRateChanged();
 			}
@@ -524,13 +524,13 @@ namespace IOBoard_Device_ARM
             // Writes the mode bit and endpoint timeout again on every start, whereas
             // CollectionMode writes them only on a change.
             byte settings = getScopeSettings(this.device);
-            if (this.collectionMode == StreamCollectMode.ROLL)
+            if (this.collectionMode == StreamCollectMode.Stream)
             {
                 settings &= 0xBF;               //1011 1111
                 setScopeSettings(this.device, settings);
                 setEPTimeout(this.device, 1, 50);
             }
-            else if (this.collectionMode == StreamCollectMode.BURST)
+            else if (this.collectionMode == StreamCollectMode.Buffered)
             {
                 settings |= 0x40;               //0100 0000
                 setScopeSettings(this.device, settings);
@@ -714,21 +714,21 @@ namespace IOBoard_Device_ARM
                     // Any other short reply falls through and is decoded as samples.
                     if ((Int32)data16[0] == 0xf1f1)
                     {
-                        this.status = StreamStatus.TriggerOutside;
+                        this.status = StreamStatus.NormalWaiting;
                         if (this.StreamStatusChanged != null)
                             this.StreamStatusChanged(this.status);
                         return null;
                     }
                     else if ((Int32)data16[0] == 0xf1f2)
                     {
-                        this.status = StreamStatus.TimedOut;
+                        this.status = StreamStatus.NoData;
                         if (this.StreamStatusChanged != null)
                             this.StreamStatusChanged(this.status);
                         return null;
                     }
                     else if ((Int32)data16[0] == 0xf000)
                     {
-                        this.status = StreamStatus.TimedOut;
+                        this.status = StreamStatus.NoData;
                         if (this.StreamStatusChanged != null)
                             this.StreamStatusChanged(this.status);
                         return null;
@@ -736,7 +736,7 @@ namespace IOBoard_Device_ARM
                 }
                 // Each averaging run overwrites status and raises StreamStatusChanged, so the last
                 // run's status is the one left.
-                this.status = StreamStatus.Sampling;
+                this.status = StreamStatus.Working;
                 int j = 0, k = 0;
                 int chval;
                 while( k < numOfPointsPerChannel)
@@ -748,12 +748,12 @@ namespace IOBoard_Device_ARM
 
                     if ((data16[k] & 0x8000) == 0x8000)
                     {
-                        this.status = StreamStatus.TriggerValueNotReached;
+                        this.status = StreamStatus.AutoWaiting;
                     }
 
                     if ((chval & 0x01) == 0)
                     {
-                        if (this.channels[0].Coupling != StreamChannelCoupling.Floating)
+                        if (this.channels[0].Coupling != StreamChannelCoupling.Ground)
                         {
                             array[0][k] += (data16[j] & 0x0fff);
                             // The range test uses the whole word, not just its 12-bit value:
@@ -775,7 +775,7 @@ namespace IOBoard_Device_ARM
                         j++;
                         if (numOfChannels == 2)
                         {
-                            if (this.channels[1].Coupling != StreamChannelCoupling.Floating)
+                            if (this.channels[1].Coupling != StreamChannelCoupling.Ground)
                             {
                                 array[1][k] += (data16[j] & 0x0fff);
                                 if (!(data16[j] > 48 && data16[j] < 4032)) 
@@ -800,13 +800,13 @@ namespace IOBoard_Device_ARM
 
                 // A block marked TriggerValueNotReached keeps that status. Otherwise the status
                 // shows which trigger mode produced the block.
-                if (this.status == StreamStatus.Sampling && this.trigger == StreamTriggerMode.AUTO)
+                if (this.status == StreamStatus.Working && this.trigger == StreamTriggerMode.Auto)
                 {
-                    this.status = StreamStatus.TriggerAuto;
+                    this.status = StreamStatus.AutoFreeRunning;
                 }
-                else if(this.status == StreamStatus.Sampling)
+                else if(this.status == StreamStatus.Working)
                 {
-                    this.status = StreamStatus.TriggerNormal;
+                    this.status = StreamStatus.Triggered;
                 }
                 if (this.StreamStatusChanged != null)
                     this.StreamStatusChanged(this.status);
@@ -815,7 +815,7 @@ namespace IOBoard_Device_ARM
 
 				for (int jj1 = 0 ; jj1 < numOfPointsPerChannel ; jj1++)
 				{
-					if(this.channels[0].Coupling != StreamChannelCoupling.Floating)
+					if(this.channels[0].Coupling != StreamChannelCoupling.Ground)
 					{
 						array[0][jj1] /= this.avgRuns;
 
@@ -846,7 +846,7 @@ namespace IOBoard_Device_ARM
 					}
 					// The array.Length check covers the single-channel case, where array has one
 					// row.
-					if(numOfChannels == 2 && array.Length > 1 && array[1].Length > 0 && this.channels[1].Coupling != StreamChannelCoupling.Floating)
+					if(numOfChannels == 2 && array.Length > 1 && array[1].Length > 0 && this.channels[1].Coupling != StreamChannelCoupling.Ground)
 					{
 						array[1][jj1] /= this.avgRuns;
 

@@ -20,7 +20,7 @@ namespace IOBoard_Device_ARM
         private static extern bool SetScopeGain(System.IntPtr device, byte chNum, byte gain);
 
         private bool ac_coupling = false;
-        StreamChannelCoupling coupling = StreamChannelCoupling.DCCoupled;
+        StreamChannelCoupling coupling = StreamChannelCoupling.DC;
 
         AnalogStreamRange range;
 
@@ -72,7 +72,7 @@ namespace IOBoard_Device_ARM
                 // coupling value does not change.
                 parent.TriggerLevel -= ACoffset;
 
-                if (coupling == StreamChannelCoupling.ACCoupled)
+                if (coupling == StreamChannelCoupling.AC)
                     ac_coupling = true;
                 else
                     ac_coupling = false;

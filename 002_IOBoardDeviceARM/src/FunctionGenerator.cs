@@ -4,7 +4,7 @@ using PlugIn;
 
 namespace IOBoard_Device_ARM
 {
-    public class FunctionGenerator : PlugIn.IOBoardFunctionGenerator
+    public class FunctionGenerator : global::PlugIn.IOBoardFunctionGenerator
     {
         private IntPtr device;
         private double frequency = 0;
@@ -53,7 +53,7 @@ namespace IOBoard_Device_ARM
                 frequency = value;
                 // For a triangular wave the board is programmed at twice the requested frequency.
                 // The frequency field keeps the requested value.
-                if (Waveform == FunctionGeneratorWaveform.Triangular) {
+                if (Waveform == FunctionGeneratorWaveform.Triangle) {
                     SetFuncGenFreq(device, genNum, 2.0 * frequency);
                 } else {
                     SetFuncGenFreq(device, genNum, frequency);

@@ -48,7 +48,7 @@ namespace IOBoard_Device_ARM
 
 		public object AboutControl()
 		{
-			return new ctlAbout();
+			return new global::PlugIn.ctlAbout();
 		}
 
 		public object AdvancedControl(global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost host)

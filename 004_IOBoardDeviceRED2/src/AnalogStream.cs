@@ -35,7 +35,7 @@ namespace IOBoard_Device_RED2
         IOBoardAnalogStreamChannel[] channels = null;
         uint avgRuns = 1;
         internal bool running = false;
-        StreamStatus status = StreamStatus.Start;
+        StreamStatus status = StreamStatus.NoData;
         byte[] fromUSB;
         Thread GetDataThread;
         bool throwOutData = false;
@@ -138,12 +138,12 @@ namespace IOBoard_Device_RED2
 
                 // Mode goes to the same request 0x23 as the other trigger settings, selected by
                 // index 1. Anything other than Falling or Rising sends 2.
-                if (trigger == StreamTriggerMode.Falling)
+                if (trigger == StreamTriggerMode.Normal)
                 {
                     device.Timeout = 500;
                     device.ControlOut(67, 0x23, 0, 1);
                 }
-                else if (trigger == StreamTriggerMode.Rising)
+                else if (trigger == StreamTriggerMode.Auto)
                 {
                     device.Timeout = 500;
                     device.ControlOut(67, 0x23, 1, 1);                    
@@ -231,7 +231,7 @@ namespace IOBoard_Device_RED2
             set
             {
                 // While the source is Internal1 the level is neither stored nor sent.
-                if (TriggerSource == StreamTriggerSource.Internal1) return; // ignore
+                if (TriggerSource == StreamTriggerSource.External) return; // ignore
                 triggerLevel = value;
 
                 // coupling
@@ -327,7 +327,7 @@ namespace IOBoard_Device_RED2
                 device.ControlOut(67, 0x20, 1, 0);
                 // Status and the event are only updated after the start request succeeded. Any
                 // failure leaves running false and surfaces as ExternalException.
-                status = StreamStatus.Started;
+                status = StreamStatus.Working;
                 if (StreamStatusChanged != null) StreamStatusChanged(status);
                 running = true;
             }
@@ -436,7 +436,7 @@ namespace IOBoard_Device_RED2
                 }
                 catch (Exception)
                 {
-                    status = StreamStatus.Warning;
+                    status = StreamStatus.Error;
                     if (StreamStatusChanged != null) StreamStatusChanged(status);
 
                     USBDevice.transfer_mutex.ReleaseMutex();
@@ -471,7 +471,7 @@ namespace IOBoard_Device_RED2
                         if ((int)e.ErrorCode == unchecked((int)0XBFFF0015) ||
                             (int)e.ErrorCode == unchecked((int)0XBFFF0030))
                         {
-                            status = StreamStatus.Start;
+                            status = StreamStatus.NoData;
                             if (StreamStatusChanged != null) StreamStatusChanged(status);
 
                             USBDevice.transfer_mutex.ReleaseMutex();
@@ -514,7 +514,7 @@ namespace IOBoard_Device_RED2
                         Exception ex = new Exception("Zero length buffer received");
                         throw ex;
                     }
-                    status = StreamStatus.Start;
+                    status = StreamStatus.NoData;
                     int position = 0;
                     // Only the first buffer of a run starts with the 32-bit overrange/trigger
                     // mask. Later buffers are pure interleaved samples.
@@ -537,7 +537,7 @@ namespace IOBoard_Device_RED2
 
                         UInt16 rd;
 
-                        if (channels[0].Coupling != StreamChannelCoupling.Grounded)
+                        if (channels[0].Coupling != StreamChannelCoupling.Ground)
                         {
                             rd = (UInt16)(fromUSB[position] | (fromUSB[position + 1] << 8));
                             dataArray[0][got] += Convert.ToDouble(rd);
@@ -547,7 +547,7 @@ namespace IOBoard_Device_RED2
                         // A trailing odd word ends this buffer. The pair is then split across
                         // buffers, and the next buffer restarts at channel 0.
                         if (position >= fromUSB.Length - 1) break;
-                        if (channels[1].Coupling != StreamChannelCoupling.Grounded)
+                        if (channels[1].Coupling != StreamChannelCoupling.Ground)
                         {
                             rd = (UInt16)(fromUSB[position] | (fromUSB[position + 1] << 8));
                             dataArray[1][got] += Convert.ToDouble(rd);
@@ -559,25 +559,25 @@ namespace IOBoard_Device_RED2
                 USBDevice.transfer_mutex.ReleaseMutex();
 
                 // last buffer status
-                if (trigger == StreamTriggerMode.Immediate)  // NORMAL with no trigger
+                if (trigger == StreamTriggerMode.Off)  // NORMAL with no trigger
                 {
                     status = StreamStatus.Triggered;
                 }
-                else if (trigger == StreamTriggerMode.Falling && (overrangeMask & 0x01) == 0x01) // alert triggered
+                else if (trigger == StreamTriggerMode.Normal && (overrangeMask & 0x01) == 0x01) // alert triggered
                 {
-                    status = StreamStatus.Overrange;
+                    status = StreamStatus.Triggered;
                 }
-                else if (trigger == StreamTriggerMode.Falling && (overrangeMask & 0x01) == 0x00)
+                else if (trigger == StreamTriggerMode.Normal && (overrangeMask & 0x01) == 0x00)
                 {
-                    status = StreamStatus.Armed;
+                    status = StreamStatus.NormalWaiting;
                 }
-                else if (trigger == StreamTriggerMode.Rising && (overrangeMask & 0x01) != 0x01) // alert armed
+                else if (trigger == StreamTriggerMode.Auto && (overrangeMask & 0x01) != 0x01) // alert armed
                 {
-                    status = StreamStatus.Started;
+                    status = StreamStatus.AutoFreeRunning;
                 }
-                else if (trigger == StreamTriggerMode.Rising && (overrangeMask & 0x01) != 0x00) // triggered
+                else if (trigger == StreamTriggerMode.Auto && (overrangeMask & 0x01) != 0x00) // triggered
                 {
-                    status = StreamStatus.Overrange;
+                    status = StreamStatus.Triggered;
                 }
 
                 if (StreamStatusChanged != null) StreamStatusChanged(status);
@@ -586,7 +586,7 @@ namespace IOBoard_Device_RED2
             int i = 0;
             for (i = 0; i < count; i++)
             {
-                if (channels[0].Coupling != StreamChannelCoupling.Grounded)
+                if (channels[0].Coupling != StreamChannelCoupling.Ground)
                 {
                     // Divides the summed raw counts by the run count, then maps counts to volts
                     // around the 2.5 V midpoint. Example: counts equal to MaxADCresult/2 with a 5
@@ -598,7 +598,7 @@ namespace IOBoard_Device_RED2
                     dataArray[0][i] *= ((AnalogStreamChannel)(channels[0])).GainFactor;
                 }
 
-                if (channels[1].Coupling != StreamChannelCoupling.Grounded)
+                if (channels[1].Coupling != StreamChannelCoupling.Ground)
                 {
                     dataArray[1][i] /= (int)avgRuns;
                     dataArray[1][i] = (dataArray[1][i] / USBDevice.deviceParameter_double("MaxADCresult")) * USBDevice.deviceParameter_double("MaxADCvoltage");
@@ -660,7 +660,7 @@ namespace IOBoard_Device_RED2
                  else readDataTimeout = (int)(ds_range * 1000.0);
 
                 // STATIC SAMPLING RATE 
-                CollectionMode = StreamCollectMode.TimeBased;
+                CollectionMode = StreamCollectMode.Buffered;
                 startTimeOffset = timeRange.Minimum;
 
                 // time base can be converted to sample rate and points per channel accordingly

@@ -15,7 +15,7 @@ namespace IOBoard_Device_RED2
     {
         private AnalogStream parent;
         private RED2UsbRaw device;
-        private StreamChannelCoupling coupling = StreamChannelCoupling.AC_5MOhm_1X;
+        private StreamChannelCoupling coupling = StreamChannelCoupling.AC;
         private string inputChannel = "0";
         private int ch_index;
         private AnalogStreamRange range;

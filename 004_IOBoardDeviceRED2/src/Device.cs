@@ -543,7 +543,7 @@ namespace IOBoard_Device_RED2
             //Configure the Analog Streamer:
             analogStream.Averaging = 1;
             analogStream.ChannelCount = 2;
-            analogStream.CollectionMode = StreamCollectMode.Triggered;
+            analogStream.CollectionMode = StreamCollectMode.Buffered;
             AnalogStreamTimeRange range = new AnalogStreamTimeRange();
             range.Minimum = 0;
             range.Maximum = 0.005;
@@ -552,9 +552,9 @@ namespace IOBoard_Device_RED2
             // level are set.
             analogStream.TriggerChannel = 1;
             analogStream.TriggerLevel = 0;
-            analogStream.TriggerMode = StreamTriggerMode.None;
+            analogStream.TriggerMode = StreamTriggerMode.Off;
             analogStream.TriggerSlope = StreamTriggerSlope.Rising;
-            analogStream.TriggerSource = StreamTriggerSource.Analog;
+            analogStream.TriggerSource = StreamTriggerSource.Internal;
             analogStream.Channels[0].Coupling = StreamChannelCoupling.DC;
             analogStream.Channels[1].Coupling = StreamChannelCoupling.DC;
 
@@ -749,7 +749,7 @@ namespace IOBoard_Device_RED2
 
         #endregion
 
-        #region PlugIn.IWirelessResource Members
+        #region global::PlugIn.IWirelessResource Members
 
         public bool Enabled
         {

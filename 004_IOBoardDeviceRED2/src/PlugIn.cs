@@ -40,7 +40,7 @@ namespace IOBoard_Device_RED2
 
         public object AboutControl()
         {
-            return (object)new ctlAbout();
+            return (object)new global::PlugIn.ctlAbout();
         }
 
         public object AdvancedControl(global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost host)
@@ -365,7 +365,7 @@ namespace IOBoard_Device_RED2
                 return;
 
             Device device = (Device)host.OpenDevice(devInfo);
-            device.AudioOut.VolumeLeft = global::PlugIn.VolumeSetting.Max;
+            device.AudioOut.VolumeLeft = global::PlugIn.VolumeSetting.Full;
         }
 
         public void DeviceMenu_AudioLeftVolMed(global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost host,
@@ -405,7 +405,7 @@ namespace IOBoard_Device_RED2
                 return;
 
             Device device = (Device)host.OpenDevice(devInfo);
-            device.AudioOut.VolumeRight = global::PlugIn.VolumeSetting.Max;
+            device.AudioOut.VolumeRight = global::PlugIn.VolumeSetting.Full;
         }
 
         public void DeviceMenu_AudioRightVolMed(global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost host,

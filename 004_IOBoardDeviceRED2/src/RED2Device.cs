@@ -6,7 +6,7 @@ namespace IOBoard_Device_RED2
     /// Owns both pulse channels. They share one raw device, and every command goes out as request
     /// 0x42.
     /// </summary>
-    internal class PWMGenerator : PlugIn.IOBoardPWMGenerator
+    internal class PWMGenerator : global::PlugIn.IOBoardPWMGenerator
     {
         private Device USBDevice;
         private RED2UsbRaw device;
@@ -26,7 +26,7 @@ namespace IOBoard_Device_RED2
             this.device.ControlOut(0x43, 0x42, 0, 0);
         }
 
-        public PlugIn.IOBoardPWMGeneratorChannel[] Channels
+        public global::PlugIn.IOBoardPWMGeneratorChannel[] Channels
         {
             get { return this.pwmgcs; }
         }
@@ -49,7 +49,7 @@ namespace IOBoard_Device_RED2
     /// Each channel holds its period, duty cycle and offset in seconds. Every value is rounded to
     /// whole sample ticks before it is stored, so reading back gives the value actually sent.
     /// </summary>
-    internal class PWMGeneratorChannel : PlugIn.IOBoardPWMGeneratorChannel
+    internal class PWMGeneratorChannel : global::PlugIn.IOBoardPWMGeneratorChannel
     {
         private Device USBDevice;
         private RED2UsbRaw device;
@@ -181,7 +181,7 @@ namespace IOBoard_Device_RED2
         }
     }
 
-    internal class AnalogOut : PlugIn.IOBoardAnalogOut
+    internal class AnalogOut : global::PlugIn.IOBoardAnalogOut
     {
         private RED2UsbRaw device;
         private Device USBDevice;
@@ -197,7 +197,7 @@ namespace IOBoard_Device_RED2
             this.aocs[1] = new AnalogOutChannel(this.USBDevice, this.device, 1);
         }
 
-        public PlugIn.IOBoardAnalogOutChannel[] Channels
+        public global::PlugIn.IOBoardAnalogOutChannel[] Channels
         {
             get { return this.aocs; }
         }

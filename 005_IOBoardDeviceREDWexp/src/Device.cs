@@ -32,7 +32,7 @@ namespace IOBoard_Device_REDWexp
             /// <summary>
             /// Always ten bits, whatever the received value holds.
             /// </summary>
-            Resolution _resolution = Resolution.TENBITS;
+            Resolution _resolution = Resolution.bit10;
             public Resolution Resolution
             {
                 get { return _resolution; }

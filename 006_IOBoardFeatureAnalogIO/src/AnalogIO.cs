@@ -8,12 +8,12 @@ using System.Collections;
 
 namespace IOBoard_Feature_AnalogIO
 {
-	public class AnalogIO : System.Windows.Forms.UserControl , PlugIn.FeatureControl
+	public class AnalogIO : System.Windows.Forms.UserControl , global::PlugIn.FeatureControl
 	{
-        private PlugIn.IOBoardDevice USBDevice;
-        private PlugIn.DeviceInformation device; // device information
-        private PlugIn.IOBoardHost host;
-        private PlugIn.IFeaturePlugin host_plugin;
+        private global::PlugIn.IOBoardDevice USBDevice;
+        private global::PlugIn.DeviceInformation device; // device information
+        private global::PlugIn.IOBoardHost host;
+        private global::PlugIn.IFeaturePlugin host_plugin;
         /// <summary>
         /// Indexed by output channel; both arrays have one entry per AnalogOutputChannels.
         /// </summary>
@@ -62,7 +62,7 @@ namespace IOBoard_Feature_AnalogIO
         [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern uint RegisterWindowMessage(string lpString);
 
-        public AnalogIO(PlugIn.IFeaturePlugin feature, PlugIn.DeviceInformation devInfo, PlugIn.IOBoardHost ioHost)
+        public AnalogIO(global::PlugIn.IFeaturePlugin feature, global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost ioHost)
         {
             //
             // Required for Windows Form Designer support
@@ -75,7 +75,7 @@ namespace IOBoard_Feature_AnalogIO
             host = ioHost;
         }
 
-        public PlugIn.IFeaturePlugin plugin
+        public global::PlugIn.IFeaturePlugin plugin
         {
             get
             {
@@ -213,7 +213,7 @@ namespace IOBoard_Feature_AnalogIO
             return strings;
         }
 
-        public void readSettingsJSON(PlugIn.ISettingsFile settings)
+        public void readSettingsJSON(global::PlugIn.ISettingsFile settings)
         {
             {
                 // Reads the channel first because the range list below depends on it.
@@ -255,7 +255,7 @@ namespace IOBoard_Feature_AnalogIO
             }
         }
 
-        public void saveSettingsJSON(PlugIn.ISettingsFile settings)
+        public void saveSettingsJSON(global::PlugIn.ISettingsFile settings)
         {
             settings.WriteValue("Input", comboBox_inputChannel.Text);        
             settings.WriteValue("Input.Enabled", comboBox_inputChannel.Enabled);
@@ -636,7 +636,7 @@ namespace IOBoard_Feature_AnalogIO
         private void AnalogIO_Load(object sender, System.EventArgs e)
 		{
             // open the device
-            USBDevice = (PlugIn.IOBoardDevice)host.OpenDevice(device);
+            USBDevice = (global::PlugIn.IOBoardDevice)host.OpenDevice(device);
             // load the channel labels
             for (int i=0; i<USBDevice.channelLabels[0].Length; ++i)
             {

@@ -90,7 +90,7 @@ namespace IOBoard_Feature_AnalogIO
             get
             {
                 // Docked as a document tab rather than a side panel.
-                WindowInformation windowInfo = new WindowInformation(DockPosition.Document);
+                WindowInformation windowInfo = new WindowInformation(DockPosition.Top);
                 return windowInfo;
             }
         }

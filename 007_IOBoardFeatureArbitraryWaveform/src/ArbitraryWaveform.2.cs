@@ -21,7 +21,6 @@ namespace IOBoard_Feature_ArbitraryWaveform
     public partial class ArbitraryWaveform : UserControl, FeatureControl
     {
         // Required designer variable.
-        private System.ComponentModel.IContainer components = null;
 
         Color[] plotColors = new Color[] { Color.DodgerBlue };
         NoiseGenerator noise_gen = new NoiseGenerator();

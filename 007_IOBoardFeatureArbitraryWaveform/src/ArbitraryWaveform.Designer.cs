@@ -2,7 +2,7 @@ namespace IOBoard_Feature_ArbitraryWaveform {
     /// <summary>
     /// Provides a means of specifying arbitrary waveforms in the form of analog output values.  The horizontal axis of the display specifies time and the vertical axis of the display specifies amplitude.
     /// </summary>
-    public partial class ArbitraryWaveform : System.Windows.Forms.UserControl, PlugIn.FeatureControl {
+    public partial class ArbitraryWaveform : System.Windows.Forms.UserControl, global::PlugIn.FeatureControl {
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             ActiproSoftware.UIStudio.Dock.VisualStudio2005DockRenderer visualStudio2005DockRenderer1 = new ActiproSoftware.UIStudio.Dock.VisualStudio2005DockRenderer();

@@ -18,7 +18,7 @@ using System.Media;
 
 namespace IOBoard_Feature_ArbitraryWaveform
 {
-  public partial class ArbitraryWaveform : System.Windows.Forms.UserControl, PlugIn.FeatureControl
+  public partial class ArbitraryWaveform : System.Windows.Forms.UserControl, global::PlugIn.FeatureControl
   {
 
 
@@ -213,13 +213,13 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
     //Device Variables
 
-    private PlugIn.IOBoardDevice USBDevice; //This is the USB Device. You must declare this as your device type!
+    private global::PlugIn.IOBoardDevice USBDevice; //This is the USB Device. You must declare this as your device type!
 
     /// <summary>
     /// Supplied by the host software rather than created here. This class keeps the reference and
     /// does not construct it.
     /// </summary>
-    private PlugIn.DeviceInformation device; //You are provided this device information by the host software.
+    private global::PlugIn.DeviceInformation device; //You are provided this device information by the host software.
 
     /// <summary>
     /// The host is held through two references of different interface types. Both must point at a

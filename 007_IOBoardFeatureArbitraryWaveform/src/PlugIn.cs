@@ -37,7 +37,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 		public string[] SupportedDevices { get { return new string[] { "RED2 IOBoard", "Simulated IOBoard" }; } }
 
-		public WindowInformation WindowInformation { get { return new WindowInformation(DockPosition.Document); } }
+		public WindowInformation WindowInformation { get { return new WindowInformation(DockPosition.Top); } }
 
 		public bool ShowInIconBar { get { return true; } }
 		public bool ShowInDeviceMenu { get { return false; } }

@@ -16,7 +16,7 @@ namespace IOBoard_Feature_DigitalIO
 
         public System.Windows.Forms.UserControl AboutControl()
         {
-            return new ctlAbout();
+            return new global::PlugIn.ctlAbout();
         }
 
         public string Name
@@ -88,7 +88,7 @@ namespace IOBoard_Feature_DigitalIO
             get
             {
                 // The panel opens as a floating window rather than docked.
-                return new global::PlugIn.WindowInformation(global::PlugIn.DockPosition.Float);
+                return new global::PlugIn.WindowInformation(global::PlugIn.DockPosition.Floating);
             }
         }
 

@@ -46,7 +46,7 @@ namespace IOBoard_Feature_Oscilloscope
         /// <param name="feature">The plugin that provides this feature.</param>
         /// <param name="device">Information about the device that will receive the commands.</param>
         /// <param name="ioHost">Allows use to send messages back to the IO Board application</param>
-        public Oscilloscope(PlugIn.IFeaturePlugin feature, PlugIn.DeviceInformation device, PlugIn.IOBoardHost ioHost)
+        public Oscilloscope(global::PlugIn.IFeaturePlugin feature, global::PlugIn.DeviceInformation device, global::PlugIn.IOBoardHost ioHost)
         {
             InitializeComponent();
 
@@ -63,7 +63,7 @@ namespace IOBoard_Feature_Oscilloscope
             USBDevice.AnalogStream.SampleRateChanged += new delegate_SampleRateChanged(AnalogStream_SampleRateChanged);
             USBDevice.AnalogStream.StreamStatusChanged += new delegate_StreamStatusChanged(AnalogStream_StreamStatusChanged);
             USBDevice.AnalogStream.OverrangeChanged += new delegate_OverrangeChanged(AnalogStream_OverrangeChanged);
-            USBDevice.AnalogStream.CollectionMode = StreamCollectMode.Endpoint;
+            USBDevice.AnalogStream.CollectionMode = StreamCollectMode.Buffered;
 
             // disables plot autoscale
             waveformGraph.XAxisRangeChanged += new XAxisEventHandler(waveformGraph_XAxisRangeChanged);
@@ -137,7 +137,7 @@ namespace IOBoard_Feature_Oscilloscope
             if (comboBox_triggerSource.SelectedIndex == -1)
             {
                 comboBox_triggerSource.SelectedIndex = 0;
-                USBDevice.AnalogStream.TriggerSource = TriggerSource.Self;
+                USBDevice.AnalogStream.TriggerSource = TriggerSource.Internal;
             }
             //  Sets the volts per division box to volts per division of the default range, so that when the file
             // is saved, we can set the box with the value from the file.
@@ -185,7 +185,7 @@ namespace IOBoard_Feature_Oscilloscope
             if (device.USBDriver.SupportsFeature("ScopeTriggering"))
             {
                 comboBox_triggerMode.SelectedIndex = 2;
-                USBDevice.AnalogStream.TriggerMode = TriggerMode.Always;
+                USBDevice.AnalogStream.TriggerMode = TriggerMode.Auto;
                 // Assigning a different value first means the assignment of 0 is a real change, so
                 // position handlers run even when the cursor already sits at 0.
                 triggerCursor.YPosition = 0.1;
@@ -380,7 +380,7 @@ namespace IOBoard_Feature_Oscilloscope
                 }
             }
         }
-        public PlugIn.IFeaturePlugin plugin
+        public global::PlugIn.IFeaturePlugin plugin
         {
             get { return host_plugin; }
         }

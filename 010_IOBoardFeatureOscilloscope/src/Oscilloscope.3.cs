@@ -15,9 +15,9 @@ using PlugIn;
 
 namespace IOBoard_Feature_Oscilloscope
 {
-	public partial class Oscilloscope : System.Windows.Forms.UserControl, PlugIn.FeatureControl
+	public partial class Oscilloscope : System.Windows.Forms.UserControl, global::PlugIn.FeatureControl
 	{
-		public void saveSettingsJSON(PlugIn.ISettingsFile settings)
+		public void saveSettingsJSON(global::PlugIn.ISettingsFile settings)
 		{
 			// Each window's state is stored as a bool under its name minus "toolWindow_" plus
 			// "_Window", e.g. "channel1_Window". readSettings looks these names up in windowNames,

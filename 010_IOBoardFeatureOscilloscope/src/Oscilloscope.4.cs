@@ -132,11 +132,11 @@ namespace IOBoard_Feature_Oscilloscope
             if (disposing)
             {
                 // Unsubscribe from events.
-                this.USBDevice.AnalogStream.SampleRateChanged -= new PlugIn.delegate_SampleRateChanged(AnalogStream_SampleRateChanged);
+                this.USBDevice.AnalogStream.SampleRateChanged -= new global::PlugIn.delegate_SampleRateChanged(AnalogStream_SampleRateChanged);
                 // Detaching handlers first keeps the stream from calling into this control while
                 // it is being torn down.
-                this.USBDevice.AnalogStream.StreamStatusChanged -= new PlugIn.delegate_StreamStatusChanged(AnalogStream_StreamStatusChanged);
-                this.USBDevice.AnalogStream.OverrangeChanged -= new PlugIn.delegate_OverrangeChanged(AnalogStream_OverrangeChanged);
+                this.USBDevice.AnalogStream.StreamStatusChanged -= new global::PlugIn.delegate_StreamStatusChanged(AnalogStream_StreamStatusChanged);
+                this.USBDevice.AnalogStream.OverrangeChanged -= new global::PlugIn.delegate_OverrangeChanged(AnalogStream_OverrangeChanged);
                 try
                 {
                     // Aborting the capture thread before stopping the stream keeps the thread from

@@ -18,7 +18,7 @@ using System.Threading;
 
 namespace IOBoard_Feature_Oscilloscope
 {
-	public partial class Oscilloscope : UserControl, PlugIn.FeatureControl
+	public partial class Oscilloscope : UserControl, global::PlugIn.FeatureControl
 	{
 		protected override void WndProc(ref Message m) 
 		{ //Device Removed - Close
@@ -128,7 +128,7 @@ namespace IOBoard_Feature_Oscilloscope
 
 				  // Data read while the stream reports an overflow is dropped, and the loop keeps
 				  // running even in single-trigger mode
-				  if((data != null) && (USBDevice.AnalogStream.Status != StreamStatus.Overflow))
+				  if((data != null) && (USBDevice.AnalogStream.Status != StreamStatus.OutOfDeviceMemory))
 				  {
 					led_redrawing.Value = true;
 					led_redrawing.Refresh();

@@ -15,7 +15,7 @@ namespace IOBoard_Feature_Oscilloscope
     /// <summary>
     /// Description of Oscilloscope.
     /// </summary>
-    public partial class Oscilloscope : System.Windows.Forms.UserControl, PlugIn.FeatureControl
+    public partial class Oscilloscope : System.Windows.Forms.UserControl, global::PlugIn.FeatureControl
     {
         internal void switch_enableCh2_StateChanged(object sender, ActionEventArgs e)
         {
@@ -169,7 +169,7 @@ namespace IOBoard_Feature_Oscilloscope
                 this.button_zeroTrigger.Enabled = false;
 
                 label_triggerVoltage.Text = "Trigger Voltage: -.---V";
-                this.USBDevice.AnalogStream.TriggerMode = StreamTriggerMode.None;
+                this.USBDevice.AnalogStream.TriggerMode = StreamTriggerMode.Off;
                 this.SingleTrigger = false;
             }
             else
@@ -237,7 +237,7 @@ namespace IOBoard_Feature_Oscilloscope
                 this.button_zeroTrigger.Enabled = true;
                 this.button_triggerTo50percent.Enabled = true;
 
-                this.USBDevice.AnalogStream.TriggerSource = StreamTriggerSource.Analog;
+                this.USBDevice.AnalogStream.TriggerSource = StreamTriggerSource.Internal;
                 // TriggerChannel is zero-based: 0 is Ch1 and 1 is Ch2.
                 this.USBDevice.AnalogStream.TriggerChannel = 0;
                 this.comboBox_triggerExternal.Enabled = false;
@@ -261,7 +261,7 @@ namespace IOBoard_Feature_Oscilloscope
                 this.button_zeroTrigger.Enabled = true;
                 this.button_triggerTo50percent.Enabled = true;
 
-                this.USBDevice.AnalogStream.TriggerSource = StreamTriggerSource.Analog;
+                this.USBDevice.AnalogStream.TriggerSource = StreamTriggerSource.Internal;
                 this.USBDevice.AnalogStream.TriggerChannel = 1;
                 this.comboBox_triggerExternal.Enabled = false;
             }
@@ -544,7 +544,7 @@ namespace IOBoard_Feature_Oscilloscope
 
                 // The device stream is given the same time window as the plot axis, so capture
                 // follows the display.
-                PlugIn.AnalogStreamTimeRange timeRange = new PlugIn.AnalogStreamTimeRange();
+                global::PlugIn.AnalogStreamTimeRange timeRange = new global::PlugIn.AnalogStreamTimeRange();
                 timeRange.Maximum = xAxis_plots.Range.Maximum;
                 timeRange.Minimum = xAxis_plots.Range.Minimum;
                 USBDevice.AnalogStream.TimeRange = timeRange;
@@ -563,7 +563,7 @@ namespace IOBoard_Feature_Oscilloscope
             else if (comboBox_couplingCh1.SelectedItem.Equals("AC"))
                 USBDevice.AnalogStream.Channels[0].Coupling = StreamChannelCoupling.AC;
             else if (comboBox_couplingCh1.SelectedItem.Equals("GND"))
-                USBDevice.AnalogStream.Channels[0].Coupling = StreamChannelCoupling.GND;
+                USBDevice.AnalogStream.Channels[0].Coupling = StreamChannelCoupling.Ground;
 
             this.refreshTrigger = true;
             // The label is refreshed from the cursor after a coupling change.
@@ -578,7 +578,7 @@ namespace IOBoard_Feature_Oscilloscope
             else if (comboBox_couplingCh2.SelectedItem.Equals("AC"))
                 USBDevice.AnalogStream.Channels[1].Coupling = StreamChannelCoupling.AC;
             else if (comboBox_couplingCh2.SelectedItem.Equals("GND"))
-                USBDevice.AnalogStream.Channels[1].Coupling = StreamChannelCoupling.GND;
+                USBDevice.AnalogStream.Channels[1].Coupling = StreamChannelCoupling.Ground;
 
             this.refreshTrigger = true;
             label_triggerVoltage.Text = "Trigger Voltage: " + triggerCursor.YPosition.ToString("#0.000") + "V";
@@ -686,11 +686,11 @@ namespace IOBoard_Feature_Oscilloscope
         {
             if (comboBox_triggerSlope.SelectedIndex == 0)
             {
-                this.USBDevice.AnalogStream.TriggerSlope = PlugIn.StreamTriggerSlope.Positive;
+                this.USBDevice.AnalogStream.TriggerSlope = global::PlugIn.StreamTriggerSlope.Rising;
             }
             else
             {
-                this.USBDevice.AnalogStream.TriggerSlope = PlugIn.StreamTriggerSlope.Negative;
+                this.USBDevice.AnalogStream.TriggerSlope = global::PlugIn.StreamTriggerSlope.Falling;
             }
             this.refreshTrigger = true;
         }

@@ -11,14 +11,13 @@ using Xceed.SmartUI;
 using ActiproSoftware.UIStudio.Dock;
 
 namespace IOBoard_Feature_Oscilloscope {
-	public partial class Oscilloscope : UserControl, PlugIn.FeatureControl {
+	public partial class Oscilloscope : UserControl, global::PlugIn.FeatureControl {
 
 		#region Member Variables
 
 			//-----------------------------
 			//******* Measurements *******
 
-		struct channelMeasurements { public double mean; public double period; public double pkpk; public double rms; }
 
 			//
 			//-----------------------------
@@ -390,15 +389,15 @@ namespace IOBoard_Feature_Oscilloscope {
 			if (USBDevice.AnalogStream.Running == false) {
 				// do nothing
 			}
-			else if (e.Equals(StreamStatus.Running)) {
+			else if (e.Equals(StreamStatus.FreeRunning)) {
 				// do nothing
 			}
-			else if (e.Equals(StreamStatus.OutofMemory)) {
+			else if (e.Equals(StreamStatus.OutOfLocalMemory)) {
 				label_triggerStatus.BackColor = Color.Red;
 				label_triggerStatus.Text = "Out of Memory";
 				label_triggerStatus.Refresh();
 			}
-			else if (e.Equals(StreamStatus.Rearmed)) {
+			else if (e.Equals(StreamStatus.NormalWaiting)) {
 				label_triggerStatus.BackColor = Color.Lime;
 				label_triggerStatus.Text = "Untriggered";
 				label_triggerStatus.Refresh();
@@ -408,12 +407,12 @@ namespace IOBoard_Feature_Oscilloscope {
 				label_triggerStatus.Text = "Triggered";
 				label_triggerStatus.Refresh();
 			}
-			else if (e.Equals(StreamStatus.PWM) || e.Equals(StreamStatus.Onboard)) {
+			else if (e.Equals(StreamStatus.AutoFreeRunning) || e.Equals(StreamStatus.AutoWaiting)) {
 				label_triggerStatus.BackColor = Color.Lime;
 				label_triggerStatus.Text = "Auto";
 				label_triggerStatus.Refresh();
 			}
-			else if (e.Equals(StreamStatus.NoTriggerReceived)) {
+			else if (e.Equals(StreamStatus.NoData)) {
 				label_triggerStatus.BackColor = Color.Lime;
 				label_triggerStatus.Text = "No Trigger";
 				label_triggerStatus.Refresh();

@@ -507,8 +507,8 @@ namespace IOBoard_Feature_Oscilloscope
         {
             // The warning appears only when triggering is on, the digital source is used and the
             // changed line is the trigger channel switching to output.
-            if (USBDevice.AnalogStream.TriggerMode != StreamTriggerMode.Disabled &&
-                USBDevice.AnalogStream.TriggerSource == StreamTriggerSource.Digital &&
+            if (USBDevice.AnalogStream.TriggerMode != StreamTriggerMode.Off &&
+                USBDevice.AnalogStream.TriggerSource == StreamTriggerSource.External &&
                 USBDevice.AnalogStream.TriggerChannel == lineIndex &&
                 changedToOutput)
                 MessageBox.Show("Warning: Changing trigger channel to output will cause applied voltage to be ignored.");

@@ -230,7 +230,7 @@ namespace IOBoard_Feature_Oscilloscope
                 xAxis_zoom_primary.CustomDivisions[0].Value = xAxis_plots.CustomDivisions[0].Value;
                 triggerCursor.XPosition = xAxis_plots.Range.Minimum;
 
-                PlugIn.AnalogStreamTimeRange range = new PlugIn.AnalogStreamTimeRange();
+                global::PlugIn.AnalogStreamTimeRange range = new global::PlugIn.AnalogStreamTimeRange();
                 range.Maximum = xAxis_plots.Range.Maximum;
                 range.Minimum = xAxis_plots.Range.Minimum;
                 USBDevice.AnalogStream.TimeRange = range;
@@ -288,7 +288,7 @@ namespace IOBoard_Feature_Oscilloscope
             }
             else {
                 refreshZeroIndicators(axis);
-                PlugIn.AnalogStreamRange range = new PlugIn.AnalogStreamRange();
+                global::PlugIn.AnalogStreamRange range = new global::PlugIn.AnalogStreamRange();
 
                 if(axis.Equals(yAxisCh1)) {
                     range.Maximum = yAxisCh1.Range.Maximum;

@@ -9,7 +9,7 @@ using System.Diagnostics;
 
 namespace IOBoard_Feature_Oscilloscope
 {
-    public partial class Oscilloscope : UserControl, PlugIn.FeatureControl
+    public partial class Oscilloscope : UserControl, global::PlugIn.FeatureControl
     {
         #region Variables
 

@@ -81,7 +81,7 @@ namespace IOBoard_Feature_RangeFinder
         {
             get
             {
-                return new WindowInformation(DockPosition.Dock);
+                return new WindowInformation(DockPosition.None);
             }
         }
 

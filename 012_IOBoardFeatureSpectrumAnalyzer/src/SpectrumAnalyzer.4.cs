@@ -255,14 +255,14 @@ private static string[] freqToString2(double freq, string units)
 
 		private void checkMenuItem_stream_Click(object sender, SmartItemClickEventArgs e)
 		{
-			USBDevice.AnalogStream.CollectionMode = PlugIn.StreamCollectMode.Continious;
+			USBDevice.AnalogStream.CollectionMode = global::PlugIn.StreamCollectMode.Stream;
 			checkMenuItem_stream.Checked = true;
 			checkMenuItem_highspeed.Checked = false;
 		}
 
 		private void checkMenuItem_highspeed_Click(object sender, SmartItemClickEventArgs e)
 		{
-			USBDevice.AnalogStream.CollectionMode = PlugIn.StreamCollectMode.HighSpeed;
+			USBDevice.AnalogStream.CollectionMode = global::PlugIn.StreamCollectMode.Buffered;
 			checkMenuItem_stream.Checked = false;
 			checkMenuItem_highspeed.Checked = true;
 		}
@@ -423,10 +423,10 @@ private static string[] freqToString2(double freq, string units)
 		{
 			// While data is arriving, the status label is cleared. The progress state shows
 			// "Running" on green, and any other state shows its enum name.
-			if (e.Equals(StreamStatus.ReceivingStream)) {
+			if (e.Equals(StreamStatus.Triggered)) {
 				label_status.Text = "";
 				label_status.BackColor = System.Drawing.Color.FromName("Control");
-			} else if (e.Equals(StreamStatus.ProgressIndicator)) {
+			} else if (e.Equals(StreamStatus.Working)) {
 				label_status.Text = "Running";
 				label_status.BackColor = System.Drawing.Color.Lime;
 			} else {

@@ -204,7 +204,7 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             USBDevice.AnalogStream.StreamStatusChanged += AnalogStream_StreamStatusChanged;
             USBDevice.AnalogStream.SampleRateChanged += AnalogStream_SampleRateChanged;
 
-			USBDevice.AnalogStream.TriggerMode = StreamTriggerMode.Immediate;
+			USBDevice.AnalogStream.TriggerMode = StreamTriggerMode.Off;
 			USBDevice.AnalogStream.CollectionMode = StreamCollectMode.Stream;
 			// The channel count follows the channel 2 switch: 1 when it is off, 2 when it is on.
 			// Its value is read once here; later changes to the switch are not reflected by this

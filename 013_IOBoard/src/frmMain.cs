@@ -92,7 +92,7 @@ namespace IOBoard
 					// Outputs are zeroed on every IOBoard device before the form's components go
 					// away. Errors are ignored so shutdown continues, and OpenDevice may open a
 					// device that was not yet cached.
-					if (devInfo.DeviceType == DeviceType.IOBoard)
+					if (devInfo.DeviceType == DeviceType.Mainboard)
 					{
 						try 
 						{
@@ -864,7 +864,7 @@ namespace IOBoard
 
 					// Dispose and OpenDevice match devices on DeviceType, so the type is set only
 					// once the device has opened successfully and is shown in the bar.
-					di.DeviceType = DeviceType.IOBoard;
+					di.DeviceType = DeviceType.Mainboard;
 					devicesBar.Items[index].Tag = di;
 
 					//----------------------------
@@ -1318,7 +1318,7 @@ namespace IOBoard
 					toolWindow.DockTo(dockManager1, ActiproSoftware.UIStudio.Dock.DockOperationType.DockRight);
 					break;
 				}
-				case DockPosition.Middle:
+				case DockPosition.Top:
 				{		
 					toolWindow.DockTo(dockManager1, ActiproSoftware.UIStudio.Dock.DockOperationType.SplitTop);
 					break;
