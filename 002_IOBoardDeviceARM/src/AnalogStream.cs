@@ -133,7 +133,7 @@ namespace IOBoard_Device_ARM
 					byte settings = getScopeSettings(this.device);
 					if (trigger == StreamTriggerMode.Auto)
 					{
-                        // Mode lives in bits 1 and 2: AUTO clears both, SINGLE sets both, and any
+                        // Mode lives in bits 1 and 2: Auto clears both, Single sets both, and any
                         // other mode sets bit 1 and clears bit 2. Each setter reads the register
                         // first so the other bits are kept.
                         settings &= 0xF9;               //1111 1001
@@ -710,7 +710,7 @@ namespace IOBoard_Device_ARM
                 //A short reply carries a status code instead of data.
                 if (ixc < 5)
                 {
-                    // 0xf1f1 maps to TriggerOutside, and 0xf1f2 and 0xf000 both map to TimedOut.
+                    // 0xf1f1 maps to NormalWaiting, and 0xf1f2 and 0xf000 both map to NoData.
                     // Any other short reply falls through and is decoded as samples.
                     if ((Int32)data16[0] == 0xf1f1)
                     {
@@ -798,7 +798,7 @@ namespace IOBoard_Device_ARM
                     k++;
                 }
 
-                // A block marked TriggerValueNotReached keeps that status. Otherwise the status
+                // A block marked AutoWaiting keeps that status. Otherwise the status
                 // shows which trigger mode produced the block.
                 if (this.status == StreamStatus.Working && this.trigger == StreamTriggerMode.Auto)
                 {

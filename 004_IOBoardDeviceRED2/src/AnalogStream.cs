@@ -137,7 +137,7 @@ namespace IOBoard_Device_RED2
                 trigger = value;
 
                 // Mode goes to the same request 0x23 as the other trigger settings, selected by
-                // index 1. Anything other than Falling or Rising sends 2.
+                // index 1. Normal sends 0, Auto 1, anything else 2.
                 if (trigger == StreamTriggerMode.Normal)
                 {
                     device.Timeout = 500;
@@ -230,7 +230,7 @@ namespace IOBoard_Device_RED2
         {
             set
             {
-                // While the source is Internal1 the level is neither stored nor sent.
+                // While the source is External the level is neither stored nor sent.
                 if (TriggerSource == StreamTriggerSource.External) return; // ignore
                 triggerLevel = value;
 
