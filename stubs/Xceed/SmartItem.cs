@@ -197,6 +197,7 @@ namespace Xceed.SmartUI
 			t.Text = text;
 			t.Image = image;
 			t.Enabled = enabled;
+			t.AutoToolTip = false;
 			t.ToolTipText = toolTipText;
 			t.AccessibleName = AccessibleName;
 			if (!foreColor.IsEmpty) t.ForeColor = foreColor;
