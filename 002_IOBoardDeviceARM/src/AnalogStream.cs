@@ -746,7 +746,7 @@ namespace IOBoard_Device_ARM
                     // that point gets nothing added in this run, for any channel.
                     chval = data16[j] >> 12;
 
-                    if ((data16[k] & 0x8000) == 0x8000)
+                    if ((data16[j] & 0x8000) == 0x8000)
                     {
                         this.status = StreamStatus.TriggerValueNotReached;
                     }
@@ -756,11 +756,11 @@ namespace IOBoard_Device_ARM
                         if (this.channels[0].Coupling != StreamChannelCoupling.Floating)
                         {
                             array[0][k] += (data16[j] & 0x0fff);
-                            // The range test uses the whole word, not just its 12-bit value:
-                            // anything not strictly between 48 and 4032 counts.
+                            // The range test uses the 12-bit value: anything not strictly
+                            // between 48 and 4032 counts.
                             // OverrangeChanged(true) fires only on the first hit. The flag is
                             // cleared and reported false at the start of the next GetData call.
-                            if(!(data16[j] > 48 && data16[j] < 4032)) 
+                            if(!((data16[j] & 0x0fff) > 48 && (data16[j] & 0x0fff) < 4032)) 
                             {
                                 if (!this.overrange)
                                 {
@@ -778,7 +778,7 @@ namespace IOBoard_Device_ARM
                             if (this.channels[1].Coupling != StreamChannelCoupling.Floating)
                             {
                                 array[1][k] += (data16[j] & 0x0fff);
-                                if (!(data16[j] > 48 && data16[j] < 4032)) 
+                                if (!((data16[j] & 0x0fff) > 48 && (data16[j] & 0x0fff) < 4032)) 
                                 {
                                     if (!this.overrange)
                                     {
@@ -869,7 +869,6 @@ namespace IOBoard_Device_ARM
                             array[1][jj1] = array[1][jj1] - ((AnalogStreamChannel)this.channels[1]).GainOffset;
                         }
                         
-                        array[1][jj1] = array[1][jj1] - ((Device)this.USBDevice).calibratedOffset; 
                         #endregion Measurement calibration
 					}
 				}

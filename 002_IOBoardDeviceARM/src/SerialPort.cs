@@ -165,12 +165,12 @@ namespace IOBoard_Device_ARM
                 // Fcpu / (16*OSR*value)
                 UInt16 divisor;
                 // Both divisions are integer divisions. For 9600: 1305625 / 153600 = 8, and
-                // 41780000 / 256 = 163203 is stored as the baud. Any value of 81602 or more gives
+                // 41780000 / 4096 = 10200 is stored as the baud. Any value of 81602 or more gives
                 // divisor 0, and 0 itself, so both cause a DivideByZeroException.
                 divisor = (UInt16)(1305625 / (16 * value));
                 // The stored baud is recomputed from the truncated divisor, not copied from the
                 // requested value.
-                baud = (UInt32)(41780000 / (32 * divisor));
+                baud = (UInt32)(41780000 / (512 * divisor));
 
                 SerialBaud(device, 0, divisor);
             }

@@ -508,9 +508,8 @@ namespace IOBoard_Device_ARM
 			{
 				len = 1;
 				RawEndpoint(1, ref len, dataBack);
-				// This can pass progressBar1.Maximum of 125 if the erase takes longer, and the
-				// ProgressBar would then throw.
-				if(len != 0)
+				// The bar stops at its Maximum of 125 if the erase takes longer.
+				if(len != 0 && progressBar1.Value < progressBar1.Maximum)
 					progressBar1.Value += 1;
 			}
 
@@ -672,13 +671,13 @@ namespace IOBoard_Device_ARM
 
 			// get path to firmware files
 			string mobileLocation="";
-			// If the key or the Path value is missing, the search falls back to "\Firmware\"
-			// relative to the current drive root. A key that exists without a Path value throws
+			// If the key or the Path value is missing, the search falls back to the Firmware
+			// folder under the current directory. A key that exists without a Path value throws
 			// here.
 			Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Selladex\\Mobile Studio Desktop");
 			if (regKey!=null)
 				mobileLocation = regKey.GetValue("Path").ToString();
-			string filePath = mobileLocation + "\\Firmware\\";
+			string filePath = Path.Combine(mobileLocation, "Firmware");
 
 			string[] allFiles;
 			try
