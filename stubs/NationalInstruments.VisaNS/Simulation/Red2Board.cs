@@ -231,8 +231,11 @@ namespace NationalInstruments.VisaNS.Simulation
                     switch (index)
                     {
                         case 0: ampEnabled = value != 0; break;
-                        case 1: audioSource[0] = (byte)value; break;
-                        case 2: audioSource[1] = (byte)value; break;
+                        case 1:
+                        case 2:
+                            if (value > 1) throw Stall("audio source");
+                            audioSource[index - 1] = (byte)value;
+                            break;
                         case 3: audioVolume[0] = (byte)value; break;
                         case 4: audioVolume[1] = (byte)value; break;
                         default: throw Stall("audio");
