@@ -476,9 +476,9 @@ namespace IOBoard_Device_RED2
                 getDataThreadSetup();
             }
 
+            getDataResults = null;
             getDataThread.Start();
 
-            getDataResults = null;
             do
             {
                 // Polls until the worker stores a result. If GetData never returns data, this call

@@ -11,6 +11,7 @@ namespace IOBoard_Device_RED2
         RED2UsbRaw device;
         IOBoardDevice USBDevice;
         int NumSamples = 256;
+        DigitalStreamTimeRange timeRange;
 
         public DigitalStream(IOBoardDevice USBDevice, RED2UsbRaw device)
         {
@@ -25,9 +26,9 @@ namespace IOBoard_Device_RED2
 
         public DigitalStreamTimeRange TimeRange
         {
-            get { return new DigitalStreamTimeRange(); }
+            get { return timeRange; }
             // Converts a time span into samples, e.g. 1 ms / dt gives 11600 samples.
-            set { NumSamples = (int)((value.Maximum - value.Minimum) * (1.0 / dt)); }
+            set { timeRange = value; NumSamples = (int)((value.Maximum - value.Minimum) * (1.0 / dt)); }
         }
 
         public void Start()

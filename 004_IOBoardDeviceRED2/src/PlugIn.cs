@@ -318,14 +318,65 @@ namespace IOBoard_Device_RED2
         }
 
         /// <summary>
-        /// Returning null means this plug-in offers no device menu items while the host scans.
+        /// The Audio menu built from the DeviceMenu_* handlers below: amplifier on/off, a source and
+        /// a volume popup per side, and the headphone jack. Checks are polled from the board.
         /// </summary>
         public global::PlugIn.DeviceMenuItem[] DeviceMenuItems(global::PlugIn.IDevice device)
         {
-            // Ignore the device here - this is only called when Station is scanning for
-            // available Device Menu Items, and at that point we don't know anything.
+            global::PlugIn.IOBoardAudioOut audio = ((Device)device).AudioOut;
+            global::PlugIn.DeviceMenuItem[] sourcesLeft = new global::PlugIn.DeviceMenuItem[audio.SourceListLeft.Length];
+            global::PlugIn.DeviceMenuItem[] sourcesRight = new global::PlugIn.DeviceMenuItem[audio.SourceListRight.Length];
+            for (int i = 0; i < sourcesLeft.Length; i++)
+            {
+                string source = audio.SourceListLeft[i];
+                sourcesLeft[i] = menuItem(source, DeviceMenu_AudioSourceLeft, (d, h) => audioOf(d, h).SourceLeft == source);
+            }
+            for (int i = 0; i < sourcesRight.Length; i++)
+            {
+                string source = audio.SourceListRight[i];
+                sourcesRight[i] = menuItem(source, DeviceMenu_AudioSourceRight, (d, h) => audioOf(d, h).SourceRight == source);
+            }
 
-            return null;
+            return new global::PlugIn.DeviceMenuItem[] {
+                menuPopup("Audio",
+                    menuItem("Amplifier Enabled", DeviceMenu_AudioAmpEnabled, (d, h) => audioOf(d, h).Enabled),
+                    menuPopup("Left Source", sourcesLeft),
+                    menuPopup("Right Source", sourcesRight),
+                    menuPopup("Left Volume",
+                        menuItem("Full", DeviceMenu_AudioLeftVolFull, (d, h) => audioOf(d, h).VolumeLeft == global::PlugIn.VolumeSetting.Full),
+                        menuItem("Medium", DeviceMenu_AudioLeftVolMed, (d, h) => audioOf(d, h).VolumeLeft == global::PlugIn.VolumeSetting.Med),
+                        menuItem("Low", DeviceMenu_AudioLeftVolLow, (d, h) => audioOf(d, h).VolumeLeft == global::PlugIn.VolumeSetting.Low),
+                        menuItem("Mute", DeviceMenu_AudioLeftVolMute, (d, h) => audioOf(d, h).VolumeLeft == global::PlugIn.VolumeSetting.Mute)),
+                    menuPopup("Right Volume",
+                        menuItem("Full", DeviceMenu_AudioRightVolFull, (d, h) => audioOf(d, h).VolumeRight == global::PlugIn.VolumeSetting.Full),
+                        menuItem("Medium", DeviceMenu_AudioRightVolMed, (d, h) => audioOf(d, h).VolumeRight == global::PlugIn.VolumeSetting.Med),
+                        menuItem("Low", DeviceMenu_AudioRightVolLow, (d, h) => audioOf(d, h).VolumeRight == global::PlugIn.VolumeSetting.Low),
+                        menuItem("Mute", DeviceMenu_AudioRightVolMute, (d, h) => audioOf(d, h).VolumeRight == global::PlugIn.VolumeSetting.Mute)),
+                    menuItem("Headphones Connected", null, DeviceMenu_HeadphonesConnected))
+            };
+        }
+
+        private static global::PlugIn.IOBoardAudioOut audioOf(global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost host)
+        {
+            return ((Device)host.OpenDevice(devInfo)).AudioOut;
+        }
+
+        private static global::PlugIn.DeviceMenu_CheckedItem menuItem(string label,
+            global::PlugIn.DeviceMenu_CheckedItem.HandleCheckedItemClick click, global::PlugIn.DeviceMenu_CheckedItem.HandleCheckedItemPoll poll)
+        {
+            global::PlugIn.DeviceMenu_CheckedItem item = new global::PlugIn.DeviceMenu_CheckedItem();
+            item.Label = label;
+            item.MenuClickHandler = click;
+            item.MenuPollHandler = poll;
+            return item;
+        }
+
+        private static global::PlugIn.DeviceMenu_StandardItem menuPopup(string label, params global::PlugIn.DeviceMenuItem[] subItems)
+        {
+            global::PlugIn.DeviceMenu_StandardItem item = new global::PlugIn.DeviceMenu_StandardItem();
+            item.Label = label;
+            item.SubItems = subItems;
+            return item;
         }
 
         public void DeviceMenu_AudioAmpEnabled(global::PlugIn.DeviceInformation devInfo, global::PlugIn.IOBoardHost host,

@@ -50,7 +50,9 @@ namespace IOBoard_Device_RED2
         {
             set
             {
-                throw new NotImplementedException("Serial port is not yet supported");
+                // The inverse of the getter; an enabled port is sent the new divisor at once.
+                baud_divisor = (uint)(132708000 / (16 * value));
+                if (isEnabled) Enabled = true;
             }
             get
             {

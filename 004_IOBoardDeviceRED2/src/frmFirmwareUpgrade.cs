@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using PlugIn;
-using Newtonsoft.Json;
 
 namespace IOBoard_Device_RED2
 {
@@ -336,17 +335,17 @@ namespace IOBoard_Device_RED2
     {
       string strPath = "";
       // With the key absent, strPath stays empty and the firmware folder becomes the relative path
-      // "\Firmware\".
+      // "Firmware".
       Microsoft.Win32.RegistryKey resKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Selladex\Mobile Studio Desktop");
       if (resKey != null)
         strPath = resKey.GetValue("Path").ToString();
-      string firmPath = strPath + "\\Firmware\\";
+      string firmPath = Path.Combine(strPath, "Firmware");
 
       try
       {
         // The default firmware file is used directly when it exists; otherwise the user picks one,
         // and cancelling closes the form.
-        if (!File.Exists(firmPath + "RED2IOBoard.ldr"))
+        if (!File.Exists(Path.Combine(firmPath, "RED2IOBoard.ldr")))
         {
           openFileDialog1.InitialDirectory = firmPath;
           if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -359,7 +358,7 @@ namespace IOBoard_Device_RED2
         }
         else
         {
-          textBox_path.Text = firmPath + "RED2IOBoard.ldr";
+          textBox_path.Text = Path.Combine(firmPath, "RED2IOBoard.ldr");
           textBox_path.SelectionStart = textBox_path.Text.Length - 1;
         }
       }
@@ -549,7 +548,7 @@ namespace IOBoard_Device_RED2
       arrowBox2.Refresh();
       // Rounds up to whole 256-byte pages, e.g. 0x1FF used gives (1 + 1) * 256 = 512.
       progressBar2.Maximum = (int)((outputbytes_used / 256 + 1) * 256);
-      for (int address = 0; address < outputbytes_used; address += 256)
+      for (int address = 0; address <= outputbytes_used; address += 256)
       {
         byte[] buffer = new byte[256];
         for (int i = 0; i < buffer.Length; i++)
@@ -587,7 +586,7 @@ namespace IOBoard_Device_RED2
 
       try
       {
-        for (int address = 0; address < outputbytes_used; address += 256)
+        for (int address = 0; address <= outputbytes_used; address += 256)
         {
           byte[] inputbuffer;
           inputbuffer = USBDevice.ControlIn(192, 15, (short)(address >> 3), 3, 256);

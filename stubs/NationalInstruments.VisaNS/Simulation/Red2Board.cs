@@ -410,13 +410,16 @@ namespace NationalInstruments.VisaNS.Simulation
             uint flags = 0;
             if (trigSource == 1 && (trigMode == 0 || trigMode == 1))
             {
-                // Look ahead (up to 200000 samples) for the level crossing on the trigger channel.
+                // Look ahead (up to 200000 samples) for the level crossing on the trigger channel;
+                // without one the capture runs free and the flag stays clear.
+                // The slope is that of the input voltage; the AWG inputs reach the ADC inverted.
+                bool rising = (trigSlope == 1) != (input[trigChannel] >= 3);
                 int prev = Raw(trigChannel, t0);
                 for (int k = 1; k < 200000; k++)
                 {
                     int cur = Raw(trigChannel, t0 + k * dp);
-                    if ((trigMode == 1 && prev < trigLevel && cur >= trigLevel) ||
-                        (trigMode == 0 && prev > trigLevel && cur <= trigLevel))
+                    if ((rising && prev < trigLevel && cur >= trigLevel) ||
+                        (!rising && prev > trigLevel && cur <= trigLevel))
                     {
                         t0 += k * dp;
                         flags = 1;
