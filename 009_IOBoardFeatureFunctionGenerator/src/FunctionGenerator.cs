@@ -994,9 +994,9 @@ namespace IOBoard_Feature_FunctionGenerator
         {
             if (disposing)
             {
-                // Clearing the sweep check runs its handler, which stops the channel 0 sweep
+                // Clearing each sweep check runs its handler, which stops that channel's sweep
                 // timer.
-                if (checkBox_sweepEnabled.Checked) checkBox_sweepEnabled.Checked = false;
+                foreach (CheckBox check in sweepEnableChecks) if (check.Checked) check.Checked = false;
             }
             base.Dispose(disposing);
         }
@@ -1726,8 +1726,9 @@ namespace IOBoard_Feature_FunctionGenerator
             // The message number is registered by name, so it matches the number any other process
             // registers under the same string. The removal message is swallowed here, and all
             // other messages go to the base handler.
-            uint msg = RegisterWindowMessage("IOBOARD_DEVICE_REMOVED");
-            if (m.Msg == msg) // special message indicating device has been removed
+            // user32 exists only on Windows; elsewhere nothing registers or sends this message.
+            uint msg = Environment.OSVersion.Platform == PlatformID.Win32NT ? RegisterWindowMessage("IOBOARD_DEVICE_REMOVED") : 0;
+            if (msg != 0 && m.Msg == msg) // special message indicating device has been removed
             {
                 try
                 {
@@ -1813,7 +1814,7 @@ namespace IOBoard_Feature_FunctionGenerator
                     freq *= Math.Pow(1000, freqUnitsCombos[index].SelectedIndex); // set up multiplication factor, based on the units
                     // Out-of-range values are sent to the catch block, which marks the value and
                     // unit fields red and leaves the device frequency unchanged.
-                    if (freq < 0) throw new Exception();
+                    if (freq <= 0) throw new Exception();
                     if (freq > maximum_frequency) throw new Exception();
                     freqBoxes[index].BackColor = System.Drawing.Color.White;
                     freqUnitsCombos[index].BackColor = System.Drawing.Color.White;
