@@ -47,7 +47,7 @@ namespace NationalInstruments.UI.WindowsForms
 		{
 			if (value == v) return;
 			value = v;
-			Invalidate();
+			Redraw(this);
 			if (StateChanged != null) StateChanged(this, new ActionEventArgs());
 			if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
 		}
@@ -69,6 +69,13 @@ namespace NationalInstruments.UI.WindowsForms
 			if (InteractionMode == BooleanInteractionMode.SwitchUntilReleased
 				|| (InteractionMode == BooleanInteractionMode.SwitchWhenReleased && ClientRectangle.Contains(e.Location)))
 				SetValue(!value);
+		}
+
+		/// <summary>Repaints from any thread (the features set values from worker threads).</summary>
+		internal static void Redraw(Control c)
+		{
+			if (!c.InvokeRequired) c.Invalidate();
+			else if (c.IsHandleCreated && !c.IsDisposed) c.BeginInvoke((MethodInvoker)c.Invalidate);
 		}
 
 		/// <summary>The part of the client area left for the control after the caption.</summary>
@@ -175,8 +182,8 @@ namespace NationalInstruments.UI.WindowsForms
 				double v = Math.Max(range.Minimum, Math.Min(range.Maximum, value));
 				if (v == this.value) return;
 				this.value = v;
-				tip.SetToolTip(this, ToolTipFormat.FormatDouble(v));
-				Invalidate();
+				if (!InvokeRequired) tip.SetToolTip(this, ToolTipFormat.FormatDouble(v));
+				Boolean.Redraw(this);
 				if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
 			}
 		}
