@@ -25,14 +25,14 @@ namespace NationalInstruments.UI
 	public enum AnnotationZOrder { AbovePlots, BehindPlots }
 	public enum FormatStringMode { Numeric, Engineering }
 
-	/// <summary>What a mouse drag in the plot area does when it does not grab a cursor or caption.</summary>
-	public enum GraphDefaultInteractionMode { None, ZoomX, ZoomY, ZoomXY, ZoomAroundPoint, ZoomInXAndYAroundPoint, PanX, PanY, PanAlongXAndY, PointSelection }
+	/// <summary>What a press in the plot area does when it does not grab a cursor or caption
+	/// (PointSelection: nothing; zoom by ZoomFactor around the point; pan by dragging).</summary>
+	public enum GraphDefaultInteractionMode { PointSelection, ZoomInXAndYAroundPoint, PanX, PanAlongXAndY }
 
 	[Flags]
 	public enum GraphInteractionModes
 	{
-		None = 0, ZoomX = 1, ZoomY = 2, ZoomAroundPoint = 4, PanX = 8, PanY = 16, DragCursor = 32, DragAnnotationCaption = 64,
-		EditRange = 128, ZoomXY = ZoomX | ZoomY
+		None = 0, ZoomAroundPoint = 4, PanX = 8, PanY = 16, DragCursor = 32, DragAnnotationCaption = 64
 	}
 
 	public class ActionEventArgs : EventArgs { }

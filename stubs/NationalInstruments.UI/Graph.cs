@@ -14,8 +14,7 @@ namespace NationalInstruments.UI.WindowsForms
 {
 	public abstract class XYGraph : Control, ISupportInitialize
 	{
-		const GraphInteractionModes AllModes = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY | GraphInteractionModes.ZoomAroundPoint
-			| GraphInteractionModes.PanX | GraphInteractionModes.PanY | GraphInteractionModes.DragCursor | GraphInteractionModes.DragAnnotationCaption;
+		const GraphInteractionModes AllModes = GraphInteractionModes.ZoomAroundPoint | GraphInteractionModes.PanX | GraphInteractionModes.PanY | GraphInteractionModes.DragCursor | GraphInteractionModes.DragAnnotationCaption;
 		static readonly Graphics measure = Graphics.FromImage(new Bitmap(1, 1));
 
 		readonly XAxis defaultX = new XAxis();
@@ -28,8 +27,8 @@ namespace NationalInstruments.UI.WindowsForms
 		// mouse state
 		XYCursor dragCursor;
 		XYAnnotation dragCaption;
-		Point dragStart, dragNow;
-		bool panning, zoomRect, downInPlot;
+		Point dragStart;
+		bool panning, downInPlot;
 		Dictionary<Axis, Range> panStart;
 
 		protected XYGraph()
@@ -51,7 +50,7 @@ namespace NationalInstruments.UI.WindowsForms
 			Annotations.added = a => a.owner = this;
 			Annotations.changed = RequestRedraw;
 			InteractionMode = AllModes;
-			InteractionModeDefault = GraphDefaultInteractionMode.ZoomXY;
+			InteractionModeDefault = GraphDefaultInteractionMode.PointSelection;
 			ZoomFactor = 2;
 			Size = new Size(300, 200);
 		}
@@ -307,10 +306,6 @@ namespace NationalInstruments.UI.WindowsForms
 			foreach (XYAnnotation an in Annotations) if (an.Visible && !IsBehind(an)) DrawAnnotationRange(g, pa, an);
 			foreach (XYCursor c in Cursors) if (c.Visible) DrawCursor(g, pa, c);
 			foreach (XYAnnotation an in Annotations) if (an.Visible) DrawAnnotationCaption(g, pa, an);
-			if (zoomRect)
-				using (Pen p = new Pen(Color.Gray) { DashStyle = DashStyle.Dash })
-					g.DrawRectangle(p, Rectangle.FromLTRB(Math.Min(dragStart.X, dragNow.X), Math.Min(dragStart.Y, dragNow.Y),
-						Math.Max(dragStart.X, dragNow.X), Math.Max(dragStart.Y, dragNow.Y)));
 			g.Restore(st);
 
 			if (PlotAreaBorder != Border.None) ControlPaint.DrawBorder3D(g, Rectangle.Inflate(pa, 1, 1), Border3DStyle.SunkenOuter);
@@ -640,7 +635,7 @@ namespace NationalInstruments.UI.WindowsForms
 			if (!downInPlot) return;
 			if (PlotAreaMouseDown != null) PlotAreaMouseDown(this, e);
 			if (e.Button != MouseButtons.Left) return;
-			dragStart = dragNow = e.Location;
+			dragStart = e.Location;
 			if (Allowed(GraphInteractionModes.DragCursor) && (dragCursor = HitCursor(pa, e.Location)) != null) return;
 			if (Allowed(GraphInteractionModes.DragAnnotationCaption))
 				for (int i = Annotations.Count - 1; i >= 0 && dragCaption == null; i--)
@@ -653,12 +648,10 @@ namespace NationalInstruments.UI.WindowsForms
 			if (dragCaption != null) return;
 			switch (InteractionModeDefault)
 			{
-				case GraphDefaultInteractionMode.ZoomX: case GraphDefaultInteractionMode.ZoomY: case GraphDefaultInteractionMode.ZoomXY:
-					zoomRect = Allowed(GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY); break;
-				case GraphDefaultInteractionMode.ZoomAroundPoint: case GraphDefaultInteractionMode.ZoomInXAndYAroundPoint:
-					if (Allowed(GraphInteractionModes.ZoomAroundPoint)) ZoomAround(pa, e.Location, (e.Button == MouseButtons.Left) != (ModifierKeys == Keys.Shift) ? ZoomFactor : 1 / ZoomFactor);
+				case GraphDefaultInteractionMode.ZoomInXAndYAroundPoint:
+					if (Allowed(GraphInteractionModes.ZoomAroundPoint)) ZoomAround(pa, e.Location, ModifierKeys == Keys.Shift ? 1 / ZoomFactor : ZoomFactor);
 					break;
-				case GraphDefaultInteractionMode.PanX: case GraphDefaultInteractionMode.PanY: case GraphDefaultInteractionMode.PanAlongXAndY:
+				case GraphDefaultInteractionMode.PanX: case GraphDefaultInteractionMode.PanAlongXAndY:
 					if (Allowed(GraphInteractionModes.PanX | GraphInteractionModes.PanY))
 					{
 						panning = true;
@@ -675,7 +668,6 @@ namespace NationalInstruments.UI.WindowsForms
 			base.OnMouseMove(e);
 			Rectangle pa = PlotAreaBounds;
 			if (pa.Contains(e.Location) && PlotAreaMouseMove != null) PlotAreaMouseMove(this, e);
-			dragNow = e.Location;
 			if (dragCursor != null)
 			{
 				double x, y;
@@ -696,38 +688,19 @@ namespace NationalInstruments.UI.WindowsForms
 				foreach (KeyValuePair<Axis, Range> kv in panStart)
 				{
 					bool isX = kv.Key is XAxis;
-					if (isX ? (m == GraphDefaultInteractionMode.PanY || !Allowed(GraphInteractionModes.PanX))
-						: (m == GraphDefaultInteractionMode.PanX || !Allowed(GraphInteractionModes.PanY))) continue;
+					if (isX ? !Allowed(GraphInteractionModes.PanX) : (m == GraphDefaultInteractionMode.PanX || !Allowed(GraphInteractionModes.PanY))) continue;
 					double span = kv.Value.Maximum - kv.Value.Minimum;
 					double d = isX ? -(e.X - dragStart.X) * span / pa.Width : (e.Y - dragStart.Y) * span / pa.Height;
 					kv.Key.Mode = AxisMode.Fixed;
 					kv.Key.Range = new Range(kv.Value.Minimum + d, kv.Value.Maximum + d);
 				}
 			}
-			else if (zoomRect) Invalidate();
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			base.OnMouseUp(e);
-			Rectangle pa = PlotAreaBounds;
 			if (downInPlot && PlotAreaMouseUp != null) PlotAreaMouseUp(this, e);
-			if (zoomRect)
-			{
-				zoomRect = false;
-				Rectangle z = Rectangle.FromLTRB(Math.Min(dragStart.X, e.X), Math.Min(dragStart.Y, e.Y), Math.Max(dragStart.X, e.X), Math.Max(dragStart.Y, e.Y));
-				z.Intersect(pa);
-				bool zx = InteractionModeDefault != GraphDefaultInteractionMode.ZoomY && z.Width > 3;
-				bool zy = InteractionModeDefault != GraphDefaultInteractionMode.ZoomX && z.Height > 3;
-				if (zx || zy)
-				{
-					SaveRanges();
-					if (zx) foreach (XAxis a in XAxes) { a.Mode = AxisMode.Fixed; a.Range = new Range(FromX(pa, a, z.Left), FromX(pa, a, z.Right)); }
-					if (zy) foreach (YAxis a in YAxes) { a.Mode = AxisMode.Fixed; a.Range = new Range(FromY(pa, a, z.Bottom), FromY(pa, a, z.Top)); }
-					if (Zoom != null) Zoom(this, new ActionEventArgs());
-				}
-				Invalidate();
-			}
 			dragCursor = null; dragCaption = null; panning = false; downInPlot = false;
 		}
 
