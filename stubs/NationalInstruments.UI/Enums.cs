@@ -5,22 +5,21 @@ using System;
 namespace NationalInstruments.UI
 {
 	public enum AxisMode { Fixed, FixedStatic, AutoScaleLoose, AutoScaleExact }
-	public enum LineStyle { Solid, None, Dash, Dot, DashDot, DashDotDot }
-	public enum PointStyle { None, Plus, Cross, EmptyCircle, SolidCircle, EmptySquare, SolidSquare }
-	public enum CursorSnapMode { Floating, NearestPoint, ToPlot, Fixed }
+	public enum LineStyle { Solid, None, Dash, Dot, DashDot }
+	public enum PointStyle { None, Plus, Cross, EmptyCircle, EmptySquare }
+	public enum CursorSnapMode { Floating, NearestPoint, ToPlot }
 	public enum CursorCrosshairMode { Full, None, Custom }
-	public enum Border { None, Raised, Sunken, Etched, Solid }
-	public enum ImageType { Bmp, Png, Jpeg, Gif }
+	public enum Border { None, Raised, Sunken }
+	public enum ImageType { Bmp }
 	public enum LedStyle { Round, Round3D, Square, Square3D }
 	public enum SwitchStyle { HorizontalSlide, VerticalSlide, HorizontalToggle, VerticalToggle }
 	public enum BooleanInteractionMode { SwitchWhenPressed, SwitchWhenReleased, SwitchUntilReleased, Indicator }
-	public enum ArrowStyle { None, SolidTriangle, LineTriangle }
-	public enum BoundsAlignment { None, Auto, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-	public enum CaptionPosition { Top, Bottom, Left, Right }
-	public enum FillStyle { None, Solid, VerticalGradient, HorizontalGradient }
+	public enum ArrowStyle { None, SolidTriangle }
+	public enum BoundsAlignment { None, Auto, TopLeft, TopRight }
+	public enum CaptionPosition { Top, Bottom }
+	public enum FillStyle { None, Solid, VerticalGradient }
 	public enum XAxisPosition { Bottom, Top }
-	public enum YAxisPosition { Left, Right }
-	public enum ScaleInteractionMode { None, EditRange }
+	public enum ScaleInteractionMode { None }
 	public enum AnnotationInteractionMode { None, DragCaption }
 	public enum AnnotationZOrder { AbovePlots, BehindPlots }
 	public enum FormatStringMode { Numeric, Engineering }

@@ -110,9 +110,7 @@ namespace NationalInstruments.UI.WindowsForms
 			{
 				using (Graphics g = Graphics.FromImage(bmp))
 					Render(g, new Rectangle(Point.Empty, bmp.Size));
-				ImageFormat f = type == ImageType.Png ? ImageFormat.Png : type == ImageType.Jpeg ? ImageFormat.Jpeg
-					: type == ImageType.Gif ? ImageFormat.Gif : ImageFormat.Bmp;
-				bmp.Save(stream, f);
+				bmp.Save(stream, ImageFormat.Bmp);
 			}
 			if (stream.CanSeek) stream.Position = start;
 		}
@@ -201,7 +199,7 @@ namespace NationalInstruments.UI.WindowsForms
 			if (Border != Border.None) r.Inflate(-2, -2);
 			int capH = string.IsNullOrEmpty(Text) ? 0 : (CaptionFont ?? Font).Height + 4;
 			int left = 0, right = 0, top = 0, bottom = 0;
-			foreach (YAxis a in YAxes) { if (a.Position == YAxisPosition.Right) right += AxisWidth(a); else left += AxisWidth(a); }
+			foreach (YAxis a in YAxes) left += AxisWidth(a);
 			foreach (XAxis a in XAxes) { if (a.Position == XAxisPosition.Top) top += AxisHeight(a); else bottom += AxisHeight(a); }
 			if (YAxes.Count == 0) left = AxisWidth(defaultY);
 			if (XAxes.Count == 0) bottom = AxisHeight(defaultX);
@@ -247,7 +245,6 @@ namespace NationalInstruments.UI.WindowsForms
 				case LineStyle.Dash: p.DashStyle = DashStyle.Dash; break;
 				case LineStyle.Dot: p.DashStyle = DashStyle.Dot; break;
 				case LineStyle.DashDot: p.DashStyle = DashStyle.DashDot; break;
-				case LineStyle.DashDotDot: p.DashStyle = DashStyle.DashDotDot; break;
 			}
 			return p;
 		}
@@ -265,9 +262,7 @@ namespace NationalInstruments.UI.WindowsForms
 					case PointStyle.Plus: g.DrawLine(p, r.Left, pt.Y, r.Right, pt.Y); g.DrawLine(p, pt.X, r.Top, pt.X, r.Bottom); break;
 					case PointStyle.Cross: g.DrawLine(p, r.Left, r.Top, r.Right, r.Bottom); g.DrawLine(p, r.Left, r.Bottom, r.Right, r.Top); break;
 					case PointStyle.EmptyCircle: g.DrawEllipse(p, r); break;
-					case PointStyle.SolidCircle: g.FillEllipse(b, r); break;
 					case PointStyle.EmptySquare: g.DrawRectangle(p, r.X, r.Y, r.Width, r.Height); break;
-					case PointStyle.SolidSquare: g.FillRectangle(b, r); break;
 				}
 		}
 
@@ -311,14 +306,12 @@ namespace NationalInstruments.UI.WindowsForms
 			if (PlotAreaBorder != Border.None) ControlPaint.DrawBorder3D(g, Rectangle.Inflate(pa, 1, 1), Border3DStyle.SunkenOuter);
 			else using (Pen p = new Pen(Color.Gray)) g.DrawRectangle(p, pa.X, pa.Y, pa.Width - 1, pa.Height - 1);
 
-			int left = pa.Left, right = pa.Right, top = pa.Top, bottom = pa.Bottom;
+			int left = pa.Left, top = pa.Top, bottom = pa.Bottom;
 			foreach (YAxis a in ys)
 			{
 				if (!a.Visible) continue;
-				bool r = a.Position == YAxisPosition.Right;
-				int w = AxisWidth(a);
-				DrawYScale(g, pa, a, r ? right : left, r);
-				if (r) right += w; else left -= w;
+				DrawYScale(g, pa, a, left);
+				left -= AxisWidth(a);
 			}
 			foreach (XAxis a in xs)
 			{
@@ -364,12 +357,12 @@ namespace NationalInstruments.UI.WindowsForms
 			else { float y = ToY(pa, a, v); g.DrawLine(p, pa.Left, y, pa.Right, y); }
 		}
 
-		void DrawYScale(Graphics g, Rectangle pa, YAxis a, int edge, bool right)
+		void DrawYScale(Graphics g, Rectangle pa, YAxis a, int edge)
 		{
-			int dir = right ? 1 : -1;
+			const int dir = -1;
 			using (Brush tb = new SolidBrush(ForeColor))
 			using (Pen tp = new Pen(a.MajorDivisions.TickColor))
-			using (StringFormat sf = new StringFormat { Alignment = right ? StringAlignment.Near : StringAlignment.Far, LineAlignment = StringAlignment.Center })
+			using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center })
 			{
 				foreach (double v in a.MajorTicks(pa.Height))
 				{
@@ -385,7 +378,7 @@ namespace NationalInstruments.UI.WindowsForms
 					if (d.LabelVisible && !string.IsNullOrEmpty(d.Text))
 					{
 						SizeF s = g.MeasureString(d.Text, Font);
-						RectangleF lr = new RectangleF(right ? edge + 6 : edge - 6 - s.Width, y - s.Height / 2, s.Width, s.Height);
+						RectangleF lr = new RectangleF(edge - 6 - s.Width, y - s.Height / 2, s.Width, s.Height);
 						if (d.LabelBackColor.A > 0) using (Brush b = new SolidBrush(d.LabelBackColor)) g.FillRectangle(b, lr);
 						using (Brush b = new SolidBrush(d.LabelForeColor)) g.DrawString(d.Text, Font, b, lr.Location);
 					}
@@ -394,7 +387,7 @@ namespace NationalInstruments.UI.WindowsForms
 				{
 					GraphicsState st = g.Save();
 					int w = AxisWidth(a);
-					g.TranslateTransform(right ? edge + w - Font.Height : edge - w, pa.Top + pa.Height / 2);
+					g.TranslateTransform(edge - w, pa.Top + pa.Height / 2);
 					g.RotateTransform(-90);
 					using (Brush cb = new SolidBrush(ForeColor))
 					using (StringFormat cf = new StringFormat { Alignment = StringAlignment.Center })
@@ -556,12 +549,6 @@ namespace NationalInstruments.UI.WindowsForms
 			{
 				case BoundsAlignment.TopLeft: x = bounds.Left; y = bounds.Top - s.Height; break;
 				case BoundsAlignment.TopRight: x = bounds.Right - s.Width; y = bounds.Top - s.Height; break;
-				case BoundsAlignment.TopCenter: x = anchor.X - s.Width / 2; y = bounds.Top - s.Height; break;
-				case BoundsAlignment.BottomLeft: x = bounds.Left; y = bounds.Bottom; break;
-				case BoundsAlignment.BottomRight: x = bounds.Right - s.Width; y = bounds.Bottom; break;
-				case BoundsAlignment.BottomCenter: x = anchor.X - s.Width / 2; y = bounds.Bottom; break;
-				case BoundsAlignment.MiddleLeft: x = bounds.Left; y = anchor.Y - s.Height / 2; break;
-				case BoundsAlignment.MiddleRight: x = bounds.Right - s.Width; y = anchor.Y - s.Height / 2; break;
 				default: x = anchor.X - s.Width / 2; y = bounds.Top - s.Height - 4; break;
 			}
 			x += an.CaptionAlignment.XOffset; y += an.CaptionAlignment.YOffset;
@@ -614,7 +601,7 @@ namespace NationalInstruments.UI.WindowsForms
 			bool onlyY = c.VerticalCrosshairMode == CursorCrosshairMode.None && c.HorizontalCrosshairMode != CursorCrosshairMode.None;
 			x = onlyY ? c.XPosition : FromX(pa, xa, m.X);
 			y = onlyX ? c.YPosition : FromY(pa, ya, m.Y);
-			if (c.Plot == null || c.Plot.HistoryCount == 0 || c.SnapMode == CursorSnapMode.Floating || c.SnapMode == CursorSnapMode.Fixed) return;
+			if (c.Plot == null || c.Plot.HistoryCount == 0 || c.SnapMode == CursorSnapMode.Floating) return;
 			double xs = pa.Width / Math.Max(1e-300, xa.Range.Maximum - xa.Range.Minimum);
 			double ys = pa.Height / Math.Max(1e-300, ya.Range.Maximum - ya.Range.Minimum);
 			if (c.SnapMode == CursorSnapMode.ToPlot || onlyX) ys = 0;

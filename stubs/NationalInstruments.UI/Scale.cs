@@ -217,10 +217,7 @@ namespace NationalInstruments.UI
 		public XAxisPosition Position { get; set; }
 	}
 
-	public class YAxis : Axis
-	{
-		public YAxisPosition Position { get; set; }
-	}
+	public class YAxis : Axis { }
 
 	/// <summary>One fill band of a value control's scale.</summary>
 	public class ScaleRangeFill

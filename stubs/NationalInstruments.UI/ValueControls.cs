@@ -38,7 +38,6 @@ namespace NationalInstruments.UI.WindowsForms
 		public string Caption { get { return caption; } set { caption = value ?? ""; Invalidate(); } }
 		public bool CaptionVisible { get; set; }
 		public Color CaptionForeColor { get; set; } = Color.Black;
-		public CaptionPosition CaptionPosition { get; set; } = CaptionPosition.Top;
 
 		public void BeginInit() { }
 		public void EndInit() { }
@@ -84,9 +83,8 @@ namespace NationalInstruments.UI.WindowsForms
 			Rectangle r = ClientRectangle;
 			if (!CaptionVisible || caption.Length == 0) return r;
 			int h = Font.Height + 2;
-			Rectangle cr;
-			if (CaptionPosition == CaptionPosition.Bottom) { cr = new Rectangle(r.Left, r.Bottom - h, r.Width, h); r.Height -= h; }
-			else { cr = new Rectangle(r.Left, r.Top, r.Width, h); r.Y += h; r.Height -= h; }
+			Rectangle cr = new Rectangle(r.Left, r.Top, r.Width, h);
+			r.Y += h; r.Height -= h;
 			using (Brush b = new SolidBrush(CaptionForeColor))
 			using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center })
 				g.DrawString(caption, Font, b, cr, sf);
