@@ -164,8 +164,9 @@ namespace Xceed.SmartUI.Controls.StatusBar
 			{
 				on = System.Windows.Forms.Control.IsKeyLocked(Keys.Scroll);
 			}
-			catch (NotSupportedException)
+			catch (Exception)
 			{
+				// the key state is not readable on every platform
 				on = false;
 			}
 			t.ForeColor = on ? SystemColors.ControlText : SystemColors.GrayText;
