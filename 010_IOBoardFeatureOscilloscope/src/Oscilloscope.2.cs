@@ -18,10 +18,10 @@ namespace IOBoard_Feature_Oscilloscope
     {
         #region Private fields
         /// <summary>
-        /// Three slots, one per channel array entry. They stay null until measurements are filled
+        /// Three slots, one per channel array entry. They stay zero until measurements are filled
         /// in.
         /// </summary>
-        private channelMeasurements[] Channels = new channelMeasurements[3] { null, null, null };
+        private channelMeasurements[] Channels = new channelMeasurements[3];
         private channelMeasurements[][] channelMeasurementsStored = new channelMeasurements[3][];
         private int channelMeasurementsNumStored = 0;
         private double previousTriggerLevel = 0;
@@ -496,7 +496,7 @@ namespace IOBoard_Feature_Oscilloscope
                     comboBox_couplingCh1_SelectionChangeCommitted(inBox, null);
                 else
                     comboBox_couplingCh2_SelectionChangeCommitted(inBox, null);
-                settings.ReadEnabledControl("Coupling" + ch + ".Enabled", inBox);
+                settings.ReadEnabledControl("Input" + ch + ".Enabled", inBox);
                 if (!chSwitch.Value)
                 {
                     inBox.Enabled = false;

@@ -19,16 +19,16 @@ namespace IOBoard_Feature_Oscilloscope
 	{
 		public void saveSettingsJSON(global::PlugIn.ISettingsFile settings)
 		{
-			// Each window's state is stored as a bool under its name minus "toolWindow_" plus
-			// "_Window", e.g. "channel1_Window". readSettings looks these names up in windowNames,
-			// so the two lists must match.
+			// Each window's state is stored as a bool (true = hidden) under its name minus
+			// "toolWindow_" plus "_Window", e.g. "channel1_Window". readSettings looks these names
+			// up in windowNames, so the two lists must match.
 			ActiproSoftware.UIStudio.Dock.ToolWindow[] oscWindows = new ActiproSoftware.UIStudio.Dock.ToolWindow[] { toolWindow_channel1, toolWindow_channel2, toolWindow_mathChannel, toolWindow_horizontal, toolWindow_trigger, toolWindow_cursors, toolWindow_measurements };
 			for (int i = 0; i < oscWindows.Length; i++)
 			{
 				ActiproSoftware.UIStudio.Dock.ToolWindow oscWindow = oscWindows[i];
 
 				string valueName = oscWindow.Name.Substring("toolWindow_".Length) + "_Window";
-				settings.WriteValue(valueName, oscWindow.State == ActiproSoftware.UIStudio.Dock.ToolWindowState.AutoHidden);
+				settings.WriteValue(valueName, oscWindow.State == ActiproSoftware.UIStudio.Dock.ToolWindowState.Hidden);
 			}
 
 			NationalInstruments.UI.WindowsForms.Switch[] switches = new NationalInstruments.UI.WindowsForms.Switch[] { switch_enableCh1, switch_enableCh2, switch_enableMath };

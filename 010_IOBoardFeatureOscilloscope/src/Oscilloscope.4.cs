@@ -38,9 +38,9 @@ namespace IOBoard_Feature_Oscilloscope
                 // "trigger_Window".
                 string name = window.Name.Substring("toolWindow_".Length);
                 settings += name + "_Window=";
-                // Stores only whether the window floats, as True or False; other dock states all
-                // save as False.
-                settings += (window.State == ToolWindowState.Floating);
+                // Stores only whether the window is hidden, as True or False, the meaning
+                // readSettings gives the value.
+                settings += (window.State == ToolWindowState.Hidden);
                 settings += "\r\n";
             }
 

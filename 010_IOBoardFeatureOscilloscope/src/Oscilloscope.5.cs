@@ -23,9 +23,9 @@ namespace IOBoard_Feature_Oscilloscope
 		protected override void WndProc(ref Message m) 
 		{ //Device Removed - Close
 			// The message id comes from the system for this name, so every process registering the
-			// same name receives the same id
-			uint msg = RegisterWindowMessage("IOBOARD_DEVICE_REMOVED");
-			if(m.Msg == msg)
+			// same name receives the same id; without user32 (Mono on Linux) no such message exists
+			uint msg = Environment.OSVersion.Platform == PlatformID.Win32NT ? RegisterWindowMessage("IOBOARD_DEVICE_REMOVED") : 0;
+			if(msg != 0 && m.Msg == msg)
 			{
 				//IO Board Device Removed Detected - Close
 				this.Parent.Parent.Dispose();
@@ -117,9 +117,11 @@ namespace IOBoard_Feature_Oscilloscope
 						// happens
 						if(USBDevice.AnalogStream.Running)
 						{
+							BeginInvoke((MethodInvoker)delegate {
 							label_triggerStatus.BackColor = System.Drawing.Color.Orange;
 							label_triggerStatus.Text = "Syncing";
 							label_triggerStatus.Refresh();
+							});
 							data = null;
 						}
 
@@ -127,9 +129,11 @@ namespace IOBoard_Feature_Oscilloscope
 
 
 				  // Data read while the stream reports an overflow is dropped, and the loop keeps
-				  // running even in single-trigger mode
+				  // running even in single-trigger mode. The frame is drawn on the UI thread, and the
+				  // next read waits for it unless the scope is stopped (the UI thread then waits in Join)
 				  if((data != null) && (USBDevice.AnalogStream.Status != StreamStatus.OutOfDeviceMemory))
 				  {
+					IAsyncResult frame = BeginInvoke((MethodInvoker)delegate {
 					led_redrawing.Value = true;
 					led_redrawing.Refresh();
 					if(ch1enabled)
@@ -191,10 +195,11 @@ namespace IOBoard_Feature_Oscilloscope
 								//values and taking the average
 									double[] c2 = new double[data[0].Length];
 									// Estimate the first channel 2 sample from the slope of the
-									// first two raw values, e.g. raw 1.0 then 1.2 with dt 0.001
-									// gives m 200 and b 0.8; needs at least two samples
+									// first two raw values, half a sample before the first raw
+									// value, e.g. raw 1.0 then 1.2 with dt 0.001 gives m 200 and
+									// b 0.9; needs at least two samples
 									double m = (data[1][1] - data[1][0]) / dt;
-									double b = data[1][0] - (m * dt);
+									double b = data[1][0] - (m * dt / 2);
 									c2[0]= b;
 									// Each output sample is the average of a raw sample and the
 									// one before it, so c2 keeps the length of channel 1 and
@@ -221,10 +226,10 @@ namespace IOBoard_Feature_Oscilloscope
 						}
 						doChannelMeasurements(data[1], 1);
 					}
-					if(switch_enableMath.Value)
+					if(switch_enableMath.Value && data.Length > 1)
 					{
 						// Math uses the shorter of the two channels so either may be the shorter
-						// buffer; it reads data[1] even when channel 2 is disabled
+						// buffer; it needs a frame that holds channel 2
 						double[] math = new double[Math.Min(data[0].Length, data[1].Length)];
 						if(comboBox_operationMath.SelectedIndex == 0)
 						{
@@ -295,10 +300,9 @@ namespace IOBoard_Feature_Oscilloscope
 						{
 							if(comboBox_horizontalMode.SelectedIndex == 0)
 							{
-								// The math trace starts at time 0 rather than at the frame
-								// timestamp used by the two channels
-								mathPlot.PlotY(math, 0, dt);
-								if(checkTool_zoom.Checked) waveformPlot_zoom_math.PlotY(math, 0, dt);
+								// The math trace starts at the frame timestamp, like the two channels
+								mathPlot.PlotY(math, timestamp, dt);
+								if(checkTool_zoom.Checked) waveformPlot_zoom_math.PlotY(math, timestamp, dt);
 							}
 						}
 						doChannelMeasurements(math, 2);
@@ -317,6 +321,8 @@ namespace IOBoard_Feature_Oscilloscope
 						USBDevice.AnalogStream.TriggerLevel = triggerCursor.YPosition;
 						refreshTrigger = false;
 					}
+					});
+					while(ScopeRun && !frame.AsyncWaitHandle.WaitOne(100)) { }
 				  }
 				  else
 				  {
@@ -334,13 +340,17 @@ namespace IOBoard_Feature_Oscilloscope
 				if(ScopeRun)
 				{
 					SingleTrigger = false;
+					BeginInvoke((MethodInvoker)delegate {
 					label_triggerStatus.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
 					label_triggerStatus.Text = "";
+					});
 				
 					USBDevice.AnalogStream.Stop();
+					BeginInvoke((MethodInvoker)delegate {
 					button_startStop.Text = "Start";
 					button_startStop.BackColor = System.Drawing.Color.Lime;
 					button_startStop.Refresh();
+					});
 					ScopeRun = false;
 				}
 
@@ -537,7 +547,7 @@ namespace IOBoard_Feature_Oscilloscope
                 // Expects a number and a unit separated by one space, e.g. "500 mV"; no second
                 // piece throws and is rewrapped as a parse error
                 string[] pieces = input.Split(new char[] { ' ' }, 2);
-                double number = Convert.ToDouble(pieces[0]);
+                double number = Convert.ToDouble(pieces[0], System.Globalization.CultureInfo.InvariantCulture);
 
                 // A one-letter unit such as "V" or "s" has no prefix, so the number is returned
                 // unscaled

@@ -7,7 +7,6 @@ using NationalInstruments;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using PlugIn;
-using UIHelper;
 
 
 namespace IOBoard_Feature_Oscilloscope
@@ -152,7 +151,7 @@ namespace IOBoard_Feature_Oscilloscope
 
         private void comboBox_triggerMode_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
-            // Index 0 is "no trigger", 1 is Auto, 3 is Single, and any other index is Normal.
+            // Index 0 is "no trigger", 2 is Auto, 3 is Single, and any other index is Normal.
             if (comboBox_triggerMode.SelectedIndex == 0)
             {
                 // No trigger
@@ -184,7 +183,7 @@ namespace IOBoard_Feature_Oscilloscope
                 // The source handler is run first so that the cursor plot, the channel and the
                 // buttons are set up before the mode is applied.
                 comboBox_triggerSource_SelectedIndexChanged(null, null);
-                if (comboBox_triggerMode.SelectedIndex ==1)
+                if (comboBox_triggerMode.SelectedIndex ==2)
                 {
                     // Auto
                     this.USBDevice.AnalogStream.TriggerMode = StreamTriggerMode.Auto;

@@ -371,11 +371,14 @@ namespace IOBoard_Feature_Oscilloscope {
 		}
 
 		private void AnalogStream_OverrangeChanged(bool over) {
+			// The stream raises its events on its own threads; controls are set on the UI thread.
+			if (InvokeRequired) { BeginInvoke(new delegate_OverrangeChanged(AnalogStream_OverrangeChanged), over); return; }
 			led_overrange.Value = over;
 			led_overrange.Refresh();
 		}
 
 		private void AnalogStream_SampleRateChanged() {
+			if (InvokeRequired) { BeginInvoke(new delegate_SampleRateChanged(AnalogStream_SampleRateChanged)); return; }
 			// dt must track the data rate because the CSV export uses it for every time value.
 			dt = USBDevice.AnalogStream.DataRatePeriod;
 
@@ -384,6 +387,7 @@ namespace IOBoard_Feature_Oscilloscope {
 		}
 
 		private void AnalogStream_StreamStatusChanged(StreamStatus e) {
+			if (InvokeRequired) { BeginInvoke(new delegate_StreamStatusChanged(AnalogStream_StreamStatusChanged), e); return; }
 			// Status changes are ignored while the stream is not running, so a late event does not
 			// overwrite the label.
 			if (USBDevice.AnalogStream.Running == false) {

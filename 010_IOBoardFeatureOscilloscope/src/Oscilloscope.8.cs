@@ -41,25 +41,24 @@ namespace IOBoard_Feature_Oscilloscope
 
 				if(ch1Plot.HistoryCount > 0)
 				{
-					// GetDataPoint(1, ...) takes the X of the sample at index 1 as the start for
-					// the whole zoom trace, so the zoom copy may be shifted against the main plot
-					// by one sample step. It is guarded only by HistoryCount > 0, so a plot
-					// holding exactly one sample reaches index 1.
+					// GetDataPoint(1, ...) takes the X of the sample at index 1; one step dt before
+					// it is the start of the copied trace. It is guarded only by HistoryCount > 0,
+					// so a plot holding exactly one sample reaches index 1.
 					ch1Plot.GetDataPoint(1,out double xVal, out double yVal);
 
-					waveformPlot_zoom_ch1.PlotY(ch1Plot.GetYData(),0,xVal);
+					waveformPlot_zoom_ch1.PlotY(ch1Plot.GetYData(),xVal - dt,dt);
 				}
 				if(ch2Plot.HistoryCount > 0)
 				{
 					ch2Plot.GetDataPoint(1,out double xVal, out double yVal);
 
-					waveformPlot_zoom_ch2.PlotY(ch2Plot.GetYData(),0,xVal);
+					waveformPlot_zoom_ch2.PlotY(ch2Plot.GetYData(),xVal - dt,dt);
 				}
 				if(mathPlot.HistoryCount > 0)
 				{
 					mathPlot.GetDataPoint(1,out double xVal, out double yVal);
 
-					waveformPlot_zoom_math.PlotY(mathPlot.GetYData(),0,xVal);
+					waveformPlot_zoom_math.PlotY(mathPlot.GetYData(),xVal - dt,dt);
 				}
 
 				// An infinite annotation maximum means the zoom region has never been set, so the
@@ -550,7 +549,10 @@ namespace IOBoard_Feature_Oscilloscope
 
 				if(frm.OpenAfterSaving == true)
 				{
-					System.Diagnostics.Process.Start(file);
+					// Opening needs a program for the file type (xdg-open under Mono); the image is
+					// saved either way
+					try { System.Diagnostics.Process.Start(file); }
+					catch(System.ComponentModel.Win32Exception) { }
 				}
 			}
 		}

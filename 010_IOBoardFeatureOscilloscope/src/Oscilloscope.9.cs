@@ -53,8 +53,9 @@ namespace IOBoard_Feature_Oscilloscope
             plot.ToStream(memStream, ImageType.Bmp);
             plot.PlotAreaColor = currentColor;
 
-            // The plot is read back from the stream it was just written to; the stream must stay
-            // open while the image is in use.
+            // The plot is read back from the start of the stream it was just written to; the
+            // stream must stay open while the image is in use.
+            memStream.Position = 0;
             System.Drawing.Image imgPlot = System.Drawing.Image.FromStream(memStream);
 
 
@@ -273,7 +274,7 @@ namespace IOBoard_Feature_Oscilloscope
             // The text is expected as "<number> <unit>", e.g. "5 mV"; splitting at most once keeps
             // the unit whole, and text without a space leaves words with one element.
             words = cb.Text.Split(delimiterChars, 2);
-            double vPerDiv = System.Convert.ToDouble((words[0].ToString()));
+            double vPerDiv = System.Convert.ToDouble((words[0].ToString()), System.Globalization.CultureInfo.InvariantCulture);
             // Only the first unit character is kept as the prefix, e.g. "m" from "mV", or "V"
             // itself when there is no prefix.
             string newDiv = words[1].Substring(0, 1); ;
@@ -295,9 +296,9 @@ namespace IOBoard_Feature_Oscilloscope
             // Rebuilds the text with the kept prefix, e.g. 3 and "m" give "3 mV", while a bare "V"
             // gives "3 V".
             if (newDiv != "V")
-                updatedText = vPerDiv.ToString() + " " + newDiv + "V";
+                updatedText = vPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + newDiv + "V";
             else
-                updatedText = vPerDiv.ToString() + " V";
+                updatedText = vPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " V";
             // Setting Text replaces the selection with a string that may not be one of the list
             // entries.
             cb.Text = updatedText;
@@ -309,7 +310,7 @@ namespace IOBoard_Feature_Oscilloscope
             char[] delimiterChars = { ' ' };
             string[] words = new string[2];
             words = comboBox_timeDiv.Text.Split(delimiterChars, 2);
-            double tPerDiv = System.Convert.ToDouble((words[0].ToString()));
+            double tPerDiv = System.Convert.ToDouble((words[0].ToString()), System.Globalization.CultureInfo.InvariantCulture);
             // Same "<number> <unit>" format as the volts boxes, with the first unit character kept
             // as the prefix.
             string newDiv = words[1].Substring(0, 1); ;
@@ -326,9 +327,9 @@ namespace IOBoard_Feature_Oscilloscope
 
             String updatedText = "";
             if (newDiv != "s")
-                updatedText = tPerDiv.ToString() + " " + newDiv + "s";
+                updatedText = tPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + newDiv + "s";
             else
-                updatedText = tPerDiv.ToString() + " s";
+                updatedText = tPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " s";
             comboBox_timeDiv.Text = updatedText;
         }
         //===============================================

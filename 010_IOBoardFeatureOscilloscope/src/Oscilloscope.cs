@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Oscilloscope_out;
 using PlugIn;
 using System.Runtime.InteropServices;
 
@@ -26,11 +25,12 @@ namespace IOBoard_Feature_Oscilloscope
 
 
         /// <summary>
-        /// The device, its description, the plug-in and the host all start as null. They stay null
-        /// until the host hands them over, so any access before that point has to check for null.
+        /// The device, the plug-in and the host start as null, the device description (a struct)
+        /// empty. They are set when the host hands them over, so any access before that point has
+        /// to check for null.
         /// </summary>
         private IOBoardDevice USBDevice = null;
-        private DeviceInformation device = null;
+        private DeviceInformation device;
         private IFeaturePlugin host_plugin = null;
         private IOBoardHost host = null;
         /// <summary>
