@@ -462,14 +462,17 @@ namespace IOBoard_Feature_Oscilloscope
 
 			if(printDialog1.ShowDialog() == DialogResult.OK)
 			{
-
+				// Under Mono printing needs an installed CUPS printer; without one there is
+				// nothing to print to
+				try {
 				printDocument1.PrinterSettings = printDialog1.PrinterSettings;	
 		
 				printDocument1.DocumentName = "Mobile Studio Desktop - Oscilloscope";
 				
 						
 				printDocument1.Print();
-				
+				}
+				catch(InvalidPrinterException ex) { MessageBox.Show(ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
 			}
 		}
 		
