@@ -79,7 +79,7 @@ namespace NationalInstruments.UI
 		public bool GridVisible { get; set; }
 		public bool LabelVisible { get; set; }
 		public bool TickVisible { get; set; }
-		public int TickLength { get; set; }
+		public float TickLength { get; set; }
 		public Color GridColor { get; set; } = Color.FromArgb(90, 90, 90);
 		public Color TickColor { get; set; } = Color.Gray;
 		public Color LabelForeColor { get; set; } = Color.Black;
@@ -101,7 +101,7 @@ namespace NationalInstruments.UI
 		public Color LabelForeColor { get; set; } = Color.Black;
 		public Color TickColor { get; set; } = Color.Gray;
 		public Color GridColor { get; set; } = Color.Gray;
-		public int TickLength { get; set; } = 5;
+		public float TickLength { get; set; } = 5;
 		public float LineWidth { get; set; } = 1;
 	}
 
