@@ -73,6 +73,10 @@ namespace IOBoard_Feature_AnalogIO
             host_plugin = feature;
             comboBox_avgCount.SelectedIndex = 0;
             host = ioHost;
+            // The device is opened and the panel built here rather than on Load: the host reads
+            // the settings and sizes the panel as soon as its window is made, before any Load.
+            this.Load -= new System.EventHandler(this.AnalogIO_Load);
+            AnalogIO_Load(this, EventArgs.Empty);
         }
 
         public global::PlugIn.IFeaturePlugin plugin
@@ -249,7 +253,10 @@ namespace IOBoard_Feature_AnalogIO
                             DACvalueBoxes[i].Value = Convert.ToDecimal(value);
                         }
                         if (i < enable.Length)
+                        {
                             DACvalueBoxes[i].Enabled = enable[i];
+                            DACvalueBars[i].Enabled = enable[i];
+                        }
                     }
                 }
             }
@@ -620,9 +627,10 @@ namespace IOBoard_Feature_AnalogIO
         {
             // RegisterWindowMessage returns the same message id for the same string across the
             // whole session, so every process that registers this name agrees on the value; the
-            // lookup runs on every message.
-            uint IOBOARD_DEVICE_REMOVED = RegisterWindowMessage("IOBOARD_DEVICE_REMOVED");
-            if (m.Msg == IOBOARD_DEVICE_REMOVED)
+            // lookup runs on every message. user32 exists only on Windows; elsewhere nothing
+            // registers or sends this message.
+            uint IOBOARD_DEVICE_REMOVED = Environment.OSVersion.Platform == PlatformID.Win32NT ? RegisterWindowMessage("IOBOARD_DEVICE_REMOVED") : 0;
+            if (IOBOARD_DEVICE_REMOVED != 0 && m.Msg == IOBOARD_DEVICE_REMOVED)
             {
                 // close the feature
                 this.Parent.Parent.Dispose();

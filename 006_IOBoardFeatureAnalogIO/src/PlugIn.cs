@@ -209,10 +209,10 @@ namespace IOBoard_Feature_AnalogIO
             {
                 helpInfo info = new helpInfo();
                 // The registry value named Path gives the install folder; the help file name is
-                // appended with a backslash. If the key is absent, OpenSubKey returns null and the
-                // next line throws.
+                // appended to it. If the key is absent (no installer has run), url stays null.
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\Selladex\Mobile Studio Desktop");
-                info.url = key.GetValue("Path") + "\\mobile_studio_desktop.chm";
+                if (key != null)
+                    info.url = System.IO.Path.Combine(key.GetValue("Path", "").ToString(), "mobile_studio_desktop.chm");
                 info.navigator = System.Windows.Forms.HelpNavigator.Topic;
                 info.parameter = "analogio.htm";
                 return info;

@@ -32,6 +32,10 @@ namespace IOBoard_Feature_DigitalIO
             host_plugin = feature;
             host = ioHost;
             helpProvider1.HelpNamespace = feature.Help.url;
+            // The device is opened and the pins built here rather than on Load: the host reads
+            // the settings as soon as the window is made, before any Load.
+            this.Load -= new System.EventHandler(this.DigitalIO_Load);
+            DigitalIO_Load(this, EventArgs.Empty);
         }
 
         [DllImport("user32.dll", SetLastError = true, CharSet = CharSet.Auto)]
@@ -67,11 +71,11 @@ namespace IOBoard_Feature_DigitalIO
                         host.DigitalDirectionChanged(i, false);
                     }
 
-                    settings.EndReadSection();
-
-                    // State is written after the section closes and after the direction is set, so
-                    // a level is applied with the direction just restored.
+                    // State is read from the pin's own section and written after the direction is
+                    // set, so a level is applied with the direction just restored.
                     digitalIOResource.setDigitalState(i, settings.ReadBool("stateHigh"));
+
+                    settings.EndReadSection();
                 }
 
                 // Controls are resynchronised from the device rather than from the file, so they
@@ -83,9 +87,10 @@ namespace IOBoard_Feature_DigitalIO
             }
 
             // The PWM array is skipped entirely on boards without a PWM generator, even if the
-            // file contains one.
-            if (settings.BeginReadArray("PWM") && USBDevice != null && USBDevice.PWMGenerator != null)
+            // file contains one; an entered array is always left again.
+            if (settings.BeginReadArray("PWM"))
             {
+                if (USBDevice != null && USBDevice.PWMGenerator != null)
                 // Stops at the number of device channels, so extra saved entries are ignored and
                 // missing ones leave the remaining channels unchanged.
                 for (int i = 1; settings.HasMoreArrayItems() && i <=USBDevice.PWMGenerator.Channels.Length; i++) 

@@ -436,7 +436,7 @@ namespace IOBoard_Feature_DigitalIO
             }
             else
             {
-                valueNUD.Value = (decimal)(Math.Round((calc_freq / 1e+12) * 1e3) * 1e+3);
+                valueNUD.Value = (decimal)(Math.Round((calc_freq / 1e+12) * 1e3) / 1e+3);
                 unitsCB.SelectedItem = "THz";
             }
         }

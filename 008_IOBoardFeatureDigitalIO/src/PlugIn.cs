@@ -171,11 +171,12 @@ namespace IOBoard_Feature_DigitalIO
                 global::PlugIn.helpInfo helpInfo = new global::PlugIn.helpInfo();
 
                 // Reads the install path from the local machine registry; if the key is absent
-                // OpenSubKey returns null and the next line throws.
+                // (no installer has run) url stays null.
                 RegistryKey regKey = Registry.LocalMachine.OpenSubKey("Software\\Selladex\\Mobile Studio Desktop");
                 // The help file is expected in the install folder, opened at the digital I/O
                 // topic.
-                helpInfo.url = regKey.GetValue("Path") + @"\mobile_studio_desktop.chm";
+                if (regKey != null)
+                    helpInfo.url = Path.Combine(regKey.GetValue("Path", "").ToString(), "mobile_studio_desktop.chm");
                 helpInfo.navigator = HelpNavigator.Topic;
                 helpInfo.parameter = "digitalio.htm";
 
