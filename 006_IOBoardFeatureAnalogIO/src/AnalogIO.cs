@@ -505,7 +505,8 @@ namespace IOBoard_Feature_AnalogIO
 			// 
 			this.label_voltage.BackColor = System.Drawing.Color.White;
 			this.label_voltage.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.label_voltage.Font = new System.Drawing.Font("Verdana", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			// Windows draws the reading clipped to the label; Mono draws no text line taller than the label.
+			this.label_voltage.Font = new System.Drawing.Font("Verdana", System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? 20.25F : 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.label_voltage.Location = new System.Drawing.Point(0, 0);
 			this.label_voltage.Name = "label_voltage";
 			this.label_voltage.Size = new System.Drawing.Size(228, 28);
@@ -575,7 +576,7 @@ namespace IOBoard_Feature_AnalogIO
 			this.numericUpDown_DACvalue.Size = new System.Drawing.Size(56, 20);
 			this.numericUpDown_DACvalue.TabIndex = 2;
 			this.numericUpDown_DACvalue.Tag = "0";
-			this.numericUpDown_DACvalue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDown_DACvalue.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
 			this.numericUpDown_DACvalue.ValueChanged += new System.EventHandler(this.numericUpDown_DACvalue_Changed);
 			// 
 			// trackBar_DACvalue

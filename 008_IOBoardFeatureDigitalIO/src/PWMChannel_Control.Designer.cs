@@ -142,7 +142,7 @@ namespace IOBoard_Feature_DigitalIO
             this.numericUpDown_period.Name = "numericUpDown_period";
             this.numericUpDown_period.Size = new System.Drawing.Size(114, 20);
             this.numericUpDown_period.TabIndex = 2;
-            this.numericUpDown_period.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericUpDown_period.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
             this.numericUpDown_period.ThousandsSeparator = true;
             this.numericUpDown_period.Value = new decimal(new int[] {
             1,
@@ -171,7 +171,7 @@ namespace IOBoard_Feature_DigitalIO
             this.numericUpDown_frequency.Name = "numericUpDown_frequency";
             this.numericUpDown_frequency.Size = new System.Drawing.Size(114, 20);
             this.numericUpDown_frequency.TabIndex = 5;
-            this.numericUpDown_frequency.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericUpDown_frequency.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
             this.numericUpDown_frequency.ThousandsSeparator = true;
             this.numericUpDown_frequency.Value = new decimal(new int[] {
             1,
@@ -190,7 +190,7 @@ namespace IOBoard_Feature_DigitalIO
             this.numericUpDown_dutyCycle.Name = "numericUpDown_dutyCycle";
             this.numericUpDown_dutyCycle.Size = new System.Drawing.Size(114, 20);
             this.numericUpDown_dutyCycle.TabIndex = 11;
-            this.numericUpDown_dutyCycle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericUpDown_dutyCycle.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
             this.numericUpDown_dutyCycle.Value = new decimal(new int[] {
             50,
             0,
@@ -312,7 +312,7 @@ namespace IOBoard_Feature_DigitalIO
             this.numericUpDown_lowTime.Name = "numericUpDown_lowTime";
             this.numericUpDown_lowTime.Size = new System.Drawing.Size(114, 20);
             this.numericUpDown_lowTime.TabIndex = 13;
-            this.numericUpDown_lowTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericUpDown_lowTime.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
             this.numericUpDown_lowTime.ValueChanged += new System.EventHandler(this.numericUpDown_lowTime_ValueChanged);
             this.numericUpDown_lowTime.Validating += new System.ComponentModel.CancelEventHandler(this.numericUpDown_lowTime_Validating);
             // 
@@ -330,7 +330,7 @@ namespace IOBoard_Feature_DigitalIO
             this.numericUpDown_highTime.Name = "numericUpDown_highTime";
             this.numericUpDown_highTime.Size = new System.Drawing.Size(114, 20);
             this.numericUpDown_highTime.TabIndex = 12;
-            this.numericUpDown_highTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericUpDown_highTime.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
             this.numericUpDown_highTime.ValueChanged += new System.EventHandler(this.numericUpDown_highTime_ValueChanged);
             this.numericUpDown_highTime.Validating += new System.ComponentModel.CancelEventHandler(this.numericUpDown_highTime_Validating);
             // 
