@@ -142,9 +142,6 @@ namespace NationalInstruments.UI
 	/// <summary>A plot of (x, y) pairs.</summary>
 	public class ScatterPlot : XYPlot
 	{
-		public ScatterPlot() { }
-		public ScatterPlot(XAxis xAxis, YAxis yAxis) : base(xAxis, yAxis) { }
-
 		public void PlotXY(double[] xData, double[] yData)
 		{
 			lock (sync)
@@ -177,9 +174,6 @@ namespace NationalInstruments.UI
 		double x, y;
 		bool visible = true;
 		internal XYGraph owner;
-
-		public XYCursor() { }
-		public XYCursor(XYPlot plot) { Plot = plot; }
 
 		public event AfterMoveXYCursorEventHandler AfterMove;
 
@@ -267,8 +261,6 @@ namespace NationalInstruments.UI
 	/// <summary>A rectangular band XRange x YRange on the plot area, with an arrowed caption.</summary>
 	public class XYRangeAnnotation : XYAnnotation
 	{
-		public XYRangeAnnotation() { }
-		public XYRangeAnnotation(XAxis xAxis, YAxis yAxis, Range xRange, Range yRange) { XAxis = xAxis; YAxis = yAxis; XRange = xRange; YRange = yRange; }
 		public Range XRange { get; set; } = new Range(0, 1);
 		public Range YRange { get; set; } = new Range(0, 1);
 		public Color RangeFillColor { get; set; } = Color.FromArgb(80, Color.Gray);

@@ -87,8 +87,6 @@ namespace NationalInstruments.UI
 	/// <summary>A tick, label and grid line at a chosen value of a scale.</summary>
 	public class ScaleCustomDivision
 	{
-		public ScaleCustomDivision() { }
-		public ScaleCustomDivision(double value, string text) { Value = value; Text = text; }
 		public double Value { get; set; }
 		public string Text { get; set; } = "";
 		public bool LabelVisible { get; set; } = true;
@@ -102,11 +100,7 @@ namespace NationalInstruments.UI
 		public float LineWidth { get; set; } = 1;
 	}
 
-	public class AxisCustomDivision : ScaleCustomDivision
-	{
-		public AxisCustomDivision() { }
-		public AxisCustomDivision(double value, string text) : base(value, text) { }
-	}
+	public class AxisCustomDivision : ScaleCustomDivision { }
 
 	/// <summary>A list that tells its owner when it changes (graph collections, legend items...).</summary>
 	public class NIItemCollection<T> : Collection<T>
@@ -114,7 +108,6 @@ namespace NationalInstruments.UI
 		internal Action<T> added;
 		internal System.Action changed;
 		public void AddRange(T[] items) { foreach (T t in items) Add(t); }
-		public T[] ToArray() { T[] a = new T[Count]; CopyTo(a, 0); return a; }
 		protected override void InsertItem(int index, T item)
 		{
 			base.InsertItem(index, item);
@@ -222,11 +215,8 @@ namespace NationalInstruments.UI
 	/// <summary>One fill band of a value control's scale.</summary>
 	public class ScaleRangeFill
 	{
-		public ScaleRangeFill() { }
-		public ScaleRangeFill(Range range, ScaleRangeFillStyle style) { Range = range; Style = style; }
 		public Range Range { get; set; } = new Range(0, 10);
 		public ScaleRangeFillStyle Style { get; set; } = ScaleRangeFillStyle.CreateSolidStyle(Color.Blue);
-		public bool Visible { get; set; } = true;
 	}
 
 	/// <summary>How a ScaleRangeFill is painted: a solid colour or a two-colour gradient.</summary>
@@ -254,6 +244,5 @@ namespace NationalInstruments.UI
 		public LegendItem(ILegendItemSource source, string text) { Source = source; Text = text; }
 		public ILegendItemSource Source { get; set; }
 		public string Text { get; set; } = "";
-		public bool Visible { get; set; } = true;
 	}
 }

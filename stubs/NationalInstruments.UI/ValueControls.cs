@@ -221,7 +221,6 @@ namespace NationalInstruments.UI.WindowsForms
 			Func<double, float> toY = v => (float)(tank.Bottom - (span == 0 ? 0 : (v - range.Minimum) / span) * tank.Height);
 			foreach (ScaleRangeFill f in RangeFills)
 			{
-				if (!f.Visible) continue;
 				float y1 = toY(Math.Max(range.Minimum, f.Range.Minimum)), y2 = toY(Math.Min(range.Maximum, f.Range.Maximum));
 				RectangleF fr = new RectangleF(tank.Right + 1, y2, 3, y1 - y2);
 				if (fr.Height > 0) using (Brush b = new LinearGradientBrush(new RectangleF(fr.X, fr.Y - 1, fr.Width, fr.Height + 2), f.Style.end, f.Style.start, 90f)) g.FillRectangle(b, fr);
@@ -232,7 +231,7 @@ namespace NationalInstruments.UI.WindowsForms
 			{
 				Color c = FillColor;
 				foreach (ScaleRangeFill f in RangeFills)
-					if (f.Visible && value >= f.Range.Minimum && value <= f.Range.Maximum) c = f.Style.end;
+					if (value >= f.Range.Minimum && value <= f.Range.Maximum) c = f.Style.end;
 				using (Brush b = FillStyle == FillStyle.VerticalGradient
 					? (Brush)new LinearGradientBrush(new RectangleF(tank.Left, tank.Top - 1, tank.Width, tank.Height + 2), ControlPaint.Light(c), c, 90f)
 					: new SolidBrush(c))
@@ -278,7 +277,6 @@ namespace NationalInstruments.UI.WindowsForms
 			{
 				foreach (LegendItem item in Items)
 				{
-					if (!item.Visible) continue;
 					Rectangle sample = new Rectangle(4, y + (row - ItemLayoutSize.Height) / 2, ItemLayoutSize.Width, ItemLayoutSize.Height);
 					if (item.Source != null) item.Source.DrawLegendSample(g, sample);
 					g.DrawString(item.Text ?? "", Font, fb, sample.Right + 6, y + (row - Font.Height) / 2);
