@@ -114,7 +114,13 @@ namespace IOBoard.Tests
 		static string[] Drive(Action show, Action<Form> onDialog) {
 			var seen = new System.Collections.Generic.List<Form>();
 			var timer = new Timer { Interval = 100 };
+			DateTime deadline = DateTime.Now.AddSeconds(30);
 			timer.Tick += (s, e) => {
+				if (DateTime.Now > deadline) {	// a dialog that hangs ends the test instead of the run
+					foreach (Form f in Enumerable.Reverse(seen))
+						f.Dispose();
+					return;
+				}
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !seen.Contains(f)).ToArray()) {
 					seen.Add(f);
 					// outside the tick: Mono's timer does not tick again until its handler returns
