@@ -48,6 +48,7 @@ typedef struct {
 	int type;		/* 0 sine, 1 triangle, 2 square */
 	uint8_t gain;		/* amplitude byte */
 	uint8_t offset;		/* offset byte */
+	double pkpk_v, offset_v;	/* output amplitude and offset in volts, from the two bytes */
 } funcgen_t;
 
 typedef struct board {
@@ -128,6 +129,8 @@ static void set_str(char **dst, const char *value)
 
 /* ---------------------------------------------------------------- boards and handles */
 
+static void fg_update(funcgen_t *g);
+
 static void power_up(board_t *b)
 {
 	int i;
@@ -144,6 +147,7 @@ static void power_up(board_t *b)
 		b->fg[i].type = 0;
 		b->fg[i].gain = 201;
 		b->fg[i].offset = 92;
+		fg_update(&b->fg[i]);
 	}
 	b->scope_settings = 0;
 	b->trig_channel = 0;
@@ -563,7 +567,13 @@ static double fg_value(const funcgen_t *g, double t)
 		w = frac < 0.5 ? 1.0 : -1.0;
 	else
 		w = sin(2.0 * M_PI * frac);
-	return fg_offset(g) + fg_pkpk(g) / 2.0 * w;
+	return g->offset_v + g->pkpk_v / 2.0 * w;
+}
+
+static void fg_update(funcgen_t *g)
+{
+	g->pkpk_v = fg_pkpk(g);
+	g->offset_v = fg_offset(g);
 }
 
 /* what is wired to an input, in volts (the analog outputs loop back into ADC1..4) */
@@ -879,6 +889,7 @@ EXPORT int name(void *h, int gen, argtype v) \
 	LOCKED_BOARD(h, 0); \
 	if (gen < 0 || gen > 1 || !(check)) { UNLOCK(); return 0; } \
 	b->fg[gen].field = v; \
+	fg_update(&b->fg[gen]); \
 	UNLOCK(); \
 	return 1; \
 }
