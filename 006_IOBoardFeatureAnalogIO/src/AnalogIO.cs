@@ -73,6 +73,10 @@ namespace IOBoard_Feature_AnalogIO
             host_plugin = feature;
             comboBox_avgCount.SelectedIndex = 0;
             host = ioHost;
+            // The device is opened and the panel built here rather than on Load: the host reads
+            // the settings and sizes the panel as soon as its window is made, before any Load.
+            this.Load -= new System.EventHandler(this.AnalogIO_Load);
+            AnalogIO_Load(this, EventArgs.Empty);
         }
 
         public global::PlugIn.IFeaturePlugin plugin
@@ -249,7 +253,10 @@ namespace IOBoard_Feature_AnalogIO
                             DACvalueBoxes[i].Value = Convert.ToDecimal(value);
                         }
                         if (i < enable.Length)
+                        {
                             DACvalueBoxes[i].Enabled = enable[i];
+                            DACvalueBars[i].Enabled = enable[i];
+                        }
                     }
                 }
             }
@@ -498,7 +505,8 @@ namespace IOBoard_Feature_AnalogIO
 			// 
 			this.label_voltage.BackColor = System.Drawing.Color.White;
 			this.label_voltage.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.label_voltage.Font = new System.Drawing.Font("Verdana", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			// Windows draws the reading clipped to the label; Mono draws no text line taller than the label.
+			this.label_voltage.Font = new System.Drawing.Font("Verdana", System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? 20.25F : 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.label_voltage.Location = new System.Drawing.Point(0, 0);
 			this.label_voltage.Name = "label_voltage";
 			this.label_voltage.Size = new System.Drawing.Size(228, 28);
@@ -568,7 +576,7 @@ namespace IOBoard_Feature_AnalogIO
 			this.numericUpDown_DACvalue.Size = new System.Drawing.Size(56, 20);
 			this.numericUpDown_DACvalue.TabIndex = 2;
 			this.numericUpDown_DACvalue.Tag = "0";
-			this.numericUpDown_DACvalue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDown_DACvalue.TextAlign = System.Environment.OSVersion.Platform == System.PlatformID.Win32NT ? System.Windows.Forms.HorizontalAlignment.Right : System.Windows.Forms.HorizontalAlignment.Left; // Mono's up-down box hides right-aligned text under its buttons
 			this.numericUpDown_DACvalue.ValueChanged += new System.EventHandler(this.numericUpDown_DACvalue_Changed);
 			// 
 			// trackBar_DACvalue
@@ -620,9 +628,10 @@ namespace IOBoard_Feature_AnalogIO
         {
             // RegisterWindowMessage returns the same message id for the same string across the
             // whole session, so every process that registers this name agrees on the value; the
-            // lookup runs on every message.
-            uint IOBOARD_DEVICE_REMOVED = RegisterWindowMessage("IOBOARD_DEVICE_REMOVED");
-            if (m.Msg == IOBOARD_DEVICE_REMOVED)
+            // lookup runs on every message. user32 exists only on Windows; elsewhere nothing
+            // registers or sends this message.
+            uint IOBOARD_DEVICE_REMOVED = Environment.OSVersion.Platform == PlatformID.Win32NT ? RegisterWindowMessage("IOBOARD_DEVICE_REMOVED") : 0;
+            if (IOBOARD_DEVICE_REMOVED != 0 && m.Msg == IOBOARD_DEVICE_REMOVED)
             {
                 // close the feature
                 this.Parent.Parent.Dispose();
