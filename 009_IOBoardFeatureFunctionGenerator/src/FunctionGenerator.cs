@@ -742,6 +742,7 @@ namespace IOBoard_Feature_FunctionGenerator
                 comboBox_freqUnits.SelectedIndex = 0; //assuming freq.value will only be <1000 if its Hz
             }
             numericUpDown_phase.Value = (decimal)Math.Round(USBDevice.FunctionGenerators[0].Phase, 0);
+            numericUpDown_pkpk.Text = USBDevice.FunctionGenerators[0].PkPk.ToString("0.000");
             // If the device reports a waveform index the list does not contain, the combo box is
             // marked red instead of failing construction.
             try
