@@ -4,7 +4,7 @@ using PlugIn;
 namespace IOBoard_Device_RED2
 {
     /// <summary>
-    /// One channel of the 14-bit DAC (+/-4 V). Samples go to the board in blocks of
+    /// One channel of the 14-bit DAC (+/-4 V). Samples go to the board in transfers of
     /// FirmwareCodes.AO_BLOCK_SAMPLES and play at a divisor of the 1 MHz DAC clock, once or looping.
     /// </summary>
     internal class AnalogOutChannel : global::PlugIn.IOBoardAnalogOutChannel
@@ -58,9 +58,12 @@ namespace IOBoard_Device_RED2
             return value;
         }
 
+        /// <summary>
+        /// The board plays its whole buffer as one block.
+        /// </summary>
         public int DMABlockSize
         {
-            get { return FirmwareCodes.AO_BLOCK_SAMPLES; }
+            get { return BufferSize; }
         }
 
         public int BufferSize
@@ -85,13 +88,14 @@ namespace IOBoard_Device_RED2
         {
             int count = Math.Min(data.Length, BufferSize);
             USBDevice.ArbitraryWaveData[index] = data;
-            for (int block = 0; block * DMABlockSize < count; block++)
+            int blockSize = FirmwareCodes.AO_BLOCK_SAMPLES;
+            for (int block = 0; block * blockSize < count; block++)
             {
-                int n = Math.Min(DMABlockSize, count - block * DMABlockSize);
+                int n = Math.Min(blockSize, count - block * blockSize);
                 byte[] buf = new byte[n * 2];
                 for (int i = 0; i < n; i++)
                 {
-                    ushort code = VoltsToCode(data[block * DMABlockSize + i]);
+                    ushort code = VoltsToCode(data[block * blockSize + i]);
                     buf[2 * i] = (byte)code;
                     buf[2 * i + 1] = (byte)(code >> 8);
                 }

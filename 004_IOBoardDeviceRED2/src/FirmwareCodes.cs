@@ -22,7 +22,7 @@ namespace IOBoard_Device_RED2
         /// </summary>
         public const short TOPIC_SERIAL_COM = 0x83;
         /// <summary>
-        /// Analog out samples: value = channel, index = block of AO_BLOCK_SAMPLES, data = 16-bit DAC codes
+        /// Analog out samples: value = channel, index = transfer number (AO_BLOCK_SAMPLES each), data = 16-bit DAC codes
         /// </summary>
         public const short AO_DATA = 0x51;
         /// <summary>
