@@ -17,7 +17,6 @@ using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI;
 using System.Data.OleDb;
 using PlugIn;
-using StreamingIOTools;
 using NationalInstruments.Analysis.SpectralMeasurements;
 using NationalInstruments.Analysis.Dsp;
 using NationalInstruments.Analysis.Monitoring;

@@ -6,7 +6,6 @@ using NationalInstruments.Analysis.Monitoring;
 using NationalInstruments.Analysis.SpectralMeasurements;
 using NationalInstruments.UI;
 using PlugIn;
-using StreamingIOTools;
 
 namespace IOBoard_Feature_ArbitraryWaveform
 {
