@@ -68,9 +68,10 @@ namespace IOBoard_Feature_ArbitraryWaveform
 			{
 				helpInfo info = new helpInfo();
 				RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Selladex\\Mobile Studio Desktop");
-				// Opens the key under HKLM on every read; if the key is absent, key is null and
-				// this line throws. The key is not closed.
-				info.url = key.GetValue("Path") + "\\mobile_studio_desktop.chm";
+				// Opens the key under HKLM on every read; if the key is absent (no installer has
+				// run), url stays null. The key is not closed.
+				if (key != null && key.GetValue("Path") != null)
+					info.url = Path.Combine(key.GetValue("Path").ToString(), "mobile_studio_desktop.chm");
 				info.navigator = HelpNavigator.Topic;
 				info.parameter = "arbitrarywaveform.htm";
 				return info;
