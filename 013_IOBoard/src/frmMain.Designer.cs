@@ -93,6 +93,8 @@ namespace IOBoard
 			// 
 			this.smartStatusBar1.Items.AddRange(new Xceed.SmartUI.SmartItem[] {
             this.springPanel1,
+            this.panel_updates,
+            this.progressPanel_loading,
             this.dateTimePanel1});
 			this.smartStatusBar1.Location = new System.Drawing.Point(0, 678);
 			this.smartStatusBar1.Name = "smartStatusBar1";
@@ -234,6 +236,7 @@ namespace IOBoard
             this.popupMenuItem_helpFeature,
             this.popupMenuItem_deviceHelp,
             this.separatorMenuItem2,
+            this.menuItem_checkForUpdates,
             this.menuItem_helpBugReport,
             this.menuItem_help_clearsettings,
             this.separatorMenuItem1,

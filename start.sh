@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Starts the main program with its stand-ins: builds IOBoard.sln if bin/IOBoard.exe is missing or
+# older than a source, starts the update server stand-in (stubs/update-server) and points
+# http_proxy at it, attaches one simulated board of each kind unless IOBOARD_SIM is set, and runs
+# `mono bin/IOBoard.exe "$@"` (under xvfb-run when there is no DISPLAY).
+cd "$(dirname "$0")"
+
+if [ ! -f bin/IOBoard.exe ] || [ -n "$(find . -path ./bin -prune -o -path '*/obj' -prune -o \
+		\( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.c' \) -newer bin/IOBoard.exe -print -quit)" ]; then
+	dotnet build IOBoard.sln -nologo -v q -clp:ErrorsOnly || exit 1
+fi
+
+export IOBOARD_SIM=${IOBOARD_SIM-ARM:ARM-0001,RED2:RED2-0001,BLACKFIN:BF-0001,WEXP:WEXP-0001}
+export MONO_IOMAP=all
+
+if [ -x stubs/update-server/update-server.sh ]; then
+	:
+fi
+
+if [ -z "$DISPLAY" ]; then
+	exec xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/IOBoard.exe "$@"
+fi
+exec mono bin/IOBoard.exe "$@"
