@@ -37,13 +37,24 @@ namespace IOBoard
 		[DllImport("user32.dll", CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true, ExactSpelling=false)] 
 		private static extern uint RegisterWindowMessage(string lpString); 
 
-		[DllImport("user32.dll")] 
-			static extern bool SetForegroundWindow(IntPtr hWnd);
-		[DllImport("user32.dll")] 
-			static extern bool ShowWindowAsync(IntPtr hWnd, int nCmdShow);
+		// Portable forms of the user32 calls (Mono has no user32): the window of the handle is
+		// activated, restored or asked whether it is minimized.
+		static bool SetForegroundWindow(IntPtr hWnd)
+		{
+			Control.FromHandle(hWnd).FindForm().Activate();
+			return true;
+		}
+		static bool ShowWindowAsync(IntPtr hWnd, int nCmdShow)
+		{
+			if (nCmdShow == (int)WindowShowStyle.Restore)
+				Control.FromHandle(hWnd).FindForm().WindowState = FormWindowState.Normal;
+			return true;
+		}
 		
-		[DllImport("user32.dll")] 
-			static extern bool IsIconic(IntPtr hWnd); 
+		static bool IsIconic(IntPtr hWnd)
+		{
+			return Control.FromHandle(hWnd).FindForm().WindowState == FormWindowState.Minimized;
+		}
 
 		protected IntPtr[] EventsPtr = new IntPtr[64];
 
@@ -147,7 +158,7 @@ namespace IOBoard
 					// second instance, nothing is forwarded after that.
 					if (args[args.Length-1] == "-r")
 					{
-						Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Selladex\\Mobile Studio Desktop");
+						Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Selladex\\Mobile Studio Desktop", false);
 					}
 					else
 					{
@@ -168,7 +179,7 @@ namespace IOBoard
 					{
 						if (args[args.Length-1] == "-r")
 						{
-							Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Selladex\\Mobile Studio Desktop");
+							Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Selladex\\Mobile Studio Desktop", false);
 							System.Windows.Forms.Application.Run(new frmMain(null));
 						}
 						else
@@ -209,8 +220,7 @@ namespace IOBoard
 		private void frmMain_Load(object sender, System.EventArgs e)
 		{
 			userDataPath = System.Windows.Forms.Application.UserAppDataPath;
-			int s = userDataPath.LastIndexOf("\\");
-			userDataPath = userDataPath.Substring(0, s) + "\\";
+			userDataPath = Path.GetDirectoryName(userDataPath) + Path.DirectorySeparatorChar;
 
 			startupPath = System.Windows.Forms.Application.StartupPath;
 
@@ -223,7 +233,7 @@ namespace IOBoard
 			}
 			catch (System.Exception ex) {}
 
-			helpProvider1.HelpNamespace = startupPath + "\\mobile_studio_desktop.chm";
+			helpProvider1.HelpNamespace = Path.Combine(startupPath, "mobile_studio_desktop.chm");
 
 			copyData = new vbAccelerator.Components.Win32.CopyData();
 			// WM_COPYDATA from a second instance arrives on this window. The channel names must
@@ -355,14 +365,16 @@ namespace IOBoard
 		private void loadFeatureStates()
 		{
 			try {
-				JsonReader reader = new JsonReader( new StreamReader(userDataPath + "\\featureDefaults.dat"));
+				JsonReader reader = new JsonReader( new StreamReader(Path.Combine(userDataPath, "featureDefaults.dat")));
 				JsonSerializer serializer = new JsonSerializer();
 
 				featureSettings = (JavaScriptObject)serializer.Deserialize(reader);
 
 				reader.Close();
+				if (featureSettings == null)
+					featureSettings = new JavaScriptObject();
 			}
-			catch (FileNotFoundException ex) {
+			catch (Exception ex) {
 				featureSettings = new JavaScriptObject();
 			}
 		}
@@ -433,7 +445,7 @@ namespace IOBoard
 				// devices, the last window enumerated wins.
 				featureSettings[feat.plugin.Key] = settings;
 			}
-			JsonWriter writer = new JsonWriter( new StreamWriter(userDataPath + "\\featureDefaults.dat", false));
+			JsonWriter writer = new JsonWriter( new StreamWriter(Path.Combine(userDataPath, "featureDefaults.dat"), false));
 			JsonSerializer serializer = new JsonSerializer();
 
 			writer.Formatting = 	Formatting.Indented; 
@@ -474,7 +486,7 @@ namespace IOBoard
 				// The assembly name is the file name without its folder or ".dll", for example
 				// "...\IOBoard_Device_X.dll" gives "IOBoard_Device_X". The plugin type must be
 				// "<that name>.PlugIn".
-				string asmPath = files[i].Substring(files[i].LastIndexOf("\\")+1, files[i].IndexOf(".dll") - files[i].LastIndexOf("\\")-1);
+				string asmPath = Path.GetFileNameWithoutExtension(files[i]);
 				Type pluginType = null;
 
 				try 
@@ -518,7 +530,7 @@ namespace IOBoard
 
 			for (int i = 0; i < files.Length; i++)
 			{
-				string asmPath = files[i].Substring(files[i].LastIndexOf("\\")+1, files[i].IndexOf(".dll") - files[i].LastIndexOf("\\")-1);
+				string asmPath = Path.GetFileNameWithoutExtension(files[i]);
 				Type pluginType = null;
 
 				try 
@@ -555,7 +567,7 @@ namespace IOBoard
 
 			for (int i = 0; i < files.Length; i++)
 			{
-				string asmPath = files[i].Substring(files[i].LastIndexOf("\\")+1, files[i].IndexOf(".dll") - files[i].LastIndexOf("\\")-1);
+				string asmPath = Path.GetFileNameWithoutExtension(files[i]);
 				Type pluginType = null;
 
 				try 
@@ -590,7 +602,7 @@ namespace IOBoard
 
 			for (int i = 0; i < files.Length; i++)
 			{
-				string asmPath = files[i].Substring(files[i].LastIndexOf("\\")+1, files[i].IndexOf(".dll") - files[i].LastIndexOf("\\")-1);
+				string asmPath = Path.GetFileNameWithoutExtension(files[i]);
 				Type pluginType = null;
 
 				try 
@@ -615,7 +627,7 @@ namespace IOBoard
 
 			for (int i = 0; i < files.Length; i++)
 			{
-				string asmPath = files[i].Substring(files[i].LastIndexOf("\\")+1, files[i].IndexOf(".dll") - files[i].LastIndexOf("\\")-1);
+				string asmPath = Path.GetFileNameWithoutExtension(files[i]);
 				Type pluginType = null;
 
 				try 
@@ -1096,9 +1108,9 @@ namespace IOBoard
 				{
 					foreach (string noFeat in featuresNotAllowed)
 					{
-						string modFeatureName = noFeat + "-" + devInfo.SerialNumber;
+						string modFeatureName = noFeat + "-" + ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
 
-						if (modFeatureName == ((PlugIn.IFeaturePlugin)features[index]).Key || 
+						if (modFeatureName == key || 
 							(noFeat == "*" && ((PlugIn.FeatureControl)tWind.Tag).SerialNumber == devInfo.SerialNumber))
 						{
 							// yup, this feature doesn't work while the feature is open
@@ -1288,6 +1300,7 @@ namespace IOBoard
 							((PlugIn.IFeaturePlugin)features[index]).Title + " (" + devInfo.SerialNumber + ")",
 							ActiproSoftware.UIStudio.Dock.ToolWindowDockStyle.Docked,
 							featCtrl.Control);
+						tWind.Tag=featCtrl;
 						
 						SetupFeatureWindow(featCtrl, tWind);
 					}
@@ -1401,6 +1414,15 @@ namespace IOBoard
 
 			device.IdentifyDevice();
 		}
+
+		private void menuItem_upgradeFirmware_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
+		{
+			Xceed.SmartUI.Controls.MenuBar.MenuItem shortcutItm = (Xceed.SmartUI.Controls.MenuBar.MenuItem)sender;
+			PlugIn.DeviceInformation devInfo = (PlugIn.DeviceInformation)shortcutItm.Tag;
+			PlugIn.IDevice device = OpenDevice(devInfo);
+
+			device.ShowFirmwareUpgrade();
+		}
 		#endregion
 
 		//=============================================
@@ -1474,7 +1496,7 @@ namespace IOBoard
 			this.lastDeviceBarItem = itm;
 
 			PlugIn.DeviceInformation devInfo = (PlugIn.DeviceInformation)itm.Tag;
-			PlugIn.IOBoardDevice device = (PlugIn.IOBoardDevice)OpenDevice(devInfo);
+			PlugIn.IDevice device = OpenDevice(devInfo);
 
 			// hide certain items if version is old (or if device doesn't do it)
 
@@ -1503,6 +1525,13 @@ namespace IOBoard
 				int itmIndex = mainMenuItem_device.Items.Add("Identify Device");
 				mainMenuItem_device.Items[itmIndex].Tag=devInfo;
 				mainMenuItem_device.Items[itmIndex].Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.menuItem_identifyDevice_Click);
+			}
+
+			if (devInfo.USBDriver.SupportsFeature("UpgradeFirmware"))
+			{
+				int itmIndex = mainMenuItem_device.Items.Add("Upgrade Firmware");
+				mainMenuItem_device.Items[itmIndex].Tag=devInfo;
+				mainMenuItem_device.Items[itmIndex].Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.menuItem_upgradeFirmware_Click);
 			}
 
 			// Device Info is always offered, even when the firmware is below the minimum.
@@ -1826,7 +1855,7 @@ namespace IOBoard
 		/// </summary>
 		private void updatesThreadTask() 
 		{
-			panel_updates.Text = "Checking for Updates...";
+			this.BeginInvoke((MethodInvoker)delegate { panel_updates.Text = "Checking for Updates..."; });
 
 			try 
 			{
@@ -1838,8 +1867,10 @@ namespace IOBoard
 					Stream imgStream = me.GetManifestResourceStream("IOBoard.MISC02.ICO");
 					Bitmap image = new Bitmap(imgStream);
 
-					panel_updates.Text = "An Update is Available";
-					panel_updates.Image = image;
+					this.BeginInvoke((MethodInvoker)delegate {
+						panel_updates.Text = "An Update is Available";
+						panel_updates.Image = image;
+					});
 				} 
 				else 
 				{
@@ -1847,8 +1878,10 @@ namespace IOBoard
 					Stream imgStream = me.GetManifestResourceStream("IOBoard.CHECKMRK.ICO");
 					Bitmap image = new Bitmap(imgStream);
 
-					panel_updates.Text = "No Updates Available";
-					panel_updates.Image = image;
+					this.BeginInvoke((MethodInvoker)delegate {
+						panel_updates.Text = "No Updates Available";
+						panel_updates.Image = image;
+					});
 				}
 			} 
 			catch (System.Exception ex) 
@@ -1857,8 +1890,10 @@ namespace IOBoard
 				Stream imgStream = me.GetManifestResourceStream("IOBoard.MISC02.ICO");
 				Bitmap image = new Bitmap(imgStream);
 
-				panel_updates.Text = "Could not check for Updates";
-				panel_updates.Image = image;
+				this.BeginInvoke((MethodInvoker)delegate {
+					panel_updates.Text = "Could not check for Updates";
+					panel_updates.Image = image;
+				});
 			}
 		}
 
@@ -1940,10 +1975,8 @@ namespace IOBoard
 			// make a list of files for the settings
 			foreach (ActiproSoftware.UIStudio.Dock.ToolWindow tWind in dockManager1.ToolWindows)
 			{
-				// Here the FeatureControl comes from the window's first child control, whereas
-				// other paths read it from tWind.Tag.
 				FeatureControl feat = 
-					(FeatureControl)tWind.Controls[0];
+					(FeatureControl)tWind.Tag;
 
 				bool inList = false;
 
@@ -2033,7 +2066,7 @@ namespace IOBoard
 				foreach (ActiproSoftware.UIStudio.Dock.ToolWindow tWind in dockManager1.ToolWindows)
 				{
 					FeatureControl feat = 
-						(FeatureControl)tWind.Controls[0];
+						(FeatureControl)tWind.Tag;
 
 					if (set[j].SerialNumber == feat.SerialNumber) 
 					{
@@ -2157,14 +2190,52 @@ namespace IOBoard
 			return true;
 		}
 		
+		/// <summary>
+		/// Opens the settings file at path (the JSON file Save writes): its windows open on the
+		/// boards with the settings it holds, and the title shows the file. "" closes the settings
+		/// file. A file that cannot be read is reported, and the settings file stays as it was.
+		/// </summary>
+		public void loadSettingsFile(string path)
+		{
+			if (path.Equals(""))
+			{
+				fileSettings = null;
+				settingsFilePath = null;
+				// The title loses the file name displaySettingsFilePath added after " - ".
+				int dash = this.Text.IndexOf(" - ");
+				if (dash >= 0)
+					this.Text = this.Text.Substring(0, dash);
+				return;
+			}
+
+			try
+			{
+				bool loaded;
+				using (StreamReader data = new StreamReader(path))
+				{
+					loaded = loadSettingsFileJSON(data);
+				}
+				if (loaded)
+				{
+					settingsFilePath = path;
+					displaySettingsFilePath(path);
+				}
+			}
+			catch (System.Exception ex)
+			{
+				MessageBox.Show("The settings file " + path + " could not be opened:\n\n" + ex.Message, "Open Settings File",
+					MessageBoxButtons.OK, MessageBoxIcon.Warning );
+			}
+		}
+
 		private void displaySettingsFilePath(string path)
 		{
 			if (path.Length > 50)
 			{
-				// Long paths keep the tail from the last '\' and fill the rest from the start. For
+				// Long paths keep the tail from the last separator and fill the rest from the start. For
 				// example, a 70-character path ending "\settings.iob" (13 characters) shows its
 				// first 37 characters, then "...", then the file name.
-				int index = path.LastIndexOf("\\");
+				int index = path.LastIndexOf(Path.DirectorySeparatorChar);
 				string filename = path.Substring(index);
 				filename = path.Substring(0, 50-filename.Length) + "..." + filename;
 				this.Text = "Mobile Studio Desktop - " + filename;
@@ -2444,7 +2515,8 @@ namespace IOBoard
 
 		private void menuItem_help_clearsettings_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
 		{
-			System.IO.File.Delete(userDataPath + "\\featureDefaults.dat");
+			System.IO.File.Delete(Path.Combine(userDataPath, "featureDefaults.dat"));
+			featureSettings = new JavaScriptObject();
 		}
 
 		#region IWirelessHost and IDevicePortManager
