@@ -2,7 +2,7 @@
 # Starts the main program with its stand-ins: builds IOBoard.sln if bin/IOBoard.exe is missing or
 # older than a source, starts the update server stand-in (stubs/update-server) and points
 # http_proxy at it, attaches one simulated board of each kind unless IOBOARD_SIM is set, and runs
-# `mono "$here/bin/IOBoard.exe" "$@"` (under xvfb-run when there is no DISPLAY); the server stops with it.
+# `mono bin/IOBoard.exe "$@"` (under xvfb-run when there is no DISPLAY); the server stops with it.
 # The working folder stays the caller's, so a settings file path given relative to it is found.
 here=$(cd "$(dirname "$0")" && pwd)
 
