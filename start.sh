@@ -19,7 +19,7 @@ portfile=$(mktemp)
 python3 "$here/stubs/update-server/update_server.py" --latest "${IOBOARD_UPDATE_LATEST:-1.0.0}" \
 	--port-file "$portfile" --url "http://project.example/download" 2>/dev/null >/dev/null &
 server=$!
-trap 'kill $server 2>/dev/null; rm -f "$portfile"' EXIT
+trap 'pkill -P $server 2>/dev/null; kill $server 2>/dev/null; rm -f "$portfile"' EXIT
 for i in $(seq 50); do [ -s "$portfile" ] && break; sleep 0.1; done
 export http_proxy=http://127.0.0.1:$(cat "$portfile")
 
