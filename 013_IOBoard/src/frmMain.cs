@@ -141,9 +141,9 @@ namespace IOBoard
 			// check if we're the only process
 			Process currentProcess = Process.GetCurrentProcess();
 			string processName = currentProcess.ProcessName;
-			// Single-instance check by process name. A second instance forwards its last argument,
+			// Single-instance check (IsOnlyInstance). A second instance forwards its last argument,
 			// or a focus request when it has none, to the running window and exits.
-			if (Process.GetProcessesByName(processName).Length > 1)
+			if (!IsOnlyInstance(processName))
 			{
 				// if so, send our message to the already-running process
 				if (args.Length == 0)
@@ -201,6 +201,31 @@ namespace IOBoard
 					frmError errorForm = new frmError(e);
 					errorForm.ShowDialog();
 				}
+			}
+		}
+
+		// Held (locked) by the running instance for as long as it runs.
+		private static FileStream instanceLock;
+
+		/// <summary>
+		/// Mono reports other Mono processes under the runtime's name, not their assembly's, so
+		/// GetProcessesByName never sees a running instance there. The running instance is known
+		/// instead by the lock it holds on a file named after the process in the user's data folder.
+		/// </summary>
+		private static bool IsOnlyInstance(string processName)
+		{
+			string folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			Directory.CreateDirectory(folder);
+			instanceLock = new FileStream(Path.Combine(folder, processName + ".lock"),
+				FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			try
+			{
+				instanceLock.Lock(0, 1);
+				return true;
+			}
+			catch (IOException)
+			{
+				return false;
 			}
 		}
 
