@@ -162,8 +162,9 @@ namespace IOBoard
 					}
 					else
 					{
+						// The running instance has its own working folder, so the path goes as a full path.
 						DataClassOpenSettingsFile dataToSend = 
-							new DataClassOpenSettingsFile(args[args.Length-1], DateTime.Now);
+							new DataClassOpenSettingsFile(Path.GetFullPath(args[args.Length-1]), DateTime.Now);
 						copyData.Channels["MobileStudioDesktop_OpenSettingsFile"].Send(dataToSend);
 					}
 				}
