@@ -75,7 +75,11 @@ namespace IOBoard
 
 		private void button_download_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start(url);
+			// Off Windows the address goes to the desktop's opener, xdg-open.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", url);
+			else
+				System.Diagnostics.Process.Start(url);
 			this.DialogResult = DialogResult.OK;
 		}
 	}

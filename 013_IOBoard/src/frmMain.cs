@@ -2473,8 +2473,10 @@ namespace IOBoard
 
 		private void menuItem_helpBugReport_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
 		{
-			// Try to open up the defined web browser.
-			System.Diagnostics.Process proc = System.Diagnostics.Process.Start("http://project.example");
+			// Try to open up the defined web browser. Mono does not hand an address to the
+			// desktop's opener itself, so off Windows it goes to xdg-open.
+			System.Diagnostics.Process proc = Environment.OSVersion.Platform == PlatformID.Unix ?
+				System.Diagnostics.Process.Start("xdg-open", "http://project.example") : System.Diagnostics.Process.Start("http://project.example");
 		}
 
 		private void menuItem_fileOpenSettings_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -2492,7 +2494,8 @@ namespace IOBoard
 
 		private void menuItem_ontheweb_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
 		{
-			System.Diagnostics.Process proc = System.Diagnostics.Process.Start("http://project.example");		
+			System.Diagnostics.Process proc = Environment.OSVersion.Platform == PlatformID.Unix ?
+				System.Diagnostics.Process.Start("xdg-open", "http://project.example") : System.Diagnostics.Process.Start("http://project.example");
 		}
 
 		private void menuItem_fileSaveSettings_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
