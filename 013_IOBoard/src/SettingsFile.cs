@@ -41,8 +41,7 @@ namespace IOBoard
 		}
 
 		/// <summary>
-		/// The section values are read from and written to. Inside an array it is the item last
-		/// entered, so a value can still be read from it after EndReadSection.
+		/// The section values are read from and written to; an array level holds no named values.
 		/// </summary>
 		private JavaScriptObject Section
 		{
@@ -50,12 +49,7 @@ namespace IOBoard
 			{
 				object top = levels.Peek();
 				if (top is ArrayCursor)
-				{
-					ArrayCursor cursor = (ArrayCursor)top;
-					if (cursor.Next > 0 && cursor.Items[cursor.Next-1] is JavaScriptObject)
-						return (JavaScriptObject)cursor.Items[cursor.Next-1];
 					return new JavaScriptObject();
-				}
 				return (JavaScriptObject)top;
 			}
 		}
