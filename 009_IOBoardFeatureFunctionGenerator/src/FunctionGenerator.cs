@@ -2405,6 +2405,8 @@ namespace IOBoard_Feature_FunctionGenerator
             int selected = -1;
             foreach (ComboBox combo in sampleRates)
             {
+                // A board without analog outputs (ARM) lists no rates, so its boxes hold no selection.
+                if (combo.SelectedItem == null) continue;
                 double curr = interpretUnits(combo.SelectedItem.ToString());
                 if (curr > highest)
                 {

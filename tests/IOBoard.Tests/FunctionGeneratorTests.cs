@@ -101,6 +101,21 @@ namespace IOBoard.Tests
 		}
 
 		[Fact]
+		public void LinkingSampleRatesLiftsEveryChannelToTheHighestAndNeedsNoRatesOnArm()
+		{
+			FunctionGenerator fg = Start("ARM");
+			Find<CheckBox>(fg, "checkBox_sampleRatesLinked").Checked = true;  // the ARM board lists no rates
+			device.Close();
+
+			fg = Start("RED2");
+			Find<ComboBox>(fg, "comboBox_sampleRates").SelectedItem = "200 kS/s";
+			Assert.Equal("200 kS/s", device.AnalogOut.Channels[0].SampleRateString);
+			Find<CheckBox>(fg, "checkBox_sampleRatesLinked").Checked = true;
+			Assert.Equal("1000 kS/s", device.AnalogOut.Channels[0].SampleRateString);
+			Assert.Equal("1000 kS/s", device.AnalogOut.Channels[1].SampleRateString);
+		}
+
+		[Fact]
 		public void SettingsRoundTripRestoreTheControlAndTheBoard()
 		{
 			FunctionGenerator fg = Start("RED2");
