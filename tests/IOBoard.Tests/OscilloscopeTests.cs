@@ -1,0 +1,146 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ActiproSoftware.UIStudio.Dock;
+using NationalInstruments.UI;
+using Newtonsoft.Json;
+using PlugIn;
+using Xunit;
+using IOBoard_Feature_Oscilloscope;
+
+namespace IOBoard.Tests
+{
+	/// <summary>
+	/// The oscilloscope (010) started through its PlugIn with frmMain as host, over a simulated ARM
+	/// board whose function generator 1 (1 kHz sine, 1 V pk-pk) is looped to the FUNC1 input.
+	/// </summary>
+	public class OscilloscopeTests : IDisposable
+	{
+		readonly Form form = new Form();
+		readonly IOBoardHost host = new frmMain(null);
+		readonly DeviceInformation devInfo;
+		readonly IOBoardDevice device;
+
+		public OscilloscopeTests() {
+			Environment.SetEnvironmentVariable("IOBOARD_SIM", "ARM:T-SCOPE-1");
+			IDevicePlugin driver = new IOBoard_Device_ARM.PlugIn();
+			devInfo = new DeviceInformation { USBDriver = driver, DeviceIndex = 0, SerialNumber = driver.SerialNumber(0) };
+			device = (IOBoardDevice)host.OpenDevice(devInfo);
+			IOBoardFunctionGenerator generator = device.FunctionGenerators[0];
+			generator.Waveform = FunctionGeneratorWaveform.Sine;
+			generator.Frequency = 1000;
+			generator.PkPk = 1.0;
+			generator.Offset = 0;
+		}
+
+		public void Dispose() {
+			form.Dispose();
+			device.Close();
+		}
+
+		Oscilloscope Open() {
+			Oscilloscope scope = (Oscilloscope)new IOBoard_Feature_Oscilloscope.PlugIn().startFeature(devInfo, host);
+			form.Controls.Clear();
+			form.Controls.Add(scope);
+			form.Show();
+			Select(scope, "comboBox_inputCh1", "FUNC1", "comboBox_inputCh1_SelectionChangeCommitted");
+			return scope;
+		}
+
+		static T Get<T>(Oscilloscope scope, string field) {
+			return (T)typeof(Oscilloscope).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scope);
+		}
+
+		static void Call(Oscilloscope scope, string handler, object sender) {
+			typeof(Oscilloscope).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new object[] { sender, EventArgs.Empty });
+		}
+
+		/// <summary>Picks an item as the user does: the selection, then its committed handler.</summary>
+		static void Select(Oscilloscope scope, string combo, object item, string handler) {
+			ComboBox box = Get<ComboBox>(scope, combo);
+			box.SelectedItem = item;
+			Call(scope, handler, box);
+		}
+
+		static void StartStop(Oscilloscope scope) {
+			Call(scope, "button_startStop_Click", Get<Button>(scope, "button_startStop"));
+		}
+
+		static void Pump(int ms, Func<bool> done) {
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < end && !done()) {
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>A measurement panel's number scaled by the prefix of its unit label (NaN while blank).</summary>
+		static double Reading(Oscilloscope scope, string number, string unit) {
+			string prefix = Get<Label>(scope, unit).Text;
+			double value;
+			if (!double.TryParse(Get<Label>(scope, number).Text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+				return double.NaN;
+			return prefix.StartsWith("k") ? value * 1e3 : prefix.StartsWith("m") ? value / 1e3 : value;
+		}
+
+		[Fact]
+		public void CapturedSine_GivesTheGeneratorsFrequencyAndPkPkInTheMeasurements() {
+			Oscilloscope scope = Open();
+			Get<ToolWindow>(scope, "toolWindow_measurements").State = ToolWindowState.Floating;
+			StartStop(scope);
+			// panel 1 shows Frequency (label24/label23), panel 3 Peak-Peak (label20/label19)
+			Func<double> frequency = () => Reading(scope, "label24", "label23");
+			Func<double> pkpk = () => Reading(scope, "label20", "label19");
+			Pump(10000, () => Math.Abs(frequency() - 1000) < 10 && Math.Abs(pkpk() - 1.0) < 0.05);
+			StartStop(scope);
+			Assert.InRange(frequency(), 990, 1010);
+			Assert.InRange(pkpk(), 0.95, 1.05);
+		}
+
+		[Fact]
+		public void NormalTrigger_AboveTheSignal_Waits_AndFiresInsideIt() {
+			Oscilloscope scope = Open();
+			Select(scope, "comboBox_triggerMode", "Normal", "comboBox_triggerMode_SelectionChangeCommitted");
+			Assert.Equal(StreamTriggerMode.Normal, device.AnalogStream.TriggerMode);
+			XYCursor level = Get<XYCursor>(scope, "triggerCursor");
+			WaveformPlot trace = Get<WaveformPlot>(scope, "ch1Plot");
+			level.YPosition = 1.0;
+			StartStop(scope);
+			Pump(1500, () => false);
+			StartStop(scope);
+			Assert.Empty(trace.GetYData());
+			level.YPosition = 0.2;
+			StartStop(scope);
+			Pump(3000, () => trace.GetYData().Length > 0);
+			StartStop(scope);
+			Assert.NotEmpty(trace.GetYData());
+		}
+
+		[Fact]
+		public void Settings_SavedAndRead_RestoreTheControlsTheDeviceAndTheWindows() {
+			Oscilloscope scope = Open();
+			Get<ComboBox>(scope, "comboBox_timeDiv").Text = "1.00 ms";
+			Select(scope, "comboBox_voltsDivCh1", "200 mV", "comboBox_voltsDiv_SelectionChangeCommitted");
+			Select(scope, "comboBox_triggerMode", "Normal", "comboBox_triggerMode_SelectionChangeCommitted");
+			Get<ToolWindow>(scope, "toolWindow_channel2").State = ToolWindowState.Hidden;
+			Get<ToolWindow>(scope, "toolWindow_measurements").State = ToolWindowState.Floating;
+			JavaScriptObject json = new JavaScriptObject();
+			scope.saveSettingsJSON(new SettingsFile(json));
+			scope.Dispose();
+			device.AnalogStream.TriggerMode = StreamTriggerMode.Auto;
+
+			scope = Open();
+			scope.readSettingsJSON(new SettingsFile(json));
+			Assert.Equal("1.00 ms", Get<ComboBox>(scope, "comboBox_timeDiv").Text);
+			Assert.Equal(0.01, device.AnalogStream.TimeRange.Maximum - device.AnalogStream.TimeRange.Minimum, 9);
+			Assert.Equal(1.6, Get<YAxis>(scope, "yAxisCh1").Range.Interval, 9);
+			Assert.Equal(StreamTriggerMode.Normal, device.AnalogStream.TriggerMode);
+			Assert.Equal("FUNC1", device.AnalogStream.Channels[0].InputChannel);
+			Assert.Equal(ToolWindowState.Hidden, Get<ToolWindow>(scope, "toolWindow_channel2").State);
+			Assert.Equal(ToolWindowState.Floating, Get<ToolWindow>(scope, "toolWindow_measurements").State);
+			Assert.Equal(ToolWindowState.Hidden, Get<ToolWindow>(scope, "toolWindow_cursors").State);
+		}
+	}
+}
