@@ -1441,6 +1441,23 @@ namespace IOBoard
 			device.IdentifyDevice();
 		}
 
+		private void menuItem_advanced_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
+		{
+			Control advanced = (Control)((Xceed.SmartUI.Controls.MenuBar.MenuItem)sender).Tag;
+			using (Form dialog = new Form())
+			{
+				dialog.Text = "Advanced";
+				dialog.ClientSize = advanced.Size;
+				advanced.Dock = DockStyle.Fill;
+				dialog.Controls.Add(advanced);
+				// Mono scales the panel's children to its font but not the panel, so the dialog fits the children.
+				foreach (Control child in advanced.Controls)
+					dialog.ClientSize = new Size(Math.Max(dialog.ClientSize.Width, child.Right + 3), Math.Max(dialog.ClientSize.Height, child.Bottom + 3));
+				dialog.ShowDialog(this);
+				dialog.Controls.Remove(advanced);
+			}
+		}
+
 		private void menuItem_upgradeFirmware_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
 		{
 			Xceed.SmartUI.Controls.MenuBar.MenuItem shortcutItm = (Xceed.SmartUI.Controls.MenuBar.MenuItem)sender;
@@ -1564,6 +1581,15 @@ namespace IOBoard
 			int devInfoIndex = mainMenuItem_device.Items.Add("Device Info");
 			mainMenuItem_device.Items[devInfoIndex].Tag=devInfo;
 			mainMenuItem_device.Items[devInfoIndex].Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.menuItem_deviceInfo_Click);
+
+			// The driver's advanced settings panel, if it has one, opens in a dialog.
+			object advanced = devInfo.USBDriver.AdvancedControl(devInfo, this);
+			if (advanced != null)
+			{
+				int itmIndex = mainMenuItem_device.Items.Add("Advanced");
+				mainMenuItem_device.Items[itmIndex].Tag=advanced;
+				mainMenuItem_device.Items[itmIndex].Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.menuItem_advanced_Click);
+			}
 
 			// enumerate USB-driver device items to the mix
 			PlugIn.DeviceMenuItem[] dvmi = devInfo.USBDriver.DeviceMenuItems(device);

@@ -100,6 +100,30 @@ namespace IOBoard.Tests
 		}
 
 		[Fact]
+		public void AudioMenuClickChangesTheBoardAndItsCheck()
+		{
+			using (IOBoard.frmMain host = new IOBoard.frmMain(null))
+			{
+				DeviceInformation devInfo = new DeviceInformation();
+				devInfo.USBDriver = plugin;
+				devInfo.SerialNumber = plugin.SerialNumber(0);
+				device = (IOBoardDevice)host.OpenDevice(devInfo);
+				DeviceMenu_StandardItem audio = (DeviceMenu_StandardItem)plugin.DeviceMenuItems(device).Single(i => i.Label == "Audio");
+				DeviceMenu_StandardItem leftVolume = (DeviceMenu_StandardItem)audio.SubItems.Single(i => i.Label == "Left Volume");
+				DeviceMenu_CheckedItem low = (DeviceMenu_CheckedItem)leftVolume.SubItems.Single(i => i.Label == "Low");
+				low.MenuClickHandler(devInfo, host, true, low.Label);
+				Assert.Equal(VolumeSetting.Low, device.AudioOut.VolumeLeft);
+				Assert.True(low.MenuPollHandler(devInfo, host));
+
+				DeviceMenu_CheckedItem amplifier = (DeviceMenu_CheckedItem)audio.SubItems.Single(i => i.Label == "Amplifier Enabled");
+				bool enabled = amplifier.MenuPollHandler(devInfo, host);
+				amplifier.MenuClickHandler(devInfo, host, !enabled, amplifier.Label);
+				Assert.Equal(!enabled, device.AudioOut.Enabled);
+				Assert.Equal(!enabled, amplifier.MenuPollHandler(devInfo, host));
+			}
+		}
+
+		[Fact]
 		public void DigitalOutputsReadBackAndPwmShowsOnTheDigitalStream()
 		{
 			IOBoardDevice dev = Open();
