@@ -170,10 +170,10 @@ namespace IOBoard_Feature_AnalogIO
                     comboBox_range.Enabled = true;
             }
             // enable/ disable Analog Out
-            if (groupBox_analogOut.Visible)
+            if (DACvalueBoxes != null)
             {
                 // The DAC arrays exist only when analog output is supported, which is also when
-                // the group stays visible.
+                // the group stays visible (Visible itself reads false until the panel is shown).
                 for (int index = 0; index < DACvalueBoxes.Length; ++index)
                 {
                     strings = host.SettingsFileSettings(device, "AnalogIO", "DAC" + (index + 1).ToString());
@@ -234,8 +234,8 @@ namespace IOBoard_Feature_AnalogIO
                     settings.ReadEnabledControl("Range.Enabled", comboBox_range);                    
                     comboBox_range_SelectionChangeCommitted(null, null);
                 }
-                // enable/ disable Analog Out
-                if (groupBox_analogOut.Visible)
+                // enable/ disable Analog Out (the DAC arrays exist only with analog output)
+                if (DACvalueBoxes != null)
                 {
                     string[] strings;
                     bool[] enable;
