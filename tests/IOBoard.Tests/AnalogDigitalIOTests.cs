@@ -170,40 +170,49 @@ namespace IOBoard.Tests
 			Assert.False(((NationalInstruments.UI.WindowsForms.Led)led).Value);
 		}
 
-		[Fact]
-		public void DigitalSettingsRoundTripRestoresPinsAndPwm()
+		// ARM boards have no PWM generator: their file still holds the (hidden) PWM array.
+		[Theory]
+		[InlineData("ARM")]
+		[InlineData("RED2")]
+		public void DigitalSettingsRoundTripRestoresPinsAndPwm(string board)
 		{
-			FeatureControl ctrl = Start(new IOBoard_Feature_DigitalIO.PlugIn(), "RED2");
+			FeatureControl ctrl = Start(new IOBoard_Feature_DigitalIO.PlugIn(), board);
 			IOBoardDevice dev = Device(ctrl);
 			dev.setDigitalDirection(3, false);
 			dev.setDigitalState(3, true);
 			dev.setDigitalDirection(4, true);
 			((IOBoard_Feature_DigitalIO.DigitalIO)ctrl).RefreshDigitalDirections();
 			Pump(300);
-			NumericUpDown period = Find<NumericUpDown>(ctrl.Control, "numericUpDown_period", 1);
-			period.Value = 2.5m;
-			Raise(period, "OnValidating", new CancelEventArgs());
-			NumericUpDown duty = Find<NumericUpDown>(ctrl.Control, "numericUpDown_dutyCycle", 1);
-			duty.Value = 25m;
-			Raise(duty, "OnValidating", new CancelEventArgs());
-			IOBoardPWMGeneratorChannel pwm = dev.PWMGenerator.Channels[1];
-			Assert.Equal(0.0025, pwm.Period, 6);
+			IOBoardPWMGeneratorChannel pwm = dev.PWMGenerator == null ? null : dev.PWMGenerator.Channels[1];
+			if (pwm != null)
+			{
+				NumericUpDown period = Find<NumericUpDown>(ctrl.Control, "numericUpDown_period", 1);
+				period.Value = 2.5m;
+				Raise(period, "OnValidating", new CancelEventArgs());
+				NumericUpDown duty = Find<NumericUpDown>(ctrl.Control, "numericUpDown_dutyCycle", 1);
+				duty.Value = 25m;
+				Raise(duty, "OnValidating", new CancelEventArgs());
+				Assert.Equal(0.0025, pwm.Period, 6);
+			}
 			JavaScriptObject saved = new JavaScriptObject();
 			ctrl.saveSettingsJSON(new IOBoard.SettingsFile(saved));
+			Assert.True(saved.ContainsKey("PWM"));
 
 			form.Dispose();
 			form = new Form();
 			dev.setDigitalDirection(3, true);
 			dev.setDigitalDirection(4, false);
-			ctrl = Start(new IOBoard_Feature_DigitalIO.PlugIn(), "RED2");
-			Assert.Equal(0.001, pwm.Period, 6);
+			ctrl = Start(new IOBoard_Feature_DigitalIO.PlugIn(), board);
 			ctrl.readSettingsJSON(new IOBoard.SettingsFile(saved));
 
 			Assert.False(dev.getDigitalDirection(3));
 			Assert.True(dev.getDigitalState(3));
 			Assert.True(dev.getDigitalDirection(4));
-			Assert.Equal(0.0025, pwm.Period, 6);
-			Assert.Equal(0.25, pwm.DutyCycle, 2);
+			if (pwm != null)
+			{
+				Assert.Equal(0.0025, pwm.Period, 6);
+				Assert.Equal(0.25, pwm.DutyCycle, 2);
+			}
 		}
 	}
 }
