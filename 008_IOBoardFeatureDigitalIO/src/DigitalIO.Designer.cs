@@ -79,7 +79,6 @@ namespace IOBoard_Feature_DigitalIO
             this.LED_DIR_Control1.Location = new System.Drawing.Point(3, 3);
             this.LED_DIR_Control1.MinimumSize = new System.Drawing.Size(47, 93);
             this.LED_DIR_Control1.Name = "LED_DIR_Control1";
-            this.LED_DIR_Control1.Size = new System.Drawing.Size(47, 93);
             this.LED_DIR_Control1.State = false;
             this.LED_DIR_Control1.TabIndex = 102;
             this.LED_DIR_Control1.StateChanged += new IOBoard_Feature_DigitalIO.LED_DIR_Control.delegate_StateChanged(this.LED_DIR_StateChanged);
@@ -201,7 +200,6 @@ namespace IOBoard_Feature_DigitalIO
             this.pwmChannel_Control1.LogicLowVoltage = 0D;
             this.pwmChannel_Control1.Name = "pwmChannel_Control1";
             this.pwmChannel_Control1.SampleTime = 1D;
-            this.pwmChannel_Control1.Size = new System.Drawing.Size(255, 315);
             this.pwmChannel_Control1.TabIndex = 1;
             this.pwmChannel_Control1.Visible = false;
             // 
