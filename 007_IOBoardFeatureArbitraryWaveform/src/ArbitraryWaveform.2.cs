@@ -36,6 +36,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
         public ArbitraryWaveform(IFeaturePlugin feature, DeviceInformation devInfo, IOBoardHost ioHost)
         {
             InitializeComponent();
+            // The regeneration thread reports through BeginInvoke, which needs the handle; the
+            // first thread starts within this constructor (sample rate selection).
+            CreateHandle();
             device = devInfo;
             host = ioHost;
             helpProvider1.HelpNamespace = feature.Help.url;

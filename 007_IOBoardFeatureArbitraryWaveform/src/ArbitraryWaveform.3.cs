@@ -288,7 +288,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
 		/// Builds the signal generator from the channel's current signal list and generates
 		/// numCycles repeats, capped at the device buffer size. Every sample is snapped to the
 		/// nearest voltage the output channel can produce. An empty channel yields a single 0.
+		/// The regeneration threads and the UI thread share the generators, so one call runs at a time.
 		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		private double[] generate_samples(int index, double sampleRate, int numCycles)
 		{
 			// Requery the signal generator to get new buffer:

@@ -13,12 +13,23 @@ namespace IOBoard_Feature_ArbitraryWaveform
     {
         System.Windows.Forms.Control from;
         System.Windows.Forms.Control to;
-        [DllImport("user32", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(
+        /// <summary>
+        /// Calls the target control's window procedure with the message, as user32's SendMessage
+        /// does, so the forwarding also works where there is no user32 (Mono on Linux).
+        /// </summary>
+        public static int SendMessage(
         int hwnd,
         int msg,
         int wparam,
-        int lparam);
+        int lparam)
+        {
+            System.Windows.Forms.Control target = System.Windows.Forms.Control.FromHandle((IntPtr)hwnd);
+            if (target == null)
+                return 0;
+            object[] args = new object[] { System.Windows.Forms.Message.Create((IntPtr)hwnd, msg, (IntPtr)wparam, (IntPtr)lparam) };
+            typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(target, args);
+            return (int)((System.Windows.Forms.Message)args[0]).Result;
+        }
 
         public MyMessageFilter(System.Windows.Forms.Control CaptureFrom, System.Windows.Forms.Control SendTo)
         {

@@ -34,7 +34,7 @@ namespace NationalInstruments.UI.WindowsForms
 		protected XYGraph()
 		{
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer
-				| ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+				| ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
 			BackColor = SystemColors.Control;
 			defaultX.owner = this; defaultY.owner = this;
 			XAxes = new NIItemCollection<XAxis>();
