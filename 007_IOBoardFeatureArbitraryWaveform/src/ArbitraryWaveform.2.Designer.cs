@@ -122,13 +122,15 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 			//Check the buttons to see if data reconstruction is not enabled.
 			if (builderChannels[0].GreyedOut)
-				yData1 = plots[0].GetYData();
+				yData1 = drawn_samples(0);
 			else
 				yData1 = generate_samples(0, builderChannels[0].SampleRate, 1);
 
 
-			if (builderChannels[1].GreyedOut)
-				yData2 = plots[1].GetYData();
+			if (builderChannels.Length < 2)
+				yData2 = new double[0];
+			else if (builderChannels[1].GreyedOut)
+				yData2 = drawn_samples(1);
 			else
 				yData2 = generate_samples(1, builderChannels[1].SampleRate, 1);
 
@@ -166,7 +168,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					double deltaTime2;
 
 					//If both channels are the same, just use 1 time signal. Otherwise, use 2 time signals to align both channels with their indivudual channels
-					if (channelControls[0].SelectedSampleRate == channelControls[1].SelectedSampleRate)
+					if (builderChannels.Length < 2 || channelControls[0].SelectedSampleRate == channelControls[1].SelectedSampleRate)
 					{
 						deltaTime2=deltaTime1;
 					}
@@ -184,7 +186,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 					fs.Write(buffer, 0, buffer.Length);
 
-					if(yPoints1==yPoints2)
+					if(yPoints1==yPoints2 && deltaTime1==deltaTime2)
 					{
 						buffer = System.Text.Encoding.ASCII.GetBytes(",Ch2:");
 					}
@@ -202,7 +204,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					if(frm.Decimate)
 						decimateRate = frm.DecimateRate;
 
-					if (yPoints1 == yPoints2)
+					if (yPoints1 == yPoints2 && deltaTime1 == deltaTime2)
 					{
 						//Write the data as variables (Time, Ch1 Value, Ch2 Value)
 						for (int i = 0; i < yData1.Length; i+=decimateRate)

@@ -352,7 +352,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
                                 ushort bits;
                                 uint depth, rate;
                                 double[][] wav = load_wav_file(path, out bits, out depth, out rate);
-                                builderChannels[i].AddSignal(new AudioSignal(wav, signal));
+                                // A file that cannot be read any more is left out.
+                                if (wav != null)
+                                    builderChannels[i].AddSignal(new AudioSignal(wav, signal));
                             }
                             break;
 
@@ -360,8 +362,12 @@ namespace IOBoard_Feature_ArbitraryWaveform
                             {
                                 string path = signal_parts[signal_parts.Length - 1];
                                 double min, max;
-                                double[][] csv = load_csv_file(path, out min, out max);
-                                builderChannels[i].AddSignal(new CSVSignal(csv, signal));
+                                // A file that no longer exists is left out.
+                                if (System.IO.File.Exists(path))
+                                {
+                                    double[][] csv = load_csv_file(path, out min, out max);
+                                    builderChannels[i].AddSignal(new CSVSignal(csv, signal));
+                                }
                             }
                             break;
                     }
@@ -641,7 +647,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
                                     ushort bits;
                                     uint depth, rate;
                                     double[][] wav = load_wav_file(path, out bits, out depth, out rate);                                    
-                                    builderChannels[i].AddSignal(new AudioSignal(wav, signal));
+                                    // A file that cannot be read any more is left out.
+                                    if (wav != null)
+                                        builderChannels[i].AddSignal(new AudioSignal(wav, signal));
                                 }
                                 break;
 
@@ -649,8 +657,12 @@ namespace IOBoard_Feature_ArbitraryWaveform
                                 {
                                     string path = signal_parts[signal_parts.Length - 1];
                                     double min, max;
-                                    double[][] csv = load_csv_file(path, out min, out max);
-                                    builderChannels[i].AddSignal(new CSVSignal(csv, signal));
+                                    // A file that no longer exists is left out.
+                                    if (System.IO.File.Exists(path))
+                                    {
+                                        double[][] csv = load_csv_file(path, out min, out max);
+                                        builderChannels[i].AddSignal(new CSVSignal(csv, signal));
+                                    }
                                 }
                                 break;
                         }
@@ -743,7 +755,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
             double[] samples;
             // use preview signal when it is greyed out
             if (builderChannels[i].GreyedOut)
-                samples = ((XYPlot)plots[i]).GetYData();
+                samples = drawn_samples(i);
             else
                 samples = generate_samples(i, builderChannels[i].SampleRate, 1);
             // An empty channel writes nothing and keeps its previous sample rate string.

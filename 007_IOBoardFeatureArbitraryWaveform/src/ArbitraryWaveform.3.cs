@@ -31,7 +31,8 @@ namespace IOBoard_Feature_ArbitraryWaveform
 			if (e.Button == MouseButtons.Left && waveformGraph1_Drawing) {
 				double x;
 				double y;
-				double sampleDeltaT = 1.0 / builderChannels[tabStrip_channels.SelectedIndex].SampleRate;
+				// The preview is plotted at the plotting rate, so its samples are that far apart.
+				double sampleDeltaT = 1.0 / builderChannels[tabStrip_channels.SelectedIndex].calc_rate_for_plots();
 				InverseMap(plots[tabStrip_channels.SelectedIndex], e.X, e.Y, out x, out y);
 				// Turns the time in seconds into a sample index. For example, at 1000 S/s a cursor
 				// at 0.0125 s maps to index 12.5, which the next lines truncate to 12.
@@ -314,6 +315,24 @@ namespace IOBoard_Feature_ArbitraryWaveform
 			return samples;
 		}
 
+		/// <summary>
+		/// A hand-drawn channel's samples at the channel rate: the drawing was made on the preview,
+		/// plotted at calc_rate_for_plots(), so it is read back by linear interpolation over the
+		/// length generate_samples would give.
+		/// </summary>
+		private double[] drawn_samples(int index)
+		{
+			double[] drawn = plots[index].GetYData();
+			double step = builderChannels[index].calc_rate_for_plots() / builderChannels[index].SampleRate;
+			double[] samples = new double[Math.Min(builderChannels[index].NumberOfSamples, USBDevice.AnalogOut.Channels[index].BufferSize)];
+			for(int k = 0; k < samples.Length; k++) {
+				double pos = k * step;
+				int j = Math.Min((int) pos, drawn.Length - 1);
+				samples[k] = j + 1 < drawn.Length ? drawn[j] + (drawn[j + 1] - drawn[j]) * (pos - j) : drawn[j];
+			}
+			return samples;
+		}
+
 		private void tabStrip_stdwaves_SelectionChanged(object sender, ActiproSoftware.UIStudio.TabStrip.TabStripPageEventArgs e)
 		{
 		}
@@ -506,7 +525,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					textBox_audioLeftSampleCount.Text = data[0].Length.ToString();
 					AudioSignal leftSignal = new AudioSignal(data[0], (double) samplesPerSec);
 					leftSignal.ChannelName = AudioSignal.eChannelName.Left;
-					leftSignal.OriginalFileName = leafName;
+					leftSignal.OriginalFileName = dialog.FileName;
 					button_audioAddLeft.Tag = leftSignal;
 					voltageTextBox_amplitudeAudio_L.Value = leftSignal.Amplitude;
 
@@ -515,7 +534,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 						textBox_audioRightSampleCount.Text = data[1].Length.ToString();
 						AudioSignal rightSignal = new AudioSignal(data[1], (double) samplesPerSec);
 						rightSignal.ChannelName = AudioSignal.eChannelName.Right;
-						rightSignal.OriginalFileName = leafName;
+						rightSignal.OriginalFileName = dialog.FileName;
 						button_audioAddRight.Tag = rightSignal;
 						voltageTextBox_amplitudeAudio_R.Value = rightSignal.Amplitude;
 					}
@@ -542,7 +561,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 			// After a parse failure the checks below run on whatever the reader holds. A
 			// non-RIFF/WAVE file, or one with no data chunks, returns null with zeroed outputs.
-			if(!wave.sGroupID.Equals("RIFF") || !wave.sRiffType.Equals("WAVE") || wave.DataChunks.Length == 0) {
+			if(wave.sGroupID != "RIFF" || wave.sRiffType != "WAVE" || wave.DataChunks.Length == 0) {
 				MessageBox.Show("The selected file was not a valid .wav file.");
 				numChannels = 0;
 				samplesPerSec = 0;
@@ -554,9 +573,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 			
 			double scale;
-			// 8-bit samples use 255 as the scale. Wider samples use 2^(bits-1), for example 32768
-			// for 16-bit.
-			if(wave.FormatChunk.dwBitsPerSample == 8) scale = 255;
+			// 8-bit samples use 128 as the scale once centred. Wider samples use 2^(bits-1), for
+			// example 32768 for 16-bit.
+			if(wave.FormatChunk.dwBitsPerSample == 8) scale = 128;
 			else scale = Math.Pow(2, wave.FormatChunk.dwBitsPerSample - 1); // 2^n-1 (since signed)
 
 			uint index;
@@ -582,10 +601,11 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					}
 
 					// 8-bit samples are special. for some reason they're unsigned
-					if(wave.FormatChunk.dwBitsPerSample == 8) val += 128;
+					if(wave.FormatChunk.dwBitsPerSample == 8) val -= 128;
 
-					// convert val to float
-					doubles[subIndex++][index] = (short) val / scale;
+					// convert val to float, sign-extended from the sample's bit depth
+					int shift = 32 - (int) wave.FormatChunk.dwBitsPerSample;
+					doubles[subIndex++][index] = ((val << shift) >> shift) / scale;
 					if(subIndex >= wave.FormatChunk.wChannels) {
 						subIndex = 0;
 						index++;
@@ -622,7 +642,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 			OpenFileDialog dialog = new OpenFileDialog();
 			dialog.CheckFileExists = true;
 			dialog.CheckPathExists = true;
-			dialog.DefaultExt = ".wav";
+			dialog.DefaultExt = ".csv";
 			dialog.DereferenceLinks = true;
 			dialog.Filter = "CSV Files|*.csv|All Files|*.*";
 			dialog.Title = "Select CSV File";
@@ -657,7 +677,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					textBox_csvLeftSampleCount.Text = data[0].Length.ToString();
 					CSVSignal leftSignal = new CSVSignal(data[0], sampling_rate_LT);
 					leftSignal.ChannelName = CSVSignal.eChannelName.Left;
-					leftSignal.OriginalFileName = leafName;
+					leftSignal.OriginalFileName = dialog.FileName;
 					button_csvAddLeft.Tag = leftSignal;
 
 					if(data.Length >= 2) {
@@ -665,7 +685,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 						textBox_csvRightSampleCount.Text = data[1].Length.ToString();
 						CSVSignal rightSignal = new CSVSignal(data[1], sampling_rate_RT);
 						rightSignal.ChannelName = CSVSignal.eChannelName.Right;
-						rightSignal.OriginalFileName = leafName;
+						rightSignal.OriginalFileName = dialog.FileName;
 						button_csvAddRight.Tag = rightSignal;
 					}
 				}
@@ -696,9 +716,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
 				// Now parse out the file, line-by-line
 				int numLines = 0;
 				int bufferSize = USBDevice.AnalogOut.Channels[0].BufferSize;
-				// numLines++ runs only after a line has been read, so at most bufferSize data
-				// lines are kept.
-				while( (variableArray = csvReader.GetCSVLine()) != null && numLines++ < bufferSize) {
+				// The count is checked before a line is read, so at most bufferSize data lines are
+				// kept and the first line past the limit is left for the check below.
+				while( numLines++ < bufferSize && (variableArray = csvReader.GetCSVLine()) != null) {
 					for(int j = 0; j < variableArray.Length; j ++) {
 						// Empty cells are skipped, so columns can end up with different lengths.
 						if(variableArray[j] != "") 

@@ -25,16 +25,16 @@ namespace IOBoard_Feature_ArbitraryWaveform
         }
         /// <summary>
         /// Parses "Audio|sampleRate|channel|amplitude|path"; the channel name is matched ignoring
-        /// case, and only the file name after the last slash or backslash is kept.
+        /// case, and the path is kept whole so the file can be read again on the next restore.
+        /// The file's data are scaled to the saved amplitude.
         /// </summary>
         public AudioSignal(double[][] dataAllChannels, string str)
         {
             string[] ss = str.Split('|');
             sampleRate = Convert.ToDouble(ss[1]);
             chanName = (eChannelName)Enum.Parse(typeof(eChannelName), ss[2], true);
-            amplitude = Convert.ToDouble(ss[3]);
-            string[] splitPath = ss[4].Split(new char[] { '\\', '/' });
-            originalFileName = splitPath[splitPath.Length - 1];
+            double savedAmplitude = Convert.ToDouble(ss[3]);
+            originalFileName = ss[4];
             // Right reads the second channel array, so dataAllChannels must hold at least two
             // entries for a Right signal.
             switch (chanName)
@@ -48,6 +48,8 @@ namespace IOBoard_Feature_ArbitraryWaveform
                 default:
                     break;
             }
+            amplitude = get_abs_amplitude();
+            Amplitude = savedAmplitude;
         }
         private AudioSignal(double[] data, string originalFileName, eChannelName chanName, double sampleRate, double amplitude)
         {

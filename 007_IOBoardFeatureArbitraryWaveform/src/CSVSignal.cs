@@ -21,16 +21,15 @@ namespace IOBoard_Feature_ArbitraryWaveform
             this.sampleRate = sampleRate;
         }
         /// <summary>
-        /// Parses "CSV|sampleRate|channel|path"; the channel name is matched ignoring case and only
-        /// the file name is kept.
+        /// Parses "CSV|sampleRate|channel|path"; the channel name is matched ignoring case and the
+        /// path is kept whole so the file can be read again on the next restore.
         /// </summary>
         public CSVSignal(double[][] dataAllChannels, string str)
         {
             string[] ss = str.Split('|');
             sampleRate = Convert.ToDouble(ss[1]);
             chanName = (eChannelName)Enum.Parse(typeof(eChannelName), ss[2], true);
-            string[] splitPath = ss[3].Split(new char[] { '\\', '/' });
-            originalFileName = splitPath[splitPath.Length - 1];
+            originalFileName = ss[3];
             // Right reads the second column array, so dataAllChannels needs two entries for that
             // case.
             switch (chanName)

@@ -107,9 +107,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 		private void comboBox_sampleRates_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// SelectedItem is null when the selection is cleared to -1, and ToString then throws;
-			// SelectedSampleRate guards this case but the handler does not.
-			if(SampleRateChanged!=null) SampleRateChanged(index,comboBox_sampleRates.SelectedItem.ToString());
+			// SelectedItem is null when the selection is cleared to -1 (clearing the list), and
+			// there is no rate to report then.
+			if(SampleRateChanged!=null && comboBox_sampleRates.SelectedItem!=null) SampleRateChanged(index,comboBox_sampleRates.SelectedItem.ToString());
 		}
 
 		private void numericUpDown_bufferSize_ValueChanged(object sender, System.EventArgs e)

@@ -149,7 +149,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
             {
                 AudioSignal a = (AudioSignal)Signal;
                 displayText = "Audio: ";
-                displayText = displayText + a.OriginalFileName + ", ";
+                displayText = displayText + System.IO.Path.GetFileName(a.OriginalFileName) + ", ";
                 displayText = displayText + a.ChannelName + ", ";
                 displayText = displayText + a.SampleRate.ToString() + " Hz sample rate, ";
                 displayText = displayText + a.Amplitude.ToString() + "V amplitude";
@@ -162,7 +162,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
             {
                 CSVSignal c = (CSVSignal)Signal;
                 displayText = "CSV: ";
-                displayText = displayText + c.OriginalFileName + ", ";
+                displayText = displayText + System.IO.Path.GetFileName(c.OriginalFileName) + ", ";
                 displayText = displayText + c.ChannelName + ", ";
                 displayText = displayText + c.SampleRate.ToString() + " Hz sample rate";
 

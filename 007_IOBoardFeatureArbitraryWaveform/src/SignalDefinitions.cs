@@ -74,8 +74,8 @@ namespace IOBoard_Feature_ArbitraryWaveform
         UniformNoiseSignal uns;
         int seed_initial;
         /// <summary>
-        /// Generate scales the raw uniform output by amp, so amp is the only setting that changes
-        /// its size.
+        /// Generate scales the raw uniform output by half of amp, so amp is the only setting that
+        /// changes its size.
         /// </summary>
         double amp=1, min_dur=0;
         public UniformNoiseSignal_WithAmplitudeAndDuration(double amplitude, double min_duration)
@@ -113,9 +113,11 @@ namespace IOBoard_Feature_ArbitraryWaveform
         }
         public double[] Generate(double samplingRate, long numberOfSamples)
         {
+            // The library output spans -1 to 1, so half of amp gives amp V pk-pk, as the builder
+            // lists it and as White and Pink noise take their amplitude.
             double[] d=uns.Generate(samplingRate,numberOfSamples);
             for (int i=0;i<d.Length;i++)
-                d[i]*=amp;
+                d[i]*=amp/2;
             return d;
         }
         public int    Seed         { get { return seed_initial; } }

@@ -100,6 +100,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
                     //other chunk id's can be inserted here                    
                 }
             }                
+            r.Close();
         }
 
         /// <summary>
