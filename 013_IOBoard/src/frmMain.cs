@@ -801,9 +801,9 @@ namespace IOBoard
 					for (int it = 0; it < dockManager1.ToolWindows.Count; it++)
 					{
 						ActiproSoftware.UIStudio.Dock.ToolWindow tWind = dockManager1.ToolWindows[it];
-						// Tool window keys are "<feature key>-<serial>", built in
-						// openFeatureWindows, so the serial is the text after the last '-'.
-						String settingsSerNum = tWind.Key.Substring(tWind.Key.LastIndexOf("-")+1);
+						// The window's feature control knows its board (a serial may itself hold
+						// a '-', so the window key "<feature key>-<serial>" is not cut apart).
+						String settingsSerNum = ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
 						if (settingsSerNum == devInfo.SerialNumber) {
 							tWind.Close();
 							// Closing the window removes it from ToolWindows and shifts later
@@ -1115,7 +1115,7 @@ namespace IOBoard
 					for (int i=0; i<featuresNotAllowed.Length; i++)
 					{
 						string modFeatureName = featuresNotAllowed[i] + "-" + devInfo.SerialNumber;
-						string deviceNumber = tWind.Key.Substring(tWind.Key.LastIndexOf("-")+1);
+						string deviceNumber = ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
 						
 						if (tWind.Key.Equals(modFeatureName) ||
 							(featuresNotAllowed[i] == "*" && deviceNumber.Equals(devInfo.SerialNumber)))

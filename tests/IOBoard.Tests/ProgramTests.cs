@@ -100,7 +100,7 @@ namespace IOBoard.Tests
 		const string AllBoards = "ARM:ARM-0001,RED2:RED2-0001,BLACKFIN:BF-0001,WEXP:WEXP-0001";
 
 		[Fact]
-		public void StartFindsThePlugInsOfBinAndListsEveryBoardAndRefreshFollowsThem()
+		public void StartFindsThePlugInsOfBinAndListsEveryBoard()
 		{
 			frmMain form = MainWindow.Start(AllBoards);
 			try
@@ -123,6 +123,22 @@ namespace IOBoard.Tests
 							&& f.SupportedDevices.Contains(board.USBDriver.ProductName)) || f.SupportsDevice(device)));
 					Assert.Equal(supported, group.Items.Count);
 				}
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void RefreshDeviceListFollowsTheBoardsAndClosesTheWindowsOfARemovedOne()
+		{
+			frmMain form = MainWindow.Start("ARM:ARM-0001");
+			try
+			{
+				Environment.SetEnvironmentVariable("IOBOARD_SIM", "ARM:ARM-0001,RED2:RED2-0001");
+				form.RefreshDevices();
+				Assert.Equal(new[] { "ARM-0001", "RED2-0001" }, MainWindow.Groups(form).Select(g => ((DeviceInformation)g.Tag).SerialNumber));
 
 				// The ARM board goes away: its group and its windows with it.
 				MainWindow.Open(form, "ARM-0001", "funcgen");
