@@ -21,31 +21,29 @@ namespace IOBoard.Tests
 	internal static class MainWindow
 	{
 		public static List<string> Boxes = new List<string>();
-		static Timer answerer;
 
 		public static frmMain Start(string sim)
 		{
 			Environment.SetEnvironmentVariable("IOBOARD_SIM", sim);
 			// The update check at start finds no server.
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-			if (answerer == null)
+			// Answers the message boxes while this window is open.
+			Timer answerer = new Timer();
+			answerer.Interval = 100;
+			answerer.Tick += delegate
 			{
-				answerer = new Timer();
-				answerer.Interval = 100;
-				answerer.Tick += delegate
+				foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
 				{
-					foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						// Mono's message box form keeps its text in msgbox_text.
-						FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						if (text == null) continue;
-						Boxes.Add(box.Text + ": " + text.GetValue(box));
-						box.DialogResult = DialogResult.No;
-					}
-				};
-				answerer.Start();
-			}
+					// Mono's message box form keeps its text in msgbox_text.
+					FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+					if (text == null) continue;
+					Boxes.Add(box.Text + ": " + text.GetValue(box));
+					box.DialogResult = DialogResult.No;
+				}
+			};
+			answerer.Start();
 			frmMain form = new frmMain(null);
+			form.FormClosed += delegate { answerer.Dispose(); };
 			form.Show();
 			Pump();
 			return form;
