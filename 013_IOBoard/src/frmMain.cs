@@ -1408,6 +1408,9 @@ namespace IOBoard
 			PlugIn.IDevice device = OpenDevice(devInfo);
 
 			device.ResetDevice();
+			// The board re-enumerates after a reset; with no device-change message (Mono) the host
+			// drops the handle here, so the next use opens the board again.
+			DisconnectDevice(devInfo);
 		}
 
 		private void menuItem_analogCalibration_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
