@@ -40,6 +40,7 @@ namespace IOBoard_Device_Blackfin
 
             UARTSerialPorts = new SerialPort[1];
             UARTSerialPorts[0] = new SerialPort(this, device, 0);
+            PWMGen = new PWMGenerator(device);
             // Runs last so every helper object exists before the outputs are reset. It is
             // currently empty.
             setOutputsToZero();
@@ -128,7 +129,9 @@ namespace IOBoard_Device_Blackfin
         
         public bool IdentifyDevice()
         {
-            return false;
+            // Blinks the LED, the same request as on the RED2 board.
+            device.ControlOut(0x43, 0x43, 0, 0);
+            return true;
         }
 
         public int deviceParameter_int(string paramDesc)
@@ -400,7 +403,6 @@ namespace IOBoard_Device_Blackfin
         // /////////////////
         public IOBoardPWMGenerator PWMGenerator
         {
-            // PWMGen is never assigned in the constructor, so this always returns null.
             get { return PWMGen; }
         }
         public IOBoardFunctionGenerator[] FunctionGenerators

@@ -349,11 +349,11 @@ namespace IOBoard_Device_Blackfin
 				path = rk.GetValue("Path").ToString();
 			}
 
-			string pathFW = path + @"\Firmware\";
+			string pathFW = Path.Combine(path, "Firmware");
 
 			try
 			{
-				if(File.Exists(pathFW + @"Blue IOBoard.ldr") == false)
+				if(File.Exists(Path.Combine(pathFW, "Blue IOBoard.ldr")) == false)
 				{
 					openFileDialog1.InitialDirectory = pathFW;
 					if(openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -368,7 +368,7 @@ namespace IOBoard_Device_Blackfin
 				}
 				else
 				{
-					textBox_path.Text = pathFW + @"Blue IOBoard.ldr";
+					textBox_path.Text = Path.Combine(pathFW, "Blue IOBoard.ldr");
 					textBox_path.SelectionStart = textBox_path.Text.Length - 1;
 				}
 			}

@@ -54,8 +54,7 @@ namespace NationalInstruments.VisaNS.Simulation
 
         private byte[] firmwareVersion = { 0x32, 0x01 };
         private char hardwareRevision = 'C';
-        private byte[] flash = new byte[1024 * 1024];
-        private bool flashUnlocked;
+        private SimFlash flash = new SimFlash();
 
         // Analog stream
         private bool streamRunning;
@@ -70,9 +69,7 @@ namespace NationalInstruments.VisaNS.Simulation
         private ushort dioDirections, dioLevels;
 
         // PWM
-        private bool pwmRunning;
-        private uint[] pwmPeriod = { 2, 2 }, pwmWidth = { 1, 1 };
-        private bool[] pwmOffsetMode = new bool[2];
+        private SimPwm pwm = new SimPwm(SCLK);
 
         // Analog outputs
         private ushort[][] aoBuffer = new ushort[2][];
@@ -101,7 +98,6 @@ namespace NationalInstruments.VisaNS.Simulation
         public Red2Board(string serial)
             : base(serial)
         {
-            for (int i = 0; i < flash.Length; i++) flash[i] = 0xFF;
             PowerOn();
         }
 
@@ -127,7 +123,7 @@ namespace NationalInstruments.VisaNS.Simulation
             digitalStreamRunning = false;
             dioDirections = 0;
             dioLevels = 0;
-            pwmRunning = false;
+            pwm.Running = false;
             aoRunning = false;
             aoBuffer[0] = new ushort[] { VoltsToCode(0) };
             aoBuffer[1] = new ushort[] { VoltsToCode(0) };
@@ -141,7 +137,7 @@ namespace NationalInstruments.VisaNS.Simulation
             foreach (ISimRadioDevice d in radioPorts.Values)
                 SimBoardRegistry.SetPaired(d, false);
             radioPorts.Clear();
-            flashUnlocked = false;
+            flash.Lock();
             ClearBulkIn();
         }
 
@@ -156,7 +152,7 @@ namespace NationalInstruments.VisaNS.Simulation
                     PowerOn();
                     return;
                 case REQ_FLASH:
-                    Flash(value, index, data);
+                    if (!flash.Out(value, index, data)) throw Stall("flash");
                     return;
                 case REQ_STREAM:
                     streamRunning = value == 1;
@@ -202,7 +198,7 @@ namespace NationalInstruments.VisaNS.Simulation
                     digitalStreamRunning = value == 1;
                     return;
                 case REQ_PWM:
-                    Pwm(value, index, data);
+                    if (!pwm.Out(value, index, data)) throw Stall("PWM");
                     return;
                 case REQ_IDENTIFY:
                     IdentifyCount++;
@@ -286,10 +282,7 @@ namespace NationalInstruments.VisaNS.Simulation
                     throw Stall("control");
                 case REQ_FLASH:
                     if (index != 3) throw Stall("flash");
-                    byte[] page = new byte[Math.Min((int)length, 256)];
-                    int address = value << 3;
-                    Array.Copy(flash, address, page, 0, Math.Min(page.Length, flash.Length - address));
-                    return page;
+                    return flash.Read(value, length);
                 case REQ_DIO:
                     if (index == 0) return new byte[] { (byte)dioDirections, (byte)(dioDirections >> 8) };
                     if (index == 2)
@@ -476,15 +469,6 @@ namespace NationalInstruments.VisaNS.Simulation
 
         #region Digital
 
-        private bool PwmOutput(int ch, double t)
-        {
-            double ticks = t * SCLK;
-            double period = pwmPeriod[ch];
-            if (pwmOffsetMode[ch])
-                return ((ticks - pwmWidth[ch]) % (2 * period) + 2 * period) % (2 * period) < period;
-            return ticks % period < pwmWidth[ch];
-        }
-
         private void DigitalCapture(int samples)
         {
             byte[] buf = new byte[samples * 2];
@@ -496,10 +480,10 @@ namespace NationalInstruments.VisaNS.Simulation
                 int lines = 0;
                 for (int c = 0; c < 16; c++)
                     if (((levels >> (15 - c)) & 1) == 1) lines |= 1 << c;
-                if (pwmRunning)
+                if (pwm.Running)
                 {
                     double t = t0 + k * DigitalDt;
-                    lines = (lines & 0x3FFF) | (PwmOutput(0, t) ? 1 << 14 : 0) | (PwmOutput(1, t) ? 1 << 15 : 0);
+                    lines = (lines & 0x3FFF) | (pwm.Output(0, t) ? 1 << 14 : 0) | (pwm.Output(1, t) ? 1 << 15 : 0);
                 }
                 buf[2 * k] = (byte)lines;
                 buf[2 * k + 1] = (byte)(lines >> 8);
@@ -507,46 +491,7 @@ namespace NationalInstruments.VisaNS.Simulation
             QueueBulkIn(buf, Math.Min(samples * DigitalDt, 0.1));
         }
 
-        private void Pwm(ushort value, ushort index, byte[] data)
-        {
-            if (index == 0) { pwmRunning = false; return; }
-            if (value == 3 && index == 1) { pwmRunning = true; return; }
-            if (value == 3 && index == 2) { pwmRunning = false; return; }
-            if (value > 1) throw Stall("PWM");
-            switch (index)
-            {
-                case 3: pwmPeriod[value] = Math.Max(2, BitConverter.ToUInt32(data, 0)); return;
-                case 4: pwmWidth[value] = BitConverter.ToUInt32(data, 0); return;
-                case 5: pwmOffsetMode[value] = true; return;
-                case 6: pwmOffsetMode[value] = false; return;
-            }
-            throw Stall("PWM");
-        }
-
         #endregion
-
-        private void Flash(ushort value, ushort index, byte[] data)
-        {
-            int address = value << 3;
-            switch (index)
-            {
-                case 0:
-                    flashUnlocked = true;
-                    return;
-                case 1:
-                    if (!flashUnlocked) throw Stall("flash erase while locked");
-                    int block = address & ~0xFFFF;
-                    for (int i = 0; i < 0x10000; i++) flash[block + i] = 0xFF;
-                    return;
-                case 2:
-                    if (!flashUnlocked) throw Stall("flash program while locked");
-                    // NOR flash: programming can only clear bits.
-                    for (int i = 0; i < data.Length && address + i < flash.Length; i++)
-                        flash[address + i] &= data[i];
-                    return;
-            }
-            throw Stall("flash");
-        }
 
         private void RadioDevices(ushort value, ushort index)
         {
