@@ -270,58 +270,15 @@ namespace NationalInstruments.VisaNS.Simulation
         private void AnalogCapture(int words)
         {
             double dp = samplingDiv / SampleClock;
-            int pairs = Math.Max(0, (words - 2) / 2);
-            double t0 = Now;
-            uint flags = 0;
-            if (trigSource == 1 && (trigMode == 0 || trigMode == 1))
-            {
-                // Look ahead (up to 200000 samples) for the level crossing on the trigger channel;
-                // without one the capture runs free and the flag stays clear.
-                int prev = Raw(trigChannel, t0);
-                for (int k = 1; k < 200000; k++)
-                {
-                    int cur = Raw(trigChannel, t0 + k * dp);
-                    if ((trigSlope == 1 && prev < trigLevel && cur >= trigLevel) ||
-                        (trigSlope != 1 && prev > trigLevel && cur <= trigLevel))
-                    {
-                        t0 += k * dp;
-                        flags = 1;
-                        break;
-                    }
-                    prev = cur;
-                }
-            }
-            byte[] buf = new byte[4 + pairs * 4];
-            buf[0] = (byte)flags;
-            for (int k = 0; k < pairs; k++)
-            {
-                double t = t0 + k * dp;
-                Array.Copy(Word(Raw(0, t)), 0, buf, 4 + 4 * k, 2);
-                Array.Copy(Word(Raw(1, t)), 0, buf, 6 + 4 * k, 2);
-            }
-            QueueBulkIn(buf, Math.Min(pairs * dp, 0.1));
+            byte[] buf = SimCapture.Analog(Raw, words, Now, dp, trigSource == 1 && (trigMode == 0 || trigMode == 1), trigChannel, trigSlope == 1, trigLevel);
+            QueueBulkIn(buf, Math.Min((buf.Length - 4) / 4 * dp, 0.1));
         }
 
         #endregion
 
         private void DigitalCapture(int samples)
         {
-            // Byte 0 holds lines 0-7 and byte 1 lines 8-15; PWM 1 and 2 drive lines 14 and 15.
-            byte[] buf = new byte[samples * 2];
-            double t0 = Now;
-            int levels = dioLevels & ~dioDirections;
-            for (int k = 0; k < samples; k++)
-            {
-                int lines = levels;
-                if (pwm.Running)
-                {
-                    double t = t0 + k * DigitalDt;
-                    lines = (lines & 0x3FFF) | (pwm.Output(0, t) ? 1 << 14 : 0) | (pwm.Output(1, t) ? 1 << 15 : 0);
-                }
-                buf[2 * k] = (byte)lines;
-                buf[2 * k + 1] = (byte)(lines >> 8);
-            }
-            QueueBulkIn(buf, Math.Min(samples * DigitalDt, 0.1));
+            QueueBulkIn(SimCapture.Digital(dioLevels & ~dioDirections, pwm, samples, Now, DigitalDt), Math.Min(samples * DigitalDt, 0.1));
         }
 
         /// <summary>

@@ -398,41 +398,10 @@ namespace NationalInstruments.VisaNS.Simulation
         {
             double ts = 1.0 / (SCLK / (2 * (samplingDiv + 1)) / 16.0);
             double dp = ts * ((decimation + 1) / 2);
-            int pairs = Math.Max(0, (words - 2) / 2);
-            double t0 = Now;
-            uint flags = 0;
-            if (trigSource == 1 && (trigMode == 0 || trigMode == 1))
-            {
-                // Look ahead (up to 200000 samples) for the level crossing on the trigger channel;
-                // without one the capture runs free and the flag stays clear.
-                // The slope is that of the input voltage; the AWG inputs reach the ADC inverted.
-                bool rising = (trigSlope == 1) != (input[trigChannel] >= 3);
-                int prev = Raw(trigChannel, t0);
-                for (int k = 1; k < 200000; k++)
-                {
-                    int cur = Raw(trigChannel, t0 + k * dp);
-                    if ((rising && prev < trigLevel && cur >= trigLevel) ||
-                        (!rising && prev > trigLevel && cur <= trigLevel))
-                    {
-                        t0 += k * dp;
-                        flags = 1;
-                        break;
-                    }
-                    prev = cur;
-                }
-            }
-            byte[] buf = new byte[4 + pairs * 4];
-            buf[0] = (byte)flags;
-            for (int k = 0; k < pairs; k++)
-            {
-                double t = t0 + k * dp;
-                int a = Raw(0, t), b = Raw(1, t);
-                buf[4 + 4 * k] = (byte)a;
-                buf[5 + 4 * k] = (byte)(a >> 8);
-                buf[6 + 4 * k] = (byte)b;
-                buf[7 + 4 * k] = (byte)(b >> 8);
-            }
-            QueueBulkIn(buf, Math.Min(pairs * dp, 0.1));
+            // The slope is that of the input voltage; the AWG inputs reach the ADC inverted.
+            bool rising = (trigSlope == 1) != (input[trigChannel] >= 3);
+            byte[] buf = SimCapture.Analog(Raw, words, Now, dp, trigSource == 1 && (trigMode == 0 || trigMode == 1), trigChannel, rising, trigLevel);
+            QueueBulkIn(buf, Math.Min((buf.Length - 4) / 4 * dp, 0.1));
         }
 
         private void AoData(ushort ch, ushort block, byte[] data)
@@ -471,24 +440,12 @@ namespace NationalInstruments.VisaNS.Simulation
 
         private void DigitalCapture(int samples)
         {
-            byte[] buf = new byte[samples * 2];
-            double t0 = Now;
+            // The driver reads line c from bit 15 - c of the level word.
             ushort levels = (ushort)(dioLevels & dioDirections);
-            for (int k = 0; k < samples; k++)
-            {
-                // Byte 0 holds lines 0-7 and byte 1 lines 8-15 (bit i = line i of that byte).
-                int lines = 0;
-                for (int c = 0; c < 16; c++)
-                    if (((levels >> (15 - c)) & 1) == 1) lines |= 1 << c;
-                if (pwm.Running)
-                {
-                    double t = t0 + k * DigitalDt;
-                    lines = (lines & 0x3FFF) | (pwm.Output(0, t) ? 1 << 14 : 0) | (pwm.Output(1, t) ? 1 << 15 : 0);
-                }
-                buf[2 * k] = (byte)lines;
-                buf[2 * k + 1] = (byte)(lines >> 8);
-            }
-            QueueBulkIn(buf, Math.Min(samples * DigitalDt, 0.1));
+            int lines = 0;
+            for (int c = 0; c < 16; c++)
+                if (((levels >> (15 - c)) & 1) == 1) lines |= 1 << c;
+            QueueBulkIn(SimCapture.Digital(lines, pwm, samples, Now, DigitalDt), Math.Min(samples * DigitalDt, 0.1));
         }
 
         #endregion

@@ -1,5 +1,6 @@
 // Part of the NationalInstruments.VisaNS stand-in: pieces that several simulated boards share,
-// the NOR flash behind the firmware upgrade (request 0x0F) and the two PWM timers (request 0x42).
+// the NOR flash behind the firmware upgrade (request 0x0F), the two PWM timers (request 0x42) and
+// the replies to the analog and digital stream captures.
 using System;
 
 namespace NationalInstruments.VisaNS.Simulation
@@ -93,6 +94,67 @@ namespace NationalInstruments.VisaNS.Simulation
             if (offsetMode[ch])
                 return ((ticks - width[ch]) % (2 * p) + 2 * p) % (2 * p) < p;
             return ticks % p < width[ch];
+        }
+    }
+
+    public static class SimCapture
+    {
+        /// <summary>
+        /// The reply to an analog capture of words 16-bit words: a u32 flag word, then points of
+        /// channel 0 and 1 (raw(channel, t), u16 LE) every dp seconds from t0. With trigger set the
+        /// capture starts at the first crossing of level on trigChannel in the direction asked
+        /// (looked for up to 200000 samples ahead) and flag bit 0 tells it was found; without a
+        /// crossing it runs free.
+        /// </summary>
+        public static byte[] Analog(Func<int, double, int> raw, int words, double t0, double dp,
+            bool trigger, int trigChannel, bool rising, int level)
+        {
+            int pairs = Math.Max(0, (words - 2) / 2);
+            byte[] buf = new byte[4 + pairs * 4];
+            if (trigger)
+            {
+                int prev = raw(trigChannel, t0);
+                for (int k = 1; k < 200000; k++)
+                {
+                    int cur = raw(trigChannel, t0 + k * dp);
+                    if (rising ? prev < level && cur >= level : prev > level && cur <= level)
+                    {
+                        t0 += k * dp;
+                        buf[0] = 1;
+                        break;
+                    }
+                    prev = cur;
+                }
+            }
+            for (int k = 0; k < pairs; k++)
+                for (int c = 0; c < 2; c++)
+                {
+                    int w = raw(c, t0 + k * dp);
+                    buf[4 + 4 * k + 2 * c] = (byte)w;
+                    buf[5 + 4 * k + 2 * c] = (byte)(w >> 8);
+                }
+            return buf;
+        }
+
+        /// <summary>
+        /// The reply to a digital capture: two bytes a sample (bit i of byte 0 = line i, of byte 1 =
+        /// line 8 + i), the static lines with PWM outputs 1 and 2 on lines 14 and 15 while running.
+        /// </summary>
+        public static byte[] Digital(int lines, SimPwm pwm, int samples, double t0, double dt)
+        {
+            byte[] buf = new byte[samples * 2];
+            for (int k = 0; k < samples; k++)
+            {
+                int l = lines;
+                if (pwm.Running)
+                {
+                    double t = t0 + k * dt;
+                    l = (l & 0x3FFF) | (pwm.Output(0, t) ? 1 << 14 : 0) | (pwm.Output(1, t) ? 1 << 15 : 0);
+                }
+                buf[2 * k] = (byte)l;
+                buf[2 * k + 1] = (byte)(l >> 8);
+            }
+            return buf;
         }
     }
 }
