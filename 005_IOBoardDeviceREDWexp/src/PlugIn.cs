@@ -118,9 +118,8 @@ namespace IOBoard_Device_REDWexp
         {
             if (manager != null)
             {
-                // The bound is re-read each pass while ports are taken, and index 0 is always
-                // taken, so the loop relies on the manager's count shrinking as ports are removed.
-                for (int i = 0; i < manager.numPorts(); i++)
+                // Index 0 is always taken, so the loop runs until the manager has no ports left.
+                while (manager.numPorts() > 0)
                 {
                     ICommunication com = new IOBoard_Device_REDWexp.SerialComPort(manager.takePort(0));
                     deviceCache.Add(new Device(com));

@@ -56,14 +56,14 @@ namespace IOBoard_Feature_RangeFinder
         /// Written by the button handler on the UI thread and polled by the collector thread. When
         /// it goes false, the inner loop exits and the outer loop starts a fresh run.
         /// </summary>
-        private bool plotEnabled;
+        private volatile bool plotEnabled;
 
         /// <summary>
         /// These two lists run in parallel, so timeHistory[i] pairs with rangeHistory[i]. Both stay
-        /// null until the collector thread first runs.
+        /// empty until the collector thread first runs.
         /// </summary>
-        private List<double> timeHistory;
-        private List<double> rangeHistory;
+        private List<double> timeHistory = new List<double>();
+        private List<double> rangeHistory = new List<double>();
 
         public RangeFinder(IFeaturePlugin featurePlugin, DeviceInformation devInfo, IOBoardHost host)
         {
@@ -85,7 +85,7 @@ namespace IOBoard_Feature_RangeFinder
 
         public String SerialNumber
         {
-            get { return ""; }
+            get { return devInfo.SerialNumber; }
         }
 
         public void readSettings() { }
@@ -134,10 +134,10 @@ namespace IOBoard_Feature_RangeFinder
             if (this.textBoxRange.InvokeRequired)
             {
                 SetTextBoxDelegate d = new SetTextBoxDelegate(setTextBox);
-                this.Invoke(d, new object[] { parameter });
+                this.BeginInvoke(d, new object[] { parameter });
             }
             else
-                this.textBoxRange.Text = parameter + " inches";
+                this.textBoxRange.Text = parameter + " m";
         }
 
         private void RangeFinderThreadTask()
@@ -179,7 +179,7 @@ namespace IOBoard_Feature_RangeFinder
                         // The high byte comes first: bytes 0x12, 0x34 give 4660. With the scale
                         // below, 11600 counts give 11600 * 0.75 / 5800 = 1.5.
                         range_ADC = (rangeData[0] << 8) + rangeData[1];
-                        //convert to inches
+                        //convert to metres
                         range_in = (range_ADC * 0.75 / 5800);
                         //figure out time
                         time = (System.TimeSpan.FromTicks(System.DateTime.Now.Ticks - startTime)).TotalSeconds;
@@ -195,15 +195,17 @@ namespace IOBoard_Feature_RangeFinder
                         timeHistory.Add(time);
                         plotVal[i] = range_in;
                         rangeHistory.Add(range_in);
+                        setTextBox(range_in.ToString("F2"));
                     }
                    
                     // Points are plotted live for the first 8 s. After that, the velocity curve is
                     // built once per run, and samples still go into the history.
                     if (plotEnabled && time <= 8)
                     {
-                        this.distanceGraph.PlotXYAppend(plotTime, plotVal);
+                        double[] t = (double[])plotTime.Clone(), r = (double[])plotVal.Clone();
+                        this.BeginInvoke(new MethodInvoker(delegate { this.distanceGraph.PlotXYAppend(t, r); }));
                     }
-                    else if(printedHistory == false)
+                    else if(plotEnabled && printedHistory == false)
                     {
                         printedHistory = true;
                         double[] velHistory = new double[timeHistory.Count];
@@ -230,7 +232,8 @@ namespace IOBoard_Feature_RangeFinder
                         }
                         
 
-                        this.velocityGraph.PlotXYAppend(timeHistory.ToArray(), velHistory);
+                        double[] times = timeHistory.ToArray();
+                        this.BeginInvoke(new MethodInvoker(delegate { this.velocityGraph.PlotXYAppend(times, velHistory); }));
                     }
                 }
             }
@@ -359,6 +362,14 @@ namespace IOBoard_Feature_RangeFinder
             this.velocityGraph.PlotXYAppend(timeHistory.ToArray(), velHistory);
         }
 
+
+        private void button_save_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
+            dialog.FileOk += new CancelEventHandler(SaveHistory);
+            dialog.ShowDialog();
+        }
 
         private void SaveHistory(object sender, EventArgs e)
         {
@@ -630,7 +641,7 @@ namespace IOBoard_Feature_RangeFinder
             this.button_save.TabIndex = 26;
             this.button_save.Text = "Save";
             this.button_save.UseVisualStyleBackColor = true;
-            this.button_save.Click += new System.EventHandler(this.button1_Click);
+            this.button_save.Click += new System.EventHandler(this.button_save_Click);
             // 
             // button_smooth
             // 

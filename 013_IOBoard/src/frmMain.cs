@@ -697,6 +697,7 @@ namespace IOBoard
 			// compute total number of devices
 			//---------------------------------
 			int numDevs = 0, numAttDevs=0;
+			bool portsAdded = false;
 
 			// This one-second sleep runs on the UI thread, so every refresh, including each one
 			// triggered by WM_DEVICECHANGE, freezes the window for at least that long.
@@ -893,6 +894,19 @@ namespace IOBoard
 						continue;
 					}
 
+					// a board with a radio pairs the wireless boards it finds; their ports go to
+					// the wireless plug-ins, which list them on the refresh at the end
+					if (device is PlugIn.IWirelessResource)
+					{
+						PlugIn.IWirelessResource radio = (PlugIn.IWirelessResource)device;
+						radio.Enabled = true;
+						for (radio.ScanForDevicesAbove(0); radio.IsDeviceFound(); radio.ScanForDevicesAbove(0))
+						{
+							addPort(radio.CreateWirelessDevice());
+							portsAdded = true;
+						}
+					}
+
 					//----------------------------------------------------------------
 					// add device to device list (then go through feature plugins)
 					//----------------------------------------------------------------
@@ -1041,6 +1055,7 @@ namespace IOBoard
 
 			isFirstDeviceRefresh = false;
 			isRefreshing = false;
+			if (portsAdded) RefreshDevices();
 		}
 
 		public void openWindowsFromSettingsFile()

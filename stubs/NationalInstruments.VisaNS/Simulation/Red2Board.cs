@@ -250,6 +250,10 @@ namespace NationalInstruments.VisaNS.Simulation
                     return;
                 case REQ_RADIO_ENABLE:
                     radioEnabled = index == 1;
+                    // Switching the radio on (or off) starts a new network: earlier pairings end.
+                    foreach (ISimRadioDevice d in radioPorts.Values)
+                        SimBoardRegistry.SetPaired(d, false);
+                    radioPorts.Clear();
                     return;
                 case REQ_RADIO_CHANNEL:
                     openChannelFound = radioEnabled;
