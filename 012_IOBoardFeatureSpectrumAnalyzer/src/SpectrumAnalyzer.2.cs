@@ -28,18 +28,18 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                 // "toolWindow_markers" becomes "markers_Window"; renaming a tool window changes
                 // its saved key.
                 String s = window.Name.Substring("toolWindow_".Length) + "_Window";
-                // Only whether the window is floating is stored, not its docked position or size.
-                settings.WriteValue(s, window.State == ToolWindowState.Floating);
+                // Only whether the window is open is stored, not its docked position or size.
+                settings.WriteValue(s, window.State != ToolWindowState.Closed);
             }
             // Numeric values are stored as strings alongside their unit text, so a reader must
             // pair each value with its units entry.
-            settings.WriteValue("StartFrequency", numericUpDown_startFreq.Value.ToString());
+            settings.WriteValue("StartFrequency", numericUpDown_startFreq.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             settings.WriteValue("StartFrequencyUnits", this.comboBox_startFreqUnits.Text);
-            settings.WriteValue("CenterFrequency", numericUpDown_centerFreq.Value.ToString());
+            settings.WriteValue("CenterFrequency", numericUpDown_centerFreq.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             settings.WriteValue("CenterFrequencyUnits", this.comboBox_centerFreqUnits.Text);
-            settings.WriteValue("StopFrequency", numericUpDown_stopFreq.Value.ToString());
+            settings.WriteValue("StopFrequency", numericUpDown_stopFreq.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             settings.WriteValue("StopFrequencyUnits", this.comboBox_stopFreqUnits.Text);
-            settings.WriteValue("SpanFrequency", numericUpDown_spanFreq.Value.ToString());
+            settings.WriteValue("SpanFrequency", numericUpDown_spanFreq.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             settings.WriteValue("SpanFrequencyUnits", comboBox_spanFreqUnits.Text);
 
             // Each WriteBeginSection must be matched by WriteEndSection before the next section
@@ -55,8 +55,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
 
             settings.WriteBeginSection("controls");
             settings.WriteValue("Mode", comboBox_verticalMode.Text);
-            settings.WriteValue("Min", numericUpDown_verticalMin.Value.ToString());
-            settings.WriteValue("Max", numericUpDown_verticalMax.Value.ToString());
+            settings.WriteValue("Min", numericUpDown_verticalMin.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            settings.WriteValue("Max", numericUpDown_verticalMax.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             settings.WriteValue("Ch1Input", comboBox_inputCh1.Text);
             settings.WriteValue("Ch2Input", comboBox_inputCh2.Text);
             settings.WriteValue("Ch1Enable", switch_enableCh1.Value);

@@ -23,10 +23,11 @@ namespace IOBoard_Feature_SpectrumAnalyzer
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             // The registered message ID is the same for every process that registers this string,
-            // so the device layer can signal removal without sharing constants with this control.
-            uint deviceRemoved = RegisterWindowMessage("IOBOARD_DEVICE_REMOVED");
+            // so the device layer can signal removal without sharing constants with this control;
+            // without user32 (Mono on Linux) no such message exists.
+            uint deviceRemoved = Environment.OSVersion.Platform == PlatformID.Win32NT ? RegisterWindowMessage("IOBOARD_DEVICE_REMOVED") : 0;
             //  Listen for operating system messages.
-            if (m.Msg == deviceRemoved)
+            if (deviceRemoved != 0 && m.Msg == deviceRemoved)
             {
                 // On device removal the grandparent container is disposed, which closes the
                 // hosting window rather than only this control.
@@ -47,11 +48,11 @@ namespace IOBoard_Feature_SpectrumAnalyzer
         private void waveformGraph_YAxisRangeChanged(object sender, NationalInstruments.UI.YAxisEventArgs e)
         {
             // In autoscale mode (index 0) the min/max boxes mirror the range the graph chose, so
-            // switching to manual mode starts from what is on screen.
+            // switching to manual mode starts from what is on screen, held within the boxes' limits.
             if (comboBox_verticalMode.SelectedIndex == 0)
             {
-                numericUpDown_verticalMin.Value = (decimal)yAxis.Range.Minimum;
-                numericUpDown_verticalMax.Value = (decimal)yAxis.Range.Maximum;
+                numericUpDown_verticalMin.Value = (decimal)Math.Max((double)numericUpDown_verticalMin.Minimum, Math.Min((double)numericUpDown_verticalMin.Maximum, yAxis.Range.Minimum));
+                numericUpDown_verticalMax.Value = (decimal)Math.Max((double)numericUpDown_verticalMax.Minimum, Math.Min((double)numericUpDown_verticalMax.Maximum, yAxis.Range.Maximum));
             }
             // Cursors outside the new Y range are clamped to its edges so they remain visible and
             // draggable.
@@ -444,8 +445,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                     }
                     catch (Exception)
                     {
-                        label_status.BackColor = Color.Red;
-                        label_status.Text = "Error";
+                        BeginInvoke((MethodInvoker)delegate { label_status.BackColor = Color.Red;
+                        label_status.Text = "Error"; });
                         continue;
                     }
                     #region Calculate the spectrum
@@ -542,6 +543,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                             ySpectrum[1][j] = plotSpectrum[1][j];
                     }
 
+                    // The frame is drawn on the UI thread; the next read waits for it.
+                    Invoke((MethodInvoker)delegate {
                     if (showTimeDomain)
                     {
                         // In time-domain mode the samples are spread evenly across the current
@@ -584,15 +587,16 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                             label_marker2Y.Text = "Y:";
                         }
                     }
+                    });
                 }
             }
             catch (System.Exception ex)
             {
-                // Aborting the thread from the stop button raises this exception. Only other
+                // Aborting the thread from the stop button raises ThreadAbortException. Only other
                 // errors are shown to the user.
-                if (!ex.Message.Equals("Thread was being aborted."))
+                if (!(ex is System.Threading.ThreadAbortException))
                 {
-                    MessageBox.Show("Error in Spectrum Data Collection\n\n" + ex.Message);
+                    BeginInvoke((MethodInvoker)delegate { MessageBox.Show("Error in Spectrum Data Collection\n\n" + ex.Message); });
                 }
             }
         }

@@ -119,9 +119,9 @@ namespace IOBoard_Feature_SpectrumAnalyzer
 {
     string[] s = new string[2];
 
-    // Magnitudes below 1 are shown in milli-units. For example, 0.25 with "V" gives "250.00 mV"
-    // and -0.5 gives "-500.00 mV".
-    if ( Math.Abs(voltage) < 1 ) // if < 1 V, show it in mV
+    // Magnitudes below 1 V are shown in millivolts. For example, 0.25 with "V" gives "250.00 mV"
+    // and -0.5 gives "-500.00 mV"; decibels keep their unit.
+    if ( Math.Abs(voltage) < 1 && units == "V" ) // if < 1 V, show it in mV
     {
     	s[0] = (voltage * 1000).ToString("F2");
         s[1] = "m" + units;
@@ -363,7 +363,7 @@ private static string[] freqToString2(double freq, string units)
 				{
 					window = ScaledWindow.CreateBlackmanHarris4TermWindow();
 				}
-				else if (((SmartItem)checkMenuItem).Text.Equals("7-term Balckman-Harris"))
+				else if (((SmartItem)checkMenuItem).Text.Equals("7-term Blackman-Harris"))
 				{
 					window = ScaledWindow.CreateBlackmanHarris7TermWindow();
 				}
@@ -393,12 +393,15 @@ private static string[] freqToString2(double freq, string units)
 		#region USBDevice Event Handlers
 		private void AnalogStream_OverrangeChanged(bool over)
 		{
+			// The stream raises its events on its own threads; controls are set on the UI thread.
+			if (InvokeRequired) { BeginInvoke(new delegate_OverrangeChanged(AnalogStream_OverrangeChanged), over); return; }
 			led_overrange.Value = over;
 			led_overrange.Refresh();
 		}
 		
 		private void AnalogStream_SampleRateChanged()
 		{
+			if (InvokeRequired) { BeginInvoke(new delegate_SampleRateChanged(AnalogStream_SampleRateChanged)); return; }
 			double nyquist = (1 / USBDevice.AnalogStream.DataRatePeriod) / 2;
 			// The unit index is a power of 1000, so Hz is ×1 and kHz is ×1000. For example, 20 in
 			// kHz gives 20000.
@@ -419,6 +422,7 @@ private static string[] freqToString2(double freq, string units)
 		
 		private void AnalogStream_StreamStatusChanged(StreamStatus e)
 		{
+			if (InvokeRequired) { BeginInvoke(new delegate_StreamStatusChanged(AnalogStream_StreamStatusChanged), e); return; }
 			// While data is arriving, the status label is cleared. The progress state shows
 			// "Running" on green, and any other state shows its enum name.
 			if (e.Equals(StreamStatus.Triggered)) {
@@ -498,6 +502,35 @@ private static string[] freqToString2(double freq, string units)
             }
         }
 		#endregion //Marker Setup
+		
+		#region Channel Enable
+		/// <summary>
+		/// Channel 1's trace, input and overlays follow its switch, which is shown only where the
+		/// driver can disable channel 1.
+		/// </summary>
+		internal void switch_enableCh1_StateChanged(object sender, ActionEventArgs e)
+		{
+			bool val = switch_enableCh1.Value;
+			comboBox_inputCh1.Enabled = val;
+			ch1Plot.Visible = val;
+			ch1Plot_saved1.Visible = val && checkMenuItem_displayOverlay1.Checked;
+			ch1Plot_saved2.Visible = val && checkMenuItem_displayOverlay2.Checked;
+		}
+
+		/// <summary>
+		/// Channel 2's trace, input and overlays follow its switch, and the stream carries one
+		/// channel while it is off.
+		/// </summary>
+		internal void switch_enableCh2_StateChanged(object sender, ActionEventArgs e)
+		{
+			bool val = switch_enableCh2.Value;
+			comboBox_inputCh2.Enabled = val;
+			ch2Plot.Visible = val;
+			ch2Plot_saved1.Visible = val && checkMenuItem_displayOverlay1.Checked;
+			ch2Plot_saved2.Visible = val && checkMenuItem_displayOverlay2.Checked;
+			USBDevice.AnalogStream.ChannelCount = (uint)(val ? 2 : 1);
+		}
+		#endregion //Channel Enable
 		
 		#region Overlay Controls
 		private void checkMenuItem_displayOverlay1_CheckedChanged(System.Object sender, System.EventArgs e)
@@ -689,6 +722,89 @@ private static string[] freqToString2(double freq, string units)
 		{
 			markerToNextPeakLeft(ch2Plot.GetYData(), marker2, markerThreshold2, (Button) sender);
 		}
+
+		private void button_rightPeak1_Click(object sender, System.EventArgs e)
+		{
+			markerToNextPeakRight(ch1Plot.GetYData(), marker1, markerThreshold1, (Button) sender);
+		}
+
+		private void button_rightPeak2_Click(object sender, System.EventArgs e)
+		{
+			markerToNextPeakRight(ch2Plot.GetYData(), marker2, markerThreshold2, (Button) sender);
+		}
+
+		/// <summary>
+		/// Moves the marker to the nearest peak above the threshold line on its left, inside the
+		/// visible x range. Without one the marker stays where it is.
+		/// </summary>
+		private void markerToNextPeakLeft(double[] yData, XYCursor marker, XYCursor markerThreshold, Button sender)
+		{
+			markerToNextPeak(yData, marker, markerThreshold, -1);
+		}
+
+		/// <summary>
+		/// The same as markerToNextPeakLeft, towards higher frequencies.
+		/// </summary>
+		private void markerToNextPeakRight(double[] yData, XYCursor marker, XYCursor markerThreshold, Button sender)
+		{
+			markerToNextPeak(yData, marker, markerThreshold, 1);
+		}
+
+		private void markerToNextPeak(double[] yData, XYCursor marker, XYCursor markerThreshold, int direction)
+		{
+			try {
+				// The same detector as markerToMaxPeak: peaks above the threshold line, 3 points wide.
+				PeakDetector pd = new PeakDetector(markerThreshold.YPosition, 3, PeakPolarity.Peaks);
+				
+				double[] amplitude;
+				double[] location;
+				double[] size;
+				
+				pd.Detect(yData, true, out amplitude, out location, out size);
+				
+				// A peak counts as the next one when it lies more than half a bin beyond the marker,
+				// so the peak the marker sits on is passed over.
+				int next = -1;
+				for (int i = 0; i < location.Length; i++) {
+					double distance = (location[i] * df - marker.XPosition) * direction;
+					if (distance > df / 2 && inRange(location[i] * df, xAxis.Range) && (next < 0 || distance < (location[next] * df - marker.XPosition) * direction)) {
+						next = i;
+					}
+				}
+				if (next >= 0) {
+					marker.YPosition = amplitude[next];
+					marker.XPosition = location[next] * df;
+				}
+			} catch (Exception) {}
+		}
 		#endregion //Marker Peak Find Behaviors
+		
+		#region Menu "Windows"
+		/// <summary>
+		/// Each menu entry's Tag holds the ToolWindow it controls. Checking an entry docks that
+		/// window and unchecking closes it, the two states setToolWindowStates uses.
+		/// </summary>
+		private void menuTool_windowItem_Click(object sender, SmartItemClickEventArgs e)
+		{
+			CheckMenuItem menuItem = (CheckMenuItem)sender;
+			ActiproSoftware.UIStudio.Dock.ToolWindow toolW = (ActiproSoftware.UIStudio.Dock.ToolWindow)menuItem.Tag;
+			if (menuItem.Checked) {
+				toolW.State = ActiproSoftware.UIStudio.Dock.ToolWindowState.Docked;
+			} else {
+				toolW.State = ActiproSoftware.UIStudio.Dock.ToolWindowState.Closed;
+			}
+		}
+		
+		/// <summary>
+		/// Syncs the check marks with the windows' states before the menu opens.
+		/// </summary>
+		private void menuTool_windows_OpeningDropDown(object sender, EventArgs e)
+		{
+			foreach (CheckMenuItem entry in menuTool_windows.Items) {
+				ActiproSoftware.UIStudio.Dock.ToolWindow toolW = (ActiproSoftware.UIStudio.Dock.ToolWindow)entry.Tag;
+				entry.Checked = toolW.State != ActiproSoftware.UIStudio.Dock.ToolWindowState.Closed;
+			}
+		}
+		#endregion //Menu "Windows"
 	}
 }

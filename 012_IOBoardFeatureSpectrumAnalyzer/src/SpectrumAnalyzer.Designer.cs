@@ -1280,6 +1280,7 @@ namespace IOBoard_Feature_SpectrumAnalyzer
 			this.ch1Plot_saved2.LineColor = System.Drawing.Color.PaleGreen;
 			this.ch1Plot_saved2.LineStyle = NationalInstruments.UI.LineStyle.Dash;
 			this.ch1Plot_saved2.PointColor = System.Drawing.Color.PaleGreen;
+			this.ch1Plot_saved2.Visible = false;
 			this.ch1Plot_saved2.XAxis = this.xAxis;
 			this.ch1Plot_saved2.YAxis = this.yAxis;
 			// 
@@ -1288,6 +1289,7 @@ namespace IOBoard_Feature_SpectrumAnalyzer
 			this.ch2Plot_saved2.LineColor = System.Drawing.Color.LightSkyBlue;
 			this.ch2Plot_saved2.LineStyle = NationalInstruments.UI.LineStyle.Dash;
 			this.ch2Plot_saved2.PointColor = System.Drawing.Color.LightSkyBlue;
+			this.ch2Plot_saved2.Visible = false;
 			this.ch2Plot_saved2.XAxis = this.xAxis;
 			this.ch2Plot_saved2.YAxis = this.yAxis;
 			// 

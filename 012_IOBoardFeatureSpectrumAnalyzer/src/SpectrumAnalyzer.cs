@@ -315,7 +315,7 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                 toolWindow_markers.State = ToolWindowState.Closed;
 
             // Syncs the windows menu check marks after the panel states change. An item is checked
-            // when its panel is Closed, the reverse of what "open" means in the table.
+            // when its panel is open.
             foreach (ToolWindow tw in dockManager1.ToolWindows)
             {
                 foreach (CheckMenuItem menuItem in menuTool_windows.Items)
@@ -324,7 +324,7 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                     // CheckMenuItem with a non-null Tag. Any other item would throw here.
                     if (menuItem.Tag.Equals(tw))
                     {
-                        menuItem.Checked = tw.State == ToolWindowState.Closed;
+                        menuItem.Checked = tw.State != ToolWindowState.Closed;
                         break;
                     }
                 }
@@ -363,21 +363,21 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             }
             setToolWindowStates(toolWindowSettings);
 
-            // The value is stored as a string and converted with Convert.ToDecimal, which uses the
-            // current culture. A value outside the control's Minimum and Maximum throws
+            // The value is stored as an invariant-culture string and converted with
+            // Convert.ToDecimal. A value outside the control's Minimum and Maximum throws
             // ArgumentOutOfRangeException.
-            numericUpDown_startFreq.Value = Convert.ToDecimal(settings.ReadString("StartFrequency"));
+            numericUpDown_startFreq.Value = Convert.ToDecimal(settings.ReadString("StartFrequency"), System.Globalization.CultureInfo.InvariantCulture);
             // Each unit combo is restored after its value is set, so anything that reacts to a
             // unit change sees the new value.
             settings.ReadTextControl("StartFrequencyUnits", comboBox_startFreqUnits);
 
-            numericUpDown_stopFreq.Value = Convert.ToDecimal(settings.ReadString("StopFrequency"));
+            numericUpDown_stopFreq.Value = Convert.ToDecimal(settings.ReadString("StopFrequency"), System.Globalization.CultureInfo.InvariantCulture);
             settings.ReadTextControl("StopFrequencyUnits", comboBox_stopFreqUnits);
 
-            numericUpDown_centerFreq.Value = Convert.ToDecimal(settings.ReadString("CenterFrequency"));
+            numericUpDown_centerFreq.Value = Convert.ToDecimal(settings.ReadString("CenterFrequency"), System.Globalization.CultureInfo.InvariantCulture);
             settings.ReadTextControl("CenterFrequencyUnits", comboBox_centerFreqUnits);
 
-            numericUpDown_spanFreq.Value = Convert.ToDecimal(settings.ReadString("SpanFrequency"));
+            numericUpDown_spanFreq.Value = Convert.ToDecimal(settings.ReadString("SpanFrequency"), System.Globalization.CultureInfo.InvariantCulture);
             settings.ReadTextControl("SpanFrequencyUnits", comboBox_spanFreqUnits);
 
             if (settings.BeginReadSection("markers"))
@@ -396,8 +396,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             if (settings.BeginReadSection("controls"))
             {
                 settings.ReadTextControl("Mode", comboBox_verticalMode);
-                numericUpDown_verticalMin.Value = Convert.ToDecimal(settings.ReadString("Min"));
-                numericUpDown_verticalMax.Value = Convert.ToDecimal(settings.ReadString("Max"));
+                numericUpDown_verticalMin.Value = Convert.ToDecimal(settings.ReadString("Min"), System.Globalization.CultureInfo.InvariantCulture);
+                numericUpDown_verticalMax.Value = Convert.ToDecimal(settings.ReadString("Max"), System.Globalization.CultureInfo.InvariantCulture);
 
                 // Setting the text doesn't raise SelectionChangeCommitted, so the handler is
                 // called by hand with null sender and args to apply the input selection. The
