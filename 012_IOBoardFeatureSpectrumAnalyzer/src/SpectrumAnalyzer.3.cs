@@ -443,8 +443,9 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                         if (data == null)
                             continue;
                     }
-                    catch (Exception)
+                    catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                     {
+                        // A stop aborts the thread while it waits in GetData; that is no read error.
                         BeginInvoke((MethodInvoker)delegate { label_status.BackColor = Color.Red;
                         label_status.Text = "Error"; });
                         continue;

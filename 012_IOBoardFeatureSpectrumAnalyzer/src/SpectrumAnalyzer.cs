@@ -363,6 +363,22 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             }
             setToolWindowStates(toolWindowSettings);
 
+            // The data mode is applied first and through its click handler, so the stream takes it;
+            // choosing it sets the stop frequency to its Nyquist limit, which the saved
+            // frequencies below then replace.
+            if (settings.BeginReadSection("menu"))
+            {
+                try
+                {
+                    if (settings.ReadString(popupMenuItem_dataMode.Text) == checkMenuItem_highspeed.Text)
+                        checkMenuItem_highspeed_Click(checkMenuItem_highspeed, null);
+                    else
+                        checkMenuItem_stream_Click(checkMenuItem_stream, null);
+                }
+                catch (System.Collections.Generic.KeyNotFoundException) { }
+                settings.EndReadSection();
+            }
+
             // The value is stored as an invariant-culture string and converted with
             // Convert.ToDecimal. A value outside the control's Minimum and Maximum throws
             // ArgumentOutOfRangeException.

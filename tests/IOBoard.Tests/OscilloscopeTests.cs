@@ -16,64 +16,18 @@ namespace IOBoard.Tests
 	/// The oscilloscope (010) started through its PlugIn with frmMain as host, over a simulated ARM
 	/// board whose function generator 1 (1 kHz sine, 1 V pk-pk) is looped to the FUNC1 input.
 	/// </summary>
-	public class OscilloscopeTests : IDisposable
+	public class OscilloscopeTests : ArmFeatureTest
 	{
-		readonly Form form = new Form();
-		readonly IOBoardHost host = new frmMain(null);
-		readonly DeviceInformation devInfo;
-		readonly IOBoardDevice device;
-
-		public OscilloscopeTests() {
-			Environment.SetEnvironmentVariable("IOBOARD_SIM", "ARM:T-SCOPE-1");
-			IDevicePlugin driver = new IOBoard_Device_ARM.PlugIn();
-			devInfo = new DeviceInformation { USBDriver = driver, DeviceIndex = 0, SerialNumber = driver.SerialNumber(0) };
-			device = (IOBoardDevice)host.OpenDevice(devInfo);
-			IOBoardFunctionGenerator generator = device.FunctionGenerators[0];
-			generator.Waveform = FunctionGeneratorWaveform.Sine;
-			generator.Frequency = 1000;
-			generator.PkPk = 1.0;
-			generator.Offset = 0;
-		}
-
-		public void Dispose() {
-			form.Dispose();
-			device.Close();
-		}
+		public OscilloscopeTests() : base("T-SCOPE-1") { }
 
 		Oscilloscope Open() {
-			Oscilloscope scope = (Oscilloscope)new IOBoard_Feature_Oscilloscope.PlugIn().startFeature(devInfo, host);
-			form.Controls.Clear();
-			form.Controls.Add(scope);
-			form.Show();
+			Oscilloscope scope = Show((Oscilloscope)new IOBoard_Feature_Oscilloscope.PlugIn().startFeature(devInfo, host));
 			Select(scope, "comboBox_inputCh1", "FUNC1", "comboBox_inputCh1_SelectionChangeCommitted");
 			return scope;
 		}
 
-		static T Get<T>(Oscilloscope scope, string field) {
-			return (T)typeof(Oscilloscope).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scope);
-		}
-
-		static void Call(Oscilloscope scope, string handler, object sender) {
-			typeof(Oscilloscope).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new object[] { sender, EventArgs.Empty });
-		}
-
-		/// <summary>Picks an item as the user does: the selection, then its committed handler.</summary>
-		static void Select(Oscilloscope scope, string combo, object item, string handler) {
-			ComboBox box = Get<ComboBox>(scope, combo);
-			box.SelectedItem = item;
-			Call(scope, handler, box);
-		}
-
 		static void StartStop(Oscilloscope scope) {
 			Call(scope, "button_startStop_Click", Get<Button>(scope, "button_startStop"));
-		}
-
-		static void Pump(int ms, Func<bool> done) {
-			DateTime end = DateTime.Now.AddMilliseconds(ms);
-			while (DateTime.Now < end && !done()) {
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
 		}
 
 		/// <summary>A measurement panel's number scaled by the prefix of its unit label (NaN while blank).</summary>

@@ -1,0 +1,69 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PlugIn;
+
+namespace IOBoard.Tests
+{
+	/// <summary>
+	/// What the feature tests share: frmMain as host over a simulated ARM board whose function
+	/// generator 1 (1 kHz sine, 1 V pk-pk) is looped to the FUNC1 input, a form to show a panel in,
+	/// and reflection access to the panel's controls and handlers.
+	/// </summary>
+	public abstract class ArmFeatureTest : IDisposable
+	{
+		protected readonly Form form = new Form();
+		protected readonly IOBoardHost host = new frmMain(null);
+		protected readonly DeviceInformation devInfo;
+		protected readonly IOBoardDevice device;
+
+		protected ArmFeatureTest(string serial) {
+			Environment.SetEnvironmentVariable("IOBOARD_SIM", "ARM:" + serial);
+			IDevicePlugin driver = new IOBoard_Device_ARM.PlugIn();
+			devInfo = new DeviceInformation { USBDriver = driver, DeviceIndex = 0, SerialNumber = driver.SerialNumber(0) };
+			device = (IOBoardDevice)host.OpenDevice(devInfo);
+			IOBoardFunctionGenerator generator = device.FunctionGenerators[0];
+			generator.Waveform = FunctionGeneratorWaveform.Sine;
+			generator.Frequency = 1000;
+			generator.PkPk = 1.0;
+			generator.Offset = 0;
+		}
+
+		public void Dispose() {
+			form.Dispose();
+			device.Close();
+		}
+
+		/// <summary>Shows the panel alone in the form.</summary>
+		protected T Show<T>(T panel) where T : Control {
+			form.Controls.Clear();
+			form.Controls.Add(panel);
+			form.Show();
+			return panel;
+		}
+
+		protected static T Get<T>(object panel, string field) {
+			return (T)panel.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+		}
+
+		protected static void Call(object panel, string handler, object sender) {
+			panel.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { sender, EventArgs.Empty });
+		}
+
+		/// <summary>Picks an item as the user does: the selection, then its committed handler.</summary>
+		protected static void Select(object panel, string combo, object item, string handler) {
+			ComboBox box = Get<ComboBox>(panel, combo);
+			box.SelectedItem = item;
+			Call(panel, handler, box);
+		}
+
+		protected static void Pump(int ms, Func<bool> done) {
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < end && !done()) {
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+	}
+}
