@@ -365,8 +365,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
 
             // The data mode is applied first and through its click handler, so the stream takes it;
             // choosing it sets the stop frequency to its Nyquist limit, which the saved
-            // frequencies below then replace.
-            if (settings.BeginReadSection("menu"))
+            // frequencies below then replace. Boards without the Data Mode menu keep their mode.
+            if (device.USBDriver.SupportsFeature("ScopeCollectionModeSwitchable") && settings.BeginReadSection("menu"))
             {
                 try
                 {
