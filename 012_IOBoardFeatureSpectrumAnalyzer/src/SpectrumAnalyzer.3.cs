@@ -594,8 +594,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             catch (System.Exception ex)
             {
                 // Aborting the thread from the stop button raises ThreadAbortException. Only other
-                // errors are shown to the user.
-                if (!(ex is System.Threading.ThreadAbortException))
+                // errors are shown to the user, while the control still has its window.
+                if (!(ex is System.Threading.ThreadAbortException) && IsHandleCreated)
                 {
                     BeginInvoke((MethodInvoker)delegate { MessageBox.Show("Error in Spectrum Data Collection\n\n" + ex.Message); });
                 }
