@@ -24,10 +24,12 @@ namespace IOBoard.Tests
 			devInfo = new DeviceInformation { USBDriver = driver, DeviceIndex = 0, SerialNumber = driver.SerialNumber(0) };
 			device = (IOBoardDevice)host.OpenDevice(devInfo);
 			IOBoardFunctionGenerator generator = device.FunctionGenerators[0];
+			// The board keeps its generator between tests: the offset goes first, since the
+			// pk-pk setter re-sends the kept offset, which may not fit the new amplitude.
+			generator.Offset = 0;
 			generator.Waveform = FunctionGeneratorWaveform.Sine;
 			generator.Frequency = 1000;
 			generator.PkPk = 1.0;
-			generator.Offset = 0;
 		}
 
 		public void Dispose() {
