@@ -15,7 +15,7 @@ namespace IOBoard.Tests
 	// where a test waits; settings are read before, as the host reads them when a window opens.
 	public class AnalogDigitalIOTests : IDisposable
 	{
-		IOBoard.frmMain host = new IOBoard.frmMain(null);
+		frmMain host = new frmMain(null);
 		Form form = new Form();
 
 		public AnalogDigitalIOTests()
@@ -46,11 +46,11 @@ namespace IOBoard.Tests
 			return ctrl;
 		}
 
-		IOBoardDevice Device(FeatureControl ctrl)
+		IOBoardDevice Device(FeatureControl ctrl, frmMain main = null)
 		{
 			DeviceInformation info = new DeviceInformation();
 			info.SerialNumber = ctrl.SerialNumber;
-			return (IOBoardDevice)host.OpenDevice(info);
+			return (IOBoardDevice)(main ?? host).OpenDevice(info);
 		}
 
 		static T Find<T>(Control root, string name, int index = 0) where T : Control
@@ -97,13 +97,6 @@ namespace IOBoard.Tests
 			dev.getAnalogOutputValue(0, ref volts);
 			Assert.Equal(dev.deviceParameter_double("AnalogOutputMinRealistic"), volts, 2);
 			Assert.Equal((decimal)volts, box.Value, 2);
-
-			// The host re-sends what the boxes show, e.g. after a board reset.
-			box.Value = 1.0m;
-			dev.setAnalogValue(0, 0.25);
-			((IOBoard_Feature_AnalogIO.AnalogIO)ctrl).RefreshOutputs();
-			dev.getAnalogOutputValue(0, ref volts);
-			Assert.Equal(1.0, volts, 2);
 		}
 
 		[Fact]
@@ -212,6 +205,46 @@ namespace IOBoard.Tests
 			{
 				Assert.Equal(0.0025, pwm.Period, 6);
 				Assert.Equal(0.25, pwm.DutyCycle, 2);
+			}
+		}
+
+		// The host's calls reach the open windows: its RefreshDigitalDirections and RefreshOutputs,
+		// and a direction change the Digital I/O window announces, seen by an open Oscilloscope
+		// whose external trigger is that line.
+		[Fact]
+		public void HostRefreshesTheWindowsAndHandsDirectionChangesToTheOscilloscope()
+		{
+			frmMain main = MainWindow.Start("RED2:RED2-AD2");
+			try
+			{
+				FeatureControl dio = MainWindow.Open(main, "RED2-AD2", "digitalio");
+				FeatureControl scope = MainWindow.Open(main, "RED2-AD2", "oscilloscope");
+				IOBoardDevice dev = Device(dio, main);
+				dev.AnalogStream.TriggerMode = StreamTriggerMode.Normal;
+				dev.AnalogStream.TriggerSource = StreamTriggerSource.External;
+				dev.AnalogStream.TriggerChannel = 1;
+				dev.setDigitalDirection(1, true);
+				main.RefreshDigitalDirections();
+				Label dir = Find<Label>(Pin(dio, 1), "label_IO1");
+				Assert.Equal("Input", dir.Text);
+
+				MainWindow.Boxes.Clear();
+				Raise(dir, "OnClick", EventArgs.Empty);
+				MainWindow.Pump();
+				Assert.Contains(MainWindow.Boxes, b => b.Contains("trigger channel to output"));
+
+				MainWindow.Dock(main).ToolWindows.Cast<ActiproSoftware.UIStudio.Dock.ToolWindow>().First(w => w.Tag == scope).Close();
+				FeatureControl aio = MainWindow.Open(main, "RED2-AD2", "analogio");
+				Find<NumericUpDown>(aio.Control, "numericUpDown_DACvalue").Value = 1.0m;
+				dev.setAnalogValue(0, 0.25);
+				main.RefreshOutputs();
+				double volts = 0;
+				dev.getAnalogOutputValue(0, ref volts);
+				Assert.Equal(1.0, volts, 2);
+			}
+			finally
+			{
+				main.Close();
 			}
 		}
 	}
