@@ -141,8 +141,28 @@ namespace IOBoard.Tests
 		public void LineSetAsOutputAndHighReadsBackHigh(string board)
 		{
 			FeatureControl ctrl = Start(new IOBoard_Feature_DigitalIO.PlugIn(), board);
-			IOBoardDevice dev = Device(ctrl);
-			Assert.Equal(dev.deviceParameter_int("DigitalIOLines"), Find<Control>(ctrl.Control, "flowLayoutPanel1").Controls.Count);
+			LineReadsBack(ctrl, Device(ctrl));
+		}
+
+		// A WEXP board (reached through the RED2 board's radio) is no IOBoardDevice and has 8 lines.
+		[Fact]
+		public void LineOfAWexpBoardSetAsOutputAndHighReadsBackHigh()
+		{
+			frmMain main = MainWindow.Start("RED2:RED2-AD3,WEXP:WEXP-AD3");
+			try
+			{
+				DeviceInformation wexp = MainWindow.Groups(main).Select(g => (DeviceInformation)g.Tag).First(d => d.USBDriver.ProductName == "WEXPDeviceBlack");
+				LineReadsBack(MainWindow.Open(main, wexp.SerialNumber, "digitalio"), (IDigitalIOResource)main.OpenDevice(wexp));
+			}
+			finally
+			{
+				main.Close();
+			}
+		}
+
+		void LineReadsBack(FeatureControl ctrl, IDigitalIOResource dev)
+		{
+			Assert.Equal(((IDevice)dev).deviceParameter_int("DigitalIOLines"), Find<Control>(ctrl.Control, "flowLayoutPanel1").Controls.Count);
 			dev.setDigitalDirection(2, true);
 			((IOBoard_Feature_DigitalIO.DigitalIO)ctrl).RefreshDigitalDirections();
 			Label dir = Find<Label>(Pin(ctrl, 2), "label_IO1");
