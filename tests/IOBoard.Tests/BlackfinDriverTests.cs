@@ -44,16 +44,16 @@ namespace IOBoard.Tests
 		public void DirectionsReadBackInTheirOwnPolarityAndOnlyOutputsDriveTheirLines()
 		{
 			IOBoardDevice dev = Open();
-			Assert.All(dev.getDigitalDirections(), output => Assert.False(output));   // inputs after reset
-			bool[] outputs = new bool[16];
-			outputs[0] = outputs[5] = true;
-			dev.setDigitalDirections(outputs);
-			dev.setDigitalDirection(9, true);
-			dev.setDigitalDirection(5, false);
-			Assert.Equal(new[] { 0, 9 }, Enumerable.Range(0, 16).Where(dev.getDigitalDirection));
-			// The board holds the directions with a set bit for an input.
+			Assert.All(dev.getDigitalDirections(), input => Assert.True(input));   // inputs after reset
+			bool[] inputs = Enumerable.Repeat(true, 16).ToArray();
+			inputs[0] = inputs[5] = false;
+			dev.setDigitalDirections(inputs);
+			dev.setDigitalDirection(9, false);
+			dev.setDigitalDirection(5, true);
+			Assert.Equal(new[] { 0, 9 }, Enumerable.Range(0, 16).Where(i => !dev.getDigitalDirection(i)));
+			// The board holds the directions with bit i set for output line i.
 			byte[] word = new UsbRaw("USB0::0x181C::0x2000::BF-T1::RAW").ControlIn(0xC3, 0x40, 0, 0, 2);
-			Assert.Equal(0xFDFE, word[0] | (word[1] << 8));
+			Assert.Equal(0x0201, word[0] | (word[1] << 8));
 
 			dev.setDigitalStates(Enumerable.Repeat(true, 16).ToArray());
 			dev.setDigitalState(9, false);

@@ -16,7 +16,7 @@ namespace NationalInstruments.VisaNS.Simulation
         public const byte REQ_GET_DESCRIPTOR = 0x06;
         public const byte REQ_FLASH = 0x0F;        // see SimFlash
         public const byte REQ_ADC = 0x10;          // IN value ch % 4, index ch / 4: u16 count, 10 bit over 0..3 V (3069 / 2^20 V a count)
-        public const byte REQ_DIO = 0x40;          // index 0 read directions, 1 write directions (bit i = line i, 0 = output), 2 read levels, 3 write levels (1 = high)
+        public const byte REQ_DIO = 0x40;          // index 0 read directions, 1 write directions (bit i = line i, 1 = output), 2 read levels, 3 write levels (1 = high)
         public const byte REQ_PWM = 0x42;          // see SimPwm
         // Requests the driver's added classes use (as on the RED2 board where it has them)
         public const byte REQ_STREAM = 0x20;       // analog stream start (1) / stop (0)
@@ -89,7 +89,7 @@ namespace NationalInstruments.VisaNS.Simulation
         private void PowerOn()
         {
             streamRunning = digitalStreamRunning = uartEnabled = false;
-            dioDirections = 0xFFFF;   // all lines inputs
+            dioDirections = 0;   // all lines inputs
             dioLevels = 0;
             pwm.Running = false;
             for (int g = 0; g < 2; g++)
@@ -204,9 +204,9 @@ namespace NationalInstruments.VisaNS.Simulation
                     if (value > 3 || ch > 9) break;
                     return Word(AdcCount(ch < 4 ? Generator(ch % 2, Now) : 0));
                 case REQ_DIO:
-                    // Output lines (bit 0) read back what was written; input lines are pulled low.
+                    // Output lines read back what was written; input lines are pulled low.
                     if (index == 0) return Word(dioDirections);
-                    if (index == 2) return Word(dioLevels & ~dioDirections);
+                    if (index == 2) return Word(dioLevels & dioDirections);
                     break;
                 case REQ_MULTIMETER:
                     return Ohmmeter();
@@ -278,7 +278,7 @@ namespace NationalInstruments.VisaNS.Simulation
 
         private void DigitalCapture(int samples)
         {
-            QueueBulkIn(SimCapture.Digital(dioLevels & ~dioDirections, pwm, samples, Now, DigitalDt), Math.Min(samples * DigitalDt, 0.1));
+            QueueBulkIn(SimCapture.Digital(dioLevels & dioDirections, pwm, samples, Now, DigitalDt), Math.Min(samples * DigitalDt, 0.1));
         }
 
         /// <summary>
