@@ -108,8 +108,10 @@ namespace IOBoard.Tests
 				Assert.Equal(Directory.GetFiles(form.startupPath, "IOBoard_Feature_*.dll").Length, form.features.Count);
 
 				string[] groups = MainWindow.Groups(form).Select(g => g.Text).ToArray();
-				foreach (string serial in new[] { "ARM-0001", "RED2-0001", "BF-0001", "WEXP-0001" })
+				foreach (string serial in new[] { "ARM-0001", "RED2-0001", "BF-0001" })
 					Assert.Contains(groups, t => t.EndsWith("\n(" + serial + ")"));
+				// The WEXP board, paired through the RED2 board's radio, is listed under its port id.
+				Assert.Contains(groups, t => t.StartsWith("WEXPDeviceBlack\n("));
 				foreach (SmartItem group in MainWindow.Groups(form))
 				{
 					DeviceInformation board = (DeviceInformation)group.Tag;
