@@ -260,6 +260,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
 		/// </summary>
 		private void SignalBuilderThread(object passed_index)
 		{
+			// The window may be closed while this thread still runs; its handle is gone then
+			// and BeginInvoke throws, and there is nothing left to draw.
+			try {
 			for(int i = 0; i < builderChannels.Length; i++) {
 				// Protection against race condition
 				if(builderChannels[i] == null) continue;
@@ -283,6 +286,8 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					// channel.
 					BeginInvoke( new delegate_PlotYAppend(plots[i].PlotYAppend), new object[] {0.0});
 				}
+			}
+			} catch(InvalidOperationException) {
 			}
 		}
 		/// <summary>
