@@ -39,6 +39,8 @@ namespace IOBoard.Tests
 		{
 			DeviceInformation info = new DeviceInformation();
 			info.USBDriver = Driver(board);
+			// Counting takes up the boards of IOBOARD_SIM, as frmMain counts before it asks for one.
+			Assert.Equal(1, info.USBDriver.AttachedDevicesCount);
 			info.SerialNumber = info.USBDriver.SerialNumber(0);
 			FeatureControl ctrl = feature.startFeature(info, host);
 			ctrl.Control.Dock = DockStyle.Fill;

@@ -21,6 +21,8 @@ namespace IOBoard.Tests
 		protected ArmFeatureTest(string serial) {
 			Environment.SetEnvironmentVariable("IOBOARD_SIM", "ARM:" + serial);
 			IDevicePlugin driver = new IOBoard_Device_ARM.PlugIn();
+			// Counting takes up the boards of IOBOARD_SIM, as frmMain counts before it asks for one.
+			Xunit.Assert.Equal(1, driver.AttachedDevicesCount);
 			devInfo = new DeviceInformation { USBDriver = driver, DeviceIndex = 0, SerialNumber = driver.SerialNumber(0) };
 			device = (IOBoardDevice)host.OpenDevice(devInfo);
 			IOBoardFunctionGenerator generator = device.FunctionGenerators[0];

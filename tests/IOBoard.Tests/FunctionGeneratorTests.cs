@@ -35,6 +35,8 @@ namespace IOBoard.Tests
 			IDevicePlugin driver = board == "ARM" ? (IDevicePlugin)new IOBoard_Device_ARM.PlugIn() : new IOBoard_Device_RED2.PlugIn();
 			DeviceInformation devInfo = new DeviceInformation();
 			devInfo.USBDriver = driver;
+			// Counting takes up the boards of IOBOARD_SIM, as frmMain counts before it asks for one.
+			Assert.Equal(1, driver.AttachedDevicesCount);
 			devInfo.SerialNumber = driver.SerialNumber(0);
 			devInfo.DeviceType = DeviceType.Mainboard;
 			device = (IOBoardDevice)host.OpenDevice(devInfo);
