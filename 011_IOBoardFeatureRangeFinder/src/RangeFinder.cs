@@ -203,7 +203,7 @@ namespace IOBoard_Feature_RangeFinder
                     if (plotEnabled && time <= 8)
                     {
                         double[] t = (double[])plotTime.Clone(), r = (double[])plotVal.Clone();
-                        this.BeginInvoke(new MethodInvoker(delegate { this.distanceGraph.PlotXYAppend(t, r); }));
+                        this.BeginInvoke(new MethodInvoker(delegate { if (plotEnabled) this.distanceGraph.PlotXYAppend(t, r); }));
                     }
                     else if(plotEnabled && printedHistory == false)
                     {
@@ -233,7 +233,7 @@ namespace IOBoard_Feature_RangeFinder
                         
 
                         double[] times = timeHistory.ToArray();
-                        this.BeginInvoke(new MethodInvoker(delegate { this.velocityGraph.PlotXYAppend(times, velHistory); }));
+                        this.BeginInvoke(new MethodInvoker(delegate { if (plotEnabled) this.velocityGraph.PlotXYAppend(times, velHistory); }));
                     }
                 }
             }
