@@ -768,7 +768,8 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 		private void tool_print_Click(object sender, SmartItemClickEventArgs e)
 		{
-			if(printDialog1.ShowDialog() != DialogResult.OK) return;
+			// Mono's dialog also answers OK on a machine with no printer, where Print would throw.
+			if(printDialog1.ShowDialog() != DialogResult.OK || !printDialog1.PrinterSettings.IsValid) return;
 
 			printDocument1.PrinterSettings = printDialog1.PrinterSettings;
 			printDocument1.DocumentName = "Mobile Studio Desktop - Arbitrary Waveform";
@@ -826,8 +827,10 @@ namespace IOBoard_Feature_ArbitraryWaveform
 				img.Save(path, System.Drawing.Imaging.ImageFormat.Gif);
 			}
             
+			// Off Windows the image goes to the desktop's opener, xdg-open.
 			if(options.OpenAfterSaving)
-				System.Diagnostics.Process.Start(path);
+				if(Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", path);
+				else System.Diagnostics.Process.Start(path);
 		}
 	}
 }

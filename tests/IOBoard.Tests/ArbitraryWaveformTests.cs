@@ -78,6 +78,15 @@ namespace IOBoard.Tests
 				Assert.Equal(ch.FindNearestVoltage(Math.Sin(2 * Math.PI * k / 100) + 0.5), sent[k], 9);
 			Assert.True(ch.Looping);
 			Assert.Equal(100000, ch.SampleRate);
+			// looped back to analog input 1: the sine's swing around the DC level
+			double t = 0;
+			double[][] input = null;
+			device.AnalogStream.Start();
+			for (int n = 0; n < 20 && input == null; n++)
+				input = device.AnalogStream.GetData(ref t);
+			device.AnalogStream.Stop();
+			Assert.InRange(System.Linq.Enumerable.Average(input[0]), 0.4, 0.6);
+			Assert.InRange(System.Linq.Enumerable.Max(input[0]), 1.4, 1.6);
 
 			Get<ChannelControls_Control[]>("channelControls")[0].Loop = ChannelControls_Control.LoopType.OneShot;
 			Click("button_send_Click");
