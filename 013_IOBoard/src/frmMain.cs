@@ -697,6 +697,7 @@ namespace IOBoard
 			// compute total number of devices
 			//---------------------------------
 			int numDevs = 0, numAttDevs=0;
+			bool portsAdded = false;
 
 			// This one-second sleep runs on the UI thread, so every refresh, including each one
 			// triggered by WM_DEVICECHANGE, freezes the window for at least that long.
@@ -801,9 +802,9 @@ namespace IOBoard
 					for (int it = 0; it < dockManager1.ToolWindows.Count; it++)
 					{
 						ActiproSoftware.UIStudio.Dock.ToolWindow tWind = dockManager1.ToolWindows[it];
-						// Tool window keys are "<feature key>-<serial>", built in
-						// openFeatureWindows, so the serial is the text after the last '-'.
-						String settingsSerNum = tWind.Key.Substring(tWind.Key.LastIndexOf("-")+1);
+						// The window's feature control knows its board (a serial may itself hold
+						// a '-', so the window key "<feature key>-<serial>" is not cut apart).
+						String settingsSerNum = ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
 						if (settingsSerNum == devInfo.SerialNumber) {
 							tWind.Close();
 							// Closing the window removes it from ToolWindows and shifts later
@@ -891,6 +892,19 @@ namespace IOBoard
 					{
 						// uh-oh, this device seems to be having a problem
 						continue;
+					}
+
+					// a board with a radio pairs the wireless boards it finds; their ports go to
+					// the wireless plug-ins, which list them on the refresh at the end
+					if (device is PlugIn.IWirelessResource)
+					{
+						PlugIn.IWirelessResource radio = (PlugIn.IWirelessResource)device;
+						radio.Enabled = true;
+						for (radio.ScanForDevicesAbove(0); radio.IsDeviceFound(); radio.ScanForDevicesAbove(0))
+						{
+							addPort(radio.CreateWirelessDevice());
+							portsAdded = true;
+						}
 					}
 
 					//----------------------------------------------------------------
@@ -1041,6 +1055,7 @@ namespace IOBoard
 
 			isFirstDeviceRefresh = false;
 			isRefreshing = false;
+			if (portsAdded) RefreshDevices();
 		}
 
 		public void openWindowsFromSettingsFile()
@@ -1115,7 +1130,7 @@ namespace IOBoard
 					for (int i=0; i<featuresNotAllowed.Length; i++)
 					{
 						string modFeatureName = featuresNotAllowed[i] + "-" + devInfo.SerialNumber;
-						string deviceNumber = tWind.Key.Substring(tWind.Key.LastIndexOf("-")+1);
+						string deviceNumber = ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
 						
 						if (tWind.Key.Equals(modFeatureName) ||
 							(featuresNotAllowed[i] == "*" && deviceNumber.Equals(devInfo.SerialNumber)))
@@ -1408,6 +1423,9 @@ namespace IOBoard
 			PlugIn.IDevice device = OpenDevice(devInfo);
 
 			device.ResetDevice();
+			// The board re-enumerates after a reset; with no device-change message (Mono) the host
+			// drops the handle here, so the next use opens the board again.
+			DisconnectDevice(devInfo);
 		}
 
 		private void menuItem_analogCalibration_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -1439,6 +1457,23 @@ namespace IOBoard
 			PlugIn.IDevice device = OpenDevice(devInfo);
 
 			device.IdentifyDevice();
+		}
+
+		private void menuItem_advanced_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
+		{
+			Control advanced = (Control)((Xceed.SmartUI.Controls.MenuBar.MenuItem)sender).Tag;
+			using (Form dialog = new Form())
+			{
+				dialog.Text = "Advanced";
+				dialog.ClientSize = advanced.Size;
+				advanced.Dock = DockStyle.Fill;
+				dialog.Controls.Add(advanced);
+				// Mono scales the panel's children to its font but not the panel, so the dialog fits the children.
+				foreach (Control child in advanced.Controls)
+					dialog.ClientSize = new Size(Math.Max(dialog.ClientSize.Width, child.Right + 3), Math.Max(dialog.ClientSize.Height, child.Bottom + 3));
+				dialog.ShowDialog(this);
+				dialog.Controls.Remove(advanced);
+			}
 		}
 
 		private void menuItem_upgradeFirmware_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -1564,6 +1599,15 @@ namespace IOBoard
 			int devInfoIndex = mainMenuItem_device.Items.Add("Device Info");
 			mainMenuItem_device.Items[devInfoIndex].Tag=devInfo;
 			mainMenuItem_device.Items[devInfoIndex].Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.menuItem_deviceInfo_Click);
+
+			// The driver's advanced settings panel, if it has one, opens in a dialog.
+			object advanced = devInfo.USBDriver.AdvancedControl(devInfo, this);
+			if (advanced != null)
+			{
+				int itmIndex = mainMenuItem_device.Items.Add("Advanced");
+				mainMenuItem_device.Items[itmIndex].Tag=advanced;
+				mainMenuItem_device.Items[itmIndex].Click += new Xceed.SmartUI.SmartItemClickEventHandler(this.menuItem_advanced_Click);
+			}
 
 			// enumerate USB-driver device items to the mix
 			PlugIn.DeviceMenuItem[] dvmi = devInfo.USBDriver.DeviceMenuItems(device);

@@ -54,8 +54,7 @@ namespace NationalInstruments.VisaNS.Simulation
 
         private byte[] firmwareVersion = { 0x32, 0x01 };
         private char hardwareRevision = 'C';
-        private byte[] flash = new byte[1024 * 1024];
-        private bool flashUnlocked;
+        private SimFlash flash = new SimFlash();
 
         // Analog stream
         private bool streamRunning;
@@ -70,9 +69,7 @@ namespace NationalInstruments.VisaNS.Simulation
         private ushort dioDirections, dioLevels;
 
         // PWM
-        private bool pwmRunning;
-        private uint[] pwmPeriod = { 2, 2 }, pwmWidth = { 1, 1 };
-        private bool[] pwmOffsetMode = new bool[2];
+        private SimPwm pwm = new SimPwm(SCLK);
 
         // Analog outputs
         private ushort[][] aoBuffer = new ushort[2][];
@@ -101,7 +98,6 @@ namespace NationalInstruments.VisaNS.Simulation
         public Red2Board(string serial)
             : base(serial)
         {
-            for (int i = 0; i < flash.Length; i++) flash[i] = 0xFF;
             PowerOn();
         }
 
@@ -127,7 +123,7 @@ namespace NationalInstruments.VisaNS.Simulation
             digitalStreamRunning = false;
             dioDirections = 0;
             dioLevels = 0;
-            pwmRunning = false;
+            pwm.Running = false;
             aoRunning = false;
             aoBuffer[0] = new ushort[] { VoltsToCode(0) };
             aoBuffer[1] = new ushort[] { VoltsToCode(0) };
@@ -141,7 +137,7 @@ namespace NationalInstruments.VisaNS.Simulation
             foreach (ISimRadioDevice d in radioPorts.Values)
                 SimBoardRegistry.SetPaired(d, false);
             radioPorts.Clear();
-            flashUnlocked = false;
+            flash.Lock();
             ClearBulkIn();
         }
 
@@ -156,7 +152,7 @@ namespace NationalInstruments.VisaNS.Simulation
                     PowerOn();
                     return;
                 case REQ_FLASH:
-                    Flash(value, index, data);
+                    if (!flash.Out(value, index, data)) throw Stall("flash");
                     return;
                 case REQ_STREAM:
                     streamRunning = value == 1;
@@ -202,7 +198,7 @@ namespace NationalInstruments.VisaNS.Simulation
                     digitalStreamRunning = value == 1;
                     return;
                 case REQ_PWM:
-                    Pwm(value, index, data);
+                    if (!pwm.Out(value, index, data)) throw Stall("PWM");
                     return;
                 case REQ_IDENTIFY:
                     IdentifyCount++;
@@ -250,6 +246,10 @@ namespace NationalInstruments.VisaNS.Simulation
                     return;
                 case REQ_RADIO_ENABLE:
                     radioEnabled = index == 1;
+                    // Switching the radio on (or off) starts a new network: earlier pairings end.
+                    foreach (ISimRadioDevice d in radioPorts.Values)
+                        SimBoardRegistry.SetPaired(d, false);
+                    radioPorts.Clear();
                     return;
                 case REQ_RADIO_CHANNEL:
                     openChannelFound = radioEnabled;
@@ -286,10 +286,7 @@ namespace NationalInstruments.VisaNS.Simulation
                     throw Stall("control");
                 case REQ_FLASH:
                     if (index != 3) throw Stall("flash");
-                    byte[] page = new byte[Math.Min((int)length, 256)];
-                    int address = value << 3;
-                    Array.Copy(flash, address, page, 0, Math.Min(page.Length, flash.Length - address));
-                    return page;
+                    return flash.Read(value, length);
                 case REQ_DIO:
                     if (index == 0) return new byte[] { (byte)dioDirections, (byte)(dioDirections >> 8) };
                     if (index == 2)
@@ -405,41 +402,10 @@ namespace NationalInstruments.VisaNS.Simulation
         {
             double ts = 1.0 / (SCLK / (2 * (samplingDiv + 1)) / 16.0);
             double dp = ts * ((decimation + 1) / 2);
-            int pairs = Math.Max(0, (words - 2) / 2);
-            double t0 = Now;
-            uint flags = 0;
-            if (trigSource == 1 && (trigMode == 0 || trigMode == 1))
-            {
-                // Look ahead (up to 200000 samples) for the level crossing on the trigger channel;
-                // without one the capture runs free and the flag stays clear.
-                // The slope is that of the input voltage; the AWG inputs reach the ADC inverted.
-                bool rising = (trigSlope == 1) != (input[trigChannel] >= 3);
-                int prev = Raw(trigChannel, t0);
-                for (int k = 1; k < 200000; k++)
-                {
-                    int cur = Raw(trigChannel, t0 + k * dp);
-                    if ((rising && prev < trigLevel && cur >= trigLevel) ||
-                        (!rising && prev > trigLevel && cur <= trigLevel))
-                    {
-                        t0 += k * dp;
-                        flags = 1;
-                        break;
-                    }
-                    prev = cur;
-                }
-            }
-            byte[] buf = new byte[4 + pairs * 4];
-            buf[0] = (byte)flags;
-            for (int k = 0; k < pairs; k++)
-            {
-                double t = t0 + k * dp;
-                int a = Raw(0, t), b = Raw(1, t);
-                buf[4 + 4 * k] = (byte)a;
-                buf[5 + 4 * k] = (byte)(a >> 8);
-                buf[6 + 4 * k] = (byte)b;
-                buf[7 + 4 * k] = (byte)(b >> 8);
-            }
-            QueueBulkIn(buf, Math.Min(pairs * dp, 0.1));
+            // The slope is that of the input voltage; the AWG inputs reach the ADC inverted.
+            bool rising = (trigSlope == 1) != (input[trigChannel] >= 3);
+            byte[] buf = SimCapture.Analog(Raw, words, Now, dp, trigSource == 1 && (trigMode == 0 || trigMode == 1), trigChannel, rising, trigLevel);
+            QueueBulkIn(buf, Math.Min((buf.Length - 4) / 4 * dp, 0.1));
         }
 
         private void AoData(ushort ch, ushort block, byte[] data)
@@ -476,77 +442,17 @@ namespace NationalInstruments.VisaNS.Simulation
 
         #region Digital
 
-        private bool PwmOutput(int ch, double t)
-        {
-            double ticks = t * SCLK;
-            double period = pwmPeriod[ch];
-            if (pwmOffsetMode[ch])
-                return ((ticks - pwmWidth[ch]) % (2 * period) + 2 * period) % (2 * period) < period;
-            return ticks % period < pwmWidth[ch];
-        }
-
         private void DigitalCapture(int samples)
         {
-            byte[] buf = new byte[samples * 2];
-            double t0 = Now;
+            // The driver reads line c from bit 15 - c of the level word.
             ushort levels = (ushort)(dioLevels & dioDirections);
-            for (int k = 0; k < samples; k++)
-            {
-                // Byte 0 holds lines 0-7 and byte 1 lines 8-15 (bit i = line i of that byte).
-                int lines = 0;
-                for (int c = 0; c < 16; c++)
-                    if (((levels >> (15 - c)) & 1) == 1) lines |= 1 << c;
-                if (pwmRunning)
-                {
-                    double t = t0 + k * DigitalDt;
-                    lines = (lines & 0x3FFF) | (PwmOutput(0, t) ? 1 << 14 : 0) | (PwmOutput(1, t) ? 1 << 15 : 0);
-                }
-                buf[2 * k] = (byte)lines;
-                buf[2 * k + 1] = (byte)(lines >> 8);
-            }
-            QueueBulkIn(buf, Math.Min(samples * DigitalDt, 0.1));
-        }
-
-        private void Pwm(ushort value, ushort index, byte[] data)
-        {
-            if (index == 0) { pwmRunning = false; return; }
-            if (value == 3 && index == 1) { pwmRunning = true; return; }
-            if (value == 3 && index == 2) { pwmRunning = false; return; }
-            if (value > 1) throw Stall("PWM");
-            switch (index)
-            {
-                case 3: pwmPeriod[value] = Math.Max(2, BitConverter.ToUInt32(data, 0)); return;
-                case 4: pwmWidth[value] = BitConverter.ToUInt32(data, 0); return;
-                case 5: pwmOffsetMode[value] = true; return;
-                case 6: pwmOffsetMode[value] = false; return;
-            }
-            throw Stall("PWM");
+            int lines = 0;
+            for (int c = 0; c < 16; c++)
+                if (((levels >> (15 - c)) & 1) == 1) lines |= 1 << c;
+            QueueBulkIn(SimCapture.Digital(lines, pwm, samples, Now, DigitalDt), Math.Min(samples * DigitalDt, 0.1));
         }
 
         #endregion
-
-        private void Flash(ushort value, ushort index, byte[] data)
-        {
-            int address = value << 3;
-            switch (index)
-            {
-                case 0:
-                    flashUnlocked = true;
-                    return;
-                case 1:
-                    if (!flashUnlocked) throw Stall("flash erase while locked");
-                    int block = address & ~0xFFFF;
-                    for (int i = 0; i < 0x10000; i++) flash[block + i] = 0xFF;
-                    return;
-                case 2:
-                    if (!flashUnlocked) throw Stall("flash program while locked");
-                    // NOR flash: programming can only clear bits.
-                    for (int i = 0; i < data.Length && address + i < flash.Length; i++)
-                        flash[address + i] &= data[i];
-                    return;
-            }
-            throw Stall("flash");
-        }
 
         private void RadioDevices(ushort value, ushort index)
         {
