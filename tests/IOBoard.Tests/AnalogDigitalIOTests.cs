@@ -160,6 +160,30 @@ namespace IOBoard.Tests
 			}
 		}
 
+		// Opened beside another docked window (the WEXP board's Range Finder), the Digital I/O
+		// window is laid out without an error reaching the program's handler.
+		[Fact]
+		public void DigitalIOOpensBesideAnotherDockedWindow()
+		{
+			Exception error = null;
+			ThreadExceptionEventHandler handler = delegate(object s, ThreadExceptionEventArgs e) { error = e.Exception; };
+			Application.ThreadException += handler;
+			frmMain main = MainWindow.Start("RED2:RED2-AD4,WEXP:WEXP-AD4");
+			try
+			{
+				string wexp = MainWindow.Groups(main).Select(g => (DeviceInformation)g.Tag).First(d => d.USBDriver.ProductName == "WEXPDeviceBlack").SerialNumber;
+				Assert.NotNull(MainWindow.Open(main, wexp, "RangeFinder"));
+				Assert.NotNull(MainWindow.Open(main, wexp, "digitalio"));
+				MainWindow.Pump();
+				Assert.Null(error);
+			}
+			finally
+			{
+				Application.ThreadException -= handler;
+				main.Close();
+			}
+		}
+
 		void LineReadsBack(FeatureControl ctrl, IDigitalIOResource dev)
 		{
 			Assert.Equal(((IDevice)dev).deviceParameter_int("DigitalIOLines"), Find<Control>(ctrl.Control, "flowLayoutPanel1").Controls.Count);
