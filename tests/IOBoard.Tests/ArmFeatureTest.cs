@@ -47,6 +47,16 @@ namespace IOBoard.Tests
 			return panel;
 		}
 
+		/// <summary>
+		/// Starts the feature through its PlugIn with frmMain as host, shows it alone and takes
+		/// channel 1's input from FUNC1, where the generator is looped.
+		/// </summary>
+		protected T Start<T>(IFeaturePlugin plugin) where T : Control {
+			T panel = Show((T)plugin.startFeature(devInfo, host));
+			Select(panel, "comboBox_inputCh1", "FUNC1", "comboBox_inputCh1_SelectionChangeCommitted");
+			return panel;
+		}
+
 		protected static T Get<T>(object panel, string field) {
 			return (T)panel.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
 		}

@@ -21,9 +21,7 @@ namespace IOBoard.Tests
 		public OscilloscopeTests() : base("T-SCOPE-1") { }
 
 		Oscilloscope Open() {
-			Oscilloscope scope = Show((Oscilloscope)new IOBoard_Feature_Oscilloscope.PlugIn().startFeature(devInfo, host));
-			Select(scope, "comboBox_inputCh1", "FUNC1", "comboBox_inputCh1_SelectionChangeCommitted");
-			return scope;
+			return Start<Oscilloscope>(new IOBoard_Feature_Oscilloscope.PlugIn());
 		}
 
 		static void StartStop(Oscilloscope scope) {

@@ -22,9 +22,7 @@ namespace IOBoard.Tests
 		public SpectrumAnalyzerTests() : base("T-SPEC-1") { }
 
 		SpectrumAnalyzer Open() {
-			SpectrumAnalyzer analyzer = Show((SpectrumAnalyzer)new IOBoard_Feature_SpectrumAnalyzer.PlugIn().startFeature(devInfo, host));
-			Select(analyzer, "comboBox_inputCh1", "FUNC1", "comboBox_inputCh1_SelectionChangeCommitted");
-			return analyzer;
+			return Start<SpectrumAnalyzer>(new IOBoard_Feature_SpectrumAnalyzer.PlugIn());
 		}
 
 		/// <summary>A menu item clicked as a user does (a check item toggles, then Click).</summary>
