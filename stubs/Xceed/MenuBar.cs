@@ -76,8 +76,6 @@ namespace Xceed.SmartUI.Controls.MenuBar
 	/// <summary>A menu item with a check mark; a click toggles Checked, then raises Click.</summary>
 	public class CheckMenuItem : MenuItem
 	{
-		private bool isChecked;
-
 		public CheckMenuItem() : base("")
 		{
 		}
@@ -89,22 +87,18 @@ namespace Xceed.SmartUI.Controls.MenuBar
 		public bool Checked
 		{
 			get { return isChecked; }
-			set
-			{
-				if (isChecked == value) return;
-				isChecked = value;
-				OnChanged();
-				if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
-			}
+			set { SetChecked(value); }
 		}
 
-		public event EventHandler CheckedChanged;
+		public event EventHandler CheckedChanged
+		{
+			add { checkedChanged += value; }
+			remove { checkedChanged -= value; }
+		}
 
 		internal override void PerformUserClick()
 		{
-			if (!Enabled) return;
-			Checked = !Checked;
-			RaiseClick();
+			PerformToggleClick();
 		}
 
 		internal override void UpdateStripItem(ToolStripItem t)

@@ -155,6 +155,27 @@ namespace Xceed.SmartUI
 			RaiseClick();
 		}
 
+		/// <summary>The check mark of the items that show one (check menu items, check tools, list box rows).</summary>
+		internal bool isChecked;
+		internal EventHandler checkedChanged;
+
+		/// <summary>Sets the check mark; a change redraws the item, then raises its CheckedChanged.</summary>
+		internal void SetChecked(bool value)
+		{
+			if (isChecked == value) return;
+			isChecked = value;
+			OnChanged();
+			if (checkedChanged != null) checkedChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>A check item's click: toggles the check mark, then raises Click.</summary>
+		internal void PerformToggleClick()
+		{
+			if (!enabled) return;
+			SetChecked(!isChecked);
+			RaiseClick();
+		}
+
 		internal void RaiseClick()
 		{
 			if (Click != null) Click(this, new SmartItemClickEventArgs(this));

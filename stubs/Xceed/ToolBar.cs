@@ -56,8 +56,6 @@ namespace Xceed.SmartUI.Controls.ToolBar
 	/// <summary>A two-state tool; a click toggles Checked (CheckedChanged), then raises Click.</summary>
 	public class CheckTool : Tool
 	{
-		private bool isChecked;
-
 		public CheckTool() : base("")
 		{
 		}
@@ -69,22 +67,18 @@ namespace Xceed.SmartUI.Controls.ToolBar
 		public bool Checked
 		{
 			get { return isChecked; }
-			set
-			{
-				if (isChecked == value) return;
-				isChecked = value;
-				OnChanged();
-				if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
-			}
+			set { SetChecked(value); }
 		}
 
-		public event EventHandler CheckedChanged;
+		public event EventHandler CheckedChanged
+		{
+			add { checkedChanged += value; }
+			remove { checkedChanged -= value; }
+		}
 
 		internal override void PerformUserClick()
 		{
-			if (!Enabled) return;
-			Checked = !Checked;
-			RaiseClick();
+			PerformToggleClick();
 		}
 
 		internal override void UpdateStripItem(ToolStripItem t)
