@@ -718,48 +718,36 @@ namespace NationalInstruments.UI.WindowsForms
 		}
 	}
 
-	/// <summary>A graph of WaveformPlots (equally spaced samples).</summary>
-	public class WaveformGraph : XYGraph
+	/// <summary>A graph of one kind of plot; the Plot methods draw on its first plot, added when there is none.</summary>
+	public abstract class XYGraph<TPlot> : XYGraph where TPlot : XYPlot, new()
 	{
-		public WaveformGraph()
+		internal XYGraph()
 		{
-			Plots = new NIItemCollection<WaveformPlot>();
+			Plots = new NIItemCollection<TPlot>();
 			Plots.added = p => p.owner = this;
 			Plots.changed = RequestRedraw;
 		}
 
-		public NIItemCollection<WaveformPlot> Plots { get; private set; }
-		internal override IEnumerable<XYPlot> AllPlots { get { foreach (WaveformPlot p in Plots) yield return p; } }
+		public NIItemCollection<TPlot> Plots { get; private set; }
+		internal override IEnumerable<XYPlot> AllPlots { get { foreach (TPlot p in Plots) yield return p; } }
 
-		WaveformPlot First()
+		internal TPlot First()
 		{
-			if (Plots.Count == 0) Plots.Add(new WaveformPlot());
+			if (Plots.Count == 0) Plots.Add(new TPlot());
 			return Plots[0];
 		}
+	}
 
+	/// <summary>A graph of WaveformPlots (equally spaced samples).</summary>
+	public class WaveformGraph : XYGraph<WaveformPlot>
+	{
 		public void PlotY(double[] yData, double start, double increment) { First().PlotY(yData, start, increment); }
 		public void PlotYAppend(double yValue) { First().PlotYAppend(yValue); }
 	}
 
 	/// <summary>A graph of ScatterPlots (x/y pairs).</summary>
-	public class ScatterGraph : XYGraph
+	public class ScatterGraph : XYGraph<ScatterPlot>
 	{
-		public ScatterGraph()
-		{
-			Plots = new NIItemCollection<ScatterPlot>();
-			Plots.added = p => p.owner = this;
-			Plots.changed = RequestRedraw;
-		}
-
-		public NIItemCollection<ScatterPlot> Plots { get; private set; }
-		internal override IEnumerable<XYPlot> AllPlots { get { foreach (ScatterPlot p in Plots) yield return p; } }
-
-		ScatterPlot First()
-		{
-			if (Plots.Count == 0) Plots.Add(new ScatterPlot());
-			return Plots[0];
-		}
-
 		public void PlotXYAppend(double[] xData, double[] yData) { First().PlotXYAppend(xData, yData); }
 	}
 }
