@@ -178,8 +178,8 @@ namespace NationalInstruments.UI
 		public event AfterMoveXYCursorEventHandler AfterMove;
 
 		public XYPlot Plot { get; set; }
-		public double XPosition { get { return x; } set { if (x != value) { x = value; Redraw(); } } }
-		public double YPosition { get { return y; } set { if (y != value) { y = value; Redraw(); } } }
+		public double XPosition { get { return x; } set { if (x != value) { x = value; Moved(); } } }
+		public double YPosition { get { return y; } set { if (y != value) { y = value; Moved(); } } }
 		public bool Visible { get { return visible; } set { if (visible != value) { visible = value; Redraw(); } } }
 		public bool LabelVisible { get; set; }
 		public Color Color { get; set; } = Color.Red;
@@ -205,8 +205,15 @@ namespace NationalInstruments.UI
 			BeforeMoveXYCursorEventArgs be = new BeforeMoveXYCursorEventArgs(this, nx, ny);
 			if (owner != null) owner.RaiseBeforeMoveCursor(be);
 			if (be.Cancel) return;
-			XPosition = be.XPosition;
-			YPosition = be.YPosition;
+			x = be.XPosition;
+			y = be.YPosition;
+			Moved();
+		}
+
+		/// <summary>A real change of position, from code or by the user: redraw, then AfterMove.</summary>
+		void Moved()
+		{
+			Redraw();
 			AfterMoveXYCursorEventArgs ae = new AfterMoveXYCursorEventArgs(this);
 			if (AfterMove != null) AfterMove(this, ae);
 			if (owner != null) owner.RaiseAfterMoveCursor(ae);

@@ -47,10 +47,11 @@ namespace IOBoard.Tests
 			}
 		}
 
-		// 010/011/012 update their readouts from AfterMove; a move from code must not raise it
-		// (010 sets the trigger cursor inside its own AfterMoveCursor handler).
+		// 010/011/012 update their readouts and the trigger level from AfterMove, for moves by the
+		// user and from code (010 moves the trigger cursor from its Up/Down/50% buttons); only a
+		// real change raises it, so a handler that sets the position it already has ends there.
 		[Fact]
-		public void XYCursor_AfterMoveOnlyOnUserDrag() {
+		public void XYCursor_AfterMoveOnRealMoves() {
 			DragGraph g = new DragGraph { Size = new Size(400, 300) };
 			XAxis x = new XAxis();
 			YAxis y = new YAxis();
@@ -62,13 +63,15 @@ namespace IOBoard.Tests
 			g.AfterMoveCursor += (s, e) => { Assert.Same(c, e.Cursor); graphEvents++; };
 			c.AfterMove += (s, e) => cursorEvents++;
 			c.YPosition = 5;
-			Assert.Equal(0, graphEvents + cursorEvents);
+			c.YPosition = 5;
+			Assert.Equal(1, graphEvents);
+			Assert.Equal(1, cursorEvents);
 
 			Rectangle pa = g.PlotAreaBounds;
 			int lineY = pa.Top + pa.Height / 2;                       // 5 on the default 0..10 range
 			g.Drag(new Point(pa.Left + 50, lineY), new Point(pa.Left + 50, pa.Top + pa.Height / 4));
-			Assert.Equal(1, graphEvents);
-			Assert.Equal(1, cursorEvents);
+			Assert.Equal(2, graphEvents);
+			Assert.Equal(2, cursorEvents);
 			Assert.InRange(c.YPosition, 7.4, 7.6);
 			Assert.Equal(0, c.XPosition);                            // a level line moves only in y
 		}
