@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -54,6 +55,37 @@ namespace IOBoard.Tests
 			}
 			finally
 			{
+				form.Close();
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void SecondStartHandsItsSettingsFileToTheRunningProgram()
+		{
+			frmMain form = MainWindow.Start("ARM:ARM-0001");
+			string path = Path.Combine(Path.GetTempPath(), "SecondStart.iob");
+			MethodInfo isOnlyInstance = typeof(frmMain).GetMethod("IsOnlyInstance", BindingFlags.NonPublic | BindingFlags.Static);
+			FieldInfo instanceLock = typeof(frmMain).GetField("instanceLock", BindingFlags.NonPublic | BindingFlags.Static);
+			try
+			{
+				MainWindow.Open(form, "ARM-0001", "funcgen");
+				MainWindow.Call(form, "saveSettingsFileJSON", path);
+				MainWindow.Dock(form).ToolWindows[0].Close();
+				// This process is the running program, as Main makes it (Mono names a process after its assembly).
+				Assert.True((bool)isOnlyInstance.Invoke(null, new object[] { "IOBoard" }));
+				// The second start hands the file over and exits; this window opens it.
+				Process second = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(frmMain).Assembly.Location + "\" \"" + path + "\"") { UseShellExecute = false });
+				DateTime end = DateTime.Now.AddSeconds(60);
+				while ((!second.HasExited || MainWindow.Dock(form).ToolWindows.Count == 0) && DateTime.Now < end)
+					MainWindow.Pump();
+				Assert.True(second.HasExited);
+				Assert.Equal(1, MainWindow.Dock(form).ToolWindows.Count);
+				Assert.EndsWith(" - " + path, form.Text);
+			}
+			finally
+			{
+				((FileStream)instanceLock.GetValue(null)).Close();
 				form.Close();
 				File.Delete(path);
 			}
