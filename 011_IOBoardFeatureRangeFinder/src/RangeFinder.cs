@@ -65,6 +65,13 @@ namespace IOBoard_Feature_RangeFinder
         private List<double> timeHistory = new List<double>();
         private List<double> rangeHistory = new List<double>();
 
+        /// <summary>
+        /// The velocity curve of the last run, its times and the smoothing passes applied to it.
+        /// The collector thread hands them over on the UI thread; Smooth applies one more pass.
+        /// </summary>
+        private double[] velTimes = new double[0], velHistory = new double[0];
+        private int smoothPasses;
+
         public RangeFinder(IFeaturePlugin featurePlugin, DeviceInformation devInfo, IOBoardHost host)
         {
             InitializeComponent();
@@ -233,7 +240,7 @@ namespace IOBoard_Feature_RangeFinder
                         
 
                         double[] times = timeHistory.ToArray();
-                        this.BeginInvoke(new MethodInvoker(delegate { if (plotEnabled) this.velocityGraph.PlotXYAppend(times, velHistory); }));
+                        this.BeginInvoke(new MethodInvoker(delegate { if (plotEnabled) plotVelocity(times, velHistory, 6); }));
                     }
                 }
             }
@@ -346,20 +353,33 @@ namespace IOBoard_Feature_RangeFinder
         } 
 
         /// <summary>
-        /// Needs a completed run, because timeHistory is null until the collector thread has
-        /// started.
+        /// Keeps the velocity curve with its passes, shows the passes and the points beside the
+        /// Smooth button and draws the curve in place of the one shown.
+        /// </summary>
+        private void plotVelocity(double[] times, double[] velocity, int passes)
+        {
+            velTimes = times;
+            velHistory = velocity;
+            smoothPasses = passes;
+            label2.Text = passes.ToString();
+            label3.Text = times.Length.ToString();
+            this.scatterPlot2.PlotXY(times, velocity);
+        }
+
+        /// <summary>
+        /// One more in-place pass of the collector's three-point moving average over the last
+        /// run's velocity curve; the two end points stay as they are.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
 
-            double[] velHistory = new double[timeHistory.Count];
-            for (int i = 1; i < timeHistory.Count - 1; i++)
+            for (int i = 1; i < velHistory.Length - 1; i++)
             {
                 velHistory[i] = (velHistory[i - 1] + velHistory[i] + velHistory[i + 1]) / 3;
             }
 
 
-            this.velocityGraph.PlotXYAppend(timeHistory.ToArray(), velHistory);
+            plotVelocity(velTimes, velHistory, smoothPasses + 1);
         }
 
 
@@ -651,6 +671,7 @@ namespace IOBoard_Feature_RangeFinder
             this.button_smooth.TabIndex = 27;
             this.button_smooth.Text = "Smooth";
             this.button_smooth.UseVisualStyleBackColor = true;
+            this.button_smooth.Click += new System.EventHandler(this.button1_Click);
             // 
             // label_smooth_title
             // 
