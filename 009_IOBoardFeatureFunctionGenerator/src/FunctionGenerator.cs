@@ -546,9 +546,11 @@ namespace IOBoard_Feature_FunctionGenerator
                 //Create and populate the Gain number box
                 NumericUpDown pkpk = new NumericUpDown();
                 cloneNumericUpDown(pkpk, numericUpDown_pkpk);
-                // Sets the box text from the device's current peak-to-peak value, formatted with
-                // three decimals.
-                pkpk.Text = USBDevice.FunctionGenerators[index].PkPk.ToString("0.000");
+                // Sets the box value from the device's current peak-to-peak value. Setting Text
+                // alone left Value at 0 under Mono (after the cloned limits the box takes the next
+                // text for its own formatting and never parses it), so restoring the same text
+                // sent 0 V to the board and showed the box red.
+                pkpk.Value = (decimal)USBDevice.FunctionGenerators[index].PkPk;
                 pkpk.Tag = index;
                 pkpk.ValueChanged += new EventHandler(numericUpDown_pkpk_ValueChanged);
                 panel.Controls.Add(pkpk);
