@@ -2369,9 +2369,10 @@ namespace IOBoard_Feature_FunctionGenerator
             // checkBox_sampleRatesLinked_CheckedChanged.
             if (sampleRatesLinked[0].Checked == true)
             {
-                // Only a change the user made on a focused box is copied to every channel. A
-                // change made by code instead lifts all channels to the highest selected rate.
-                if (sampleRates[index].Focused == true)
+                // Only a change the user made on a focused box, or picked from its open list (under
+                // Mono the box is not focused then), is copied to every channel. A change made by
+                // code instead lifts all channels to the highest selected rate.
+                if (sampleRates[index].Focused == true || sampleRates[index].DroppedDown == true)
                 {
                     foreach (ComboBox combo in sampleRates)
                     {
