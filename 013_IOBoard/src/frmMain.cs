@@ -799,19 +799,7 @@ namespace IOBoard
 					// close any open windows for the device
 					//=======================================
 					
-					for (int it = 0; it < dockManager1.ToolWindows.Count; it++)
-					{
-						ActiproSoftware.UIStudio.Dock.ToolWindow tWind = dockManager1.ToolWindows[it];
-						// The window's feature control knows its board (a serial may itself hold
-						// a '-', so the window key "<feature key>-<serial>" is not cut apart).
-						String settingsSerNum = ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
-						if (settingsSerNum == devInfo.SerialNumber) {
-							tWind.Close();
-							// Closing the window removes it from ToolWindows and shifts later
-							// entries down, so the index steps back to avoid skipping one.
-							it--;
-						}
-					}
+					closeDeviceWindows(devInfo);
 
 					//=========================================
 					// now remove the item from the devices bar
@@ -1056,6 +1044,27 @@ namespace IOBoard
 			isFirstDeviceRefresh = false;
 			isRefreshing = false;
 			if (portsAdded) RefreshDevices();
+		}
+
+		/// <summary>
+		/// Closes the open windows of one board: for a board gone from the list, and before a reset
+		/// or a firmware upgrade, after which the host opens the board again.
+		/// </summary>
+		private void closeDeviceWindows(DeviceInformation devInfo)
+		{
+			for (int it = 0; it < dockManager1.ToolWindows.Count; it++)
+			{
+				ActiproSoftware.UIStudio.Dock.ToolWindow tWind = dockManager1.ToolWindows[it];
+				// The window's feature control knows its board (a serial may itself hold
+				// a '-', so the window key "<feature key>-<serial>" is not cut apart).
+				String settingsSerNum = ((PlugIn.FeatureControl)tWind.Tag).SerialNumber;
+				if (settingsSerNum == devInfo.SerialNumber) {
+					tWind.Close();
+					// Closing the window removes it from ToolWindows and shifts later
+					// entries down, so the index steps back to avoid skipping one.
+					it--;
+				}
+			}
 		}
 
 		public void openWindowsFromSettingsFile()
@@ -1422,6 +1431,8 @@ namespace IOBoard
 			PlugIn.DeviceInformation devInfo = (PlugIn.DeviceInformation)shortcutItm.Tag;
 			PlugIn.IDevice device = OpenDevice(devInfo);
 
+			// The board's windows hold the handle the reset closes, so they close first.
+			closeDeviceWindows(devInfo);
 			device.ResetDevice();
 			// The board re-enumerates after a reset; with no device-change message (Mono) the host
 			// drops the handle here, so the next use opens the board again.
@@ -1482,7 +1493,10 @@ namespace IOBoard
 			PlugIn.DeviceInformation devInfo = (PlugIn.DeviceInformation)shortcutItm.Tag;
 			PlugIn.IDevice device = OpenDevice(devInfo);
 
+			// As for Reset Device: an upgrade ends in a reset or a reconnect of the board.
+			closeDeviceWindows(devInfo);
 			device.ShowFirmwareUpgrade();
+			DisconnectDevice(devInfo);
 		}
 		#endregion
 

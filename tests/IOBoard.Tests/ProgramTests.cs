@@ -207,6 +207,31 @@ namespace IOBoard.Tests
 		}
 
 		[Fact]
+		public void ResetDeviceClosesTheBoardsWindowsAndTheBoardOpensAgain()
+		{
+			frmMain form = MainWindow.Start("RED2:RED2-0001");
+			try
+			{
+				MainWindow.Open(form, "RED2-0001", "oscilloscope");
+				SmartItem group = MainWindow.Groups(form)[0];
+				MainWindow.Call(form, "devicesBar_ItemClick", group);
+				SmartItem reset = MainWindow.Field<SmartItem>(form, "mainMenuItem_device").Items.Cast<SmartItem>().First(i => i.Text == "Reset Device");
+				MainWindow.Call(form, "menuItem_resetDevice_Click", reset, new SmartItemClickEventArgs(reset));
+				Assert.Equal(0, MainWindow.Dock(form).ToolWindows.Count);
+
+				// The scope opened again from the board's shortcut starts streaming.
+				Control scope = MainWindow.Open(form, "RED2-0001", "oscilloscope").Control;
+				object start = scope.GetType().GetField("button_startStop", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scope);
+				scope.GetType().GetMethod("button_startStop_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new[] { start, EventArgs.Empty });
+				Assert.True(((IOBoardDevice)form.OpenDevice((DeviceInformation)group.Tag)).AnalogStream.Running);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void FeatureSettingsAreKeptWhenAWindowClosesAndAcrossARestart()
 		{
 			frmMain form = MainWindow.Start("ARM:ARM-0001");
