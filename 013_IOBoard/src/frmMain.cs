@@ -1152,9 +1152,10 @@ namespace IOBoard
 				}
 
 				// check if a feature that the current feature does not allow to be open is open
+				// (skipped when the first check already named this window)
 				featuresNotAllowed = ((PlugIn.FeatureControl)tWind.Tag).plugin.NoSimultaneous;
 				
-				if (featuresNotAllowed != null)
+				if (featuresNotAllowed != null && !activeFeaturesFound.EndsWith("\n" + tWind.Text))
 				{
 					foreach (string noFeat in featuresNotAllowed)
 					{
