@@ -59,8 +59,10 @@ namespace PlugIn
 			label_background.AutoSize = true;
 			label_background.Location = new Point(10, 81);
 
+			// The default is the plot area colour the graphs of 007 and 010 draw on (black, which
+			// they keep), so every trace, channel 1's white one too, shows as on screen.
 			button_backgroundColor = new Button();
-			button_backgroundColor.BackColor = Color.White;
+			button_backgroundColor.BackColor = Color.Black;
 			button_backgroundColor.FlatStyle = FlatStyle.Flat;
 			button_backgroundColor.Location = new Point(90, 76);
 			button_backgroundColor.Size = new Size(100, 23);
