@@ -519,7 +519,8 @@ private static string[] freqToString2(double freq, string units)
 
 		/// <summary>
 		/// Channel 2's trace, input and overlays follow its switch, and the stream carries one
-		/// channel while it is off.
+		/// channel while it is off. The sample period follows the channel count, so the time range
+		/// is applied again to size the record at the new period, and the label shows its length.
 		/// </summary>
 		internal void switch_enableCh2_StateChanged(object sender, ActionEventArgs e)
 		{
@@ -529,6 +530,8 @@ private static string[] freqToString2(double freq, string units)
 			ch2Plot_saved1.Visible = val && checkMenuItem_displayOverlay1.Checked;
 			ch2Plot_saved2.Visible = val && checkMenuItem_displayOverlay2.Checked;
 			USBDevice.AnalogStream.ChannelCount = (uint)(val ? 2 : 1);
+			USBDevice.AnalogStream.TimeRange = USBDevice.AnalogStream.TimeRange;
+			label_updateTime.Text = "time to update: " + timeToString(USBDevice.AnalogStream.TimeRange.Maximum - USBDevice.AnalogStream.TimeRange.Minimum);
 		}
 		#endregion //Channel Enable
 		

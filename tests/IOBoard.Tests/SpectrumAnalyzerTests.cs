@@ -66,6 +66,26 @@ namespace IOBoard.Tests
 		}
 
 		[Fact]
+		public void ChannelTwoSwitchedOn_TheToneStillPeaksAtItsFrequency_InTheSpanRecord() {
+			SpectrumAnalyzer analyzer = Open();
+			NationalInstruments.UI.WindowsForms.Switch ch2 = Get<NationalInstruments.UI.WindowsForms.Switch>(analyzer, "switch_enableCh2");
+			ch2.Value = false;
+			WaveformPlot trace = Measure(analyzer);
+			ch2.Value = true;
+			// a frame of the stopped run still queued is drawn before the trace is cleared
+			Application.DoEvents();
+			trace.ClearData();
+			StartStop(analyzer);
+			Pump(10000, () => trace.GetYData().Length > 0);
+			StartStop(analyzer);
+			Call(analyzer, "button_maxPeak1_Click", null);
+			Assert.InRange(Get<XYCursor>(analyzer, "marker1").XPosition, 995, 1005);
+			// 0-5 kHz takes an 80 ms record (the bins 1/80 ms apart) at two channels' sample period too
+			double[] f = trace.GetXData();
+			Assert.Equal(0.080, 1 / (f[1] - f[0]), 3);
+		}
+
+		[Fact]
 		public void WindowingMenu_SevenTermBlackmanHarris_IsTheWindowApplied() {
 			SpectrumAnalyzer analyzer = Open();
 			Click(analyzer, "checkMenuItem_7termblackmanharris");
