@@ -186,6 +186,35 @@ namespace IOBoard.Tests
 			}
 		}
 
+		// The floating Digital I/O window of an ARM board (no PWM: its PWM boxes stay hidden, with no
+		// channel) closes by its frame's close button, and the program goes on.
+		[Fact]
+		public void FloatingDigitalIOOfAnArmBoardClosesByItsFrame()
+		{
+			Exception error = null;
+			ThreadExceptionEventHandler handler = delegate(object s, ThreadExceptionEventArgs e) { error = e.Exception; };
+			Application.ThreadException += handler;
+			frmMain main = MainWindow.Start("ARM:ARM-AD5");
+			try
+			{
+				FeatureControl dio = MainWindow.Open(main, "ARM-AD5", "digitalio");
+				ActiproSoftware.UIStudio.Dock.ToolWindow w = MainWindow.Dock(main).ToolWindows.Cast<ActiproSoftware.UIStudio.Dock.ToolWindow>().First(t => t.Tag == dio);
+				w.State = ActiproSoftware.UIStudio.Dock.ToolWindowState.Floating;
+				MainWindow.Pump();
+				// Mono's Form.Close sends the WM_CLOSE that the frame's close button sends.
+				w.FindForm().Close();
+				MainWindow.Pump();
+				Assert.Null(error);
+				Assert.Equal(ActiproSoftware.UIStudio.Dock.ToolWindowState.Closed, w.State);
+				Assert.True(main.Visible);
+			}
+			finally
+			{
+				Application.ThreadException -= handler;
+				main.Close();
+			}
+		}
+
 		void LineReadsBack(FeatureControl ctrl, IDigitalIOResource dev)
 		{
 			Assert.Equal(((IDevice)dev).deviceParameter_int("DigitalIOLines"), Find<Control>(ctrl.Control, "flowLayoutPanel1").Controls.Count);
