@@ -111,14 +111,19 @@ namespace IOBoard_Feature_DigitalIO
 
         void updatePeriod()
         {
+            // The value is read before the unit: under Mono reading it takes in the text typed
+            // before Tab, whose ValueChanged may already set the period and change the unit shown.
+            decimal value = numericUpDown_period.Value;
             double period_multiplier = unitsToMult_Time(comboBox_periodUnits.SelectedItem.ToString());
-            double period = period_multiplier * (double)numericUpDown_period.Value;
+            double period = period_multiplier * (double)value;
             setPeriod(period);
         }
         void updateFrequency()
         {
+            // As in updatePeriod, the value is read before the unit.
+            decimal value = numericUpDown_frequency.Value;
             double freq_multiplier = unitsToMult_Freq(comboBox_frequencyUnits.SelectedItem.ToString());
-            double freq = freq_multiplier * (double)numericUpDown_frequency.Value;
+            double freq = freq_multiplier * (double)value;
             double period = 1.0 / freq;
             setPeriod(period);
         }
@@ -170,8 +175,10 @@ namespace IOBoard_Feature_DigitalIO
 
         void updateHighTime()
         {
+            // As in updatePeriod, the typed value is read before the units.
+            decimal value = numericUpDown_highTime.Value;
             double highTime_multiplier = unitsToMult_Time(comboBox_highTimeUnits.SelectedItem.ToString());
-            double highTime = highTime_multiplier * (double)numericUpDown_highTime.Value;
+            double highTime = highTime_multiplier * (double)value;
             double lowTime_multiplier = unitsToMult_Time(comboBox_lowTimeUnits.SelectedItem.ToString());
             double lowTime = lowTime_multiplier * (double)numericUpDown_lowTime.Value;
             double calc_period = channel.Period;
@@ -211,10 +218,12 @@ namespace IOBoard_Feature_DigitalIO
         }
         void updateLowTime()
         {
+            // As in updatePeriod, the typed value is read before the units.
+            decimal value = numericUpDown_lowTime.Value;
             double highTime_multiplier = unitsToMult_Time(comboBox_highTimeUnits.SelectedItem.ToString());
             double highTime = highTime_multiplier * (double)numericUpDown_highTime.Value;
             double lowTime_multiplier = unitsToMult_Time(comboBox_lowTimeUnits.SelectedItem.ToString());
-            double lowTime = lowTime_multiplier * (double)numericUpDown_lowTime.Value;
+            double lowTime = lowTime_multiplier * (double)value;
             double calc_period = channel.Period;
 
             // Same growth rule as for high time. The duty cycle is then derived from whatever
