@@ -11,6 +11,7 @@ namespace IOBoard_Device_REDWexp
     class Device : IDevice, IAccelerometerResource, IDigitalIOResource, IRangeFinderResource, IResource
     {
         private ICommunication com;
+        private PlugIn plugin;
         #region IDigitalIOResource Members
 
         /// <summary>
@@ -54,9 +55,10 @@ namespace IOBoard_Device_REDWexp
 
         #endregion
 
-        public Device(ICommunication com)
+        public Device(ICommunication com, PlugIn plugin)
         {
             this.com = com;
+            this.plugin = plugin;
         }
 
         #region ICore Members
@@ -73,6 +75,7 @@ namespace IOBoard_Device_REDWexp
 
         public void ShowDeviceInfo()
         {
+            new frmDeviceInfo(this, plugin).ShowDialog();
         }
 
         public bool IdentifyDevice()

@@ -122,7 +122,7 @@ namespace IOBoard_Device_REDWexp
                 while (manager.numPorts() > 0)
                 {
                     ICommunication com = new IOBoard_Device_REDWexp.SerialComPort(manager.takePort(0));
-                    deviceCache.Add(new Device(com));
+                    deviceCache.Add(new Device(com, this));
                 }
             }
         }
