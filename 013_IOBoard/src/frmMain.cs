@@ -1471,6 +1471,8 @@ namespace IOBoard
 				// Mono scales the panel's children to its font but not the panel, so the dialog fits the children.
 				foreach (Control child in advanced.Controls)
 					dialog.ClientSize = new Size(Math.Max(dialog.ClientSize.Width, child.Right + 3), Math.Max(dialog.ClientSize.Height, child.Bottom + 3));
+				// The panel fills the dialog: its designed MaximumSize would cut the scaled children off.
+				advanced.MaximumSize = dialog.ClientSize;
 				dialog.ShowDialog(this);
 				dialog.Controls.Remove(advanced);
 			}
