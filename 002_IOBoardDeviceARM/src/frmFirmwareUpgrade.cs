@@ -386,6 +386,10 @@ namespace IOBoard_Device_ARM
 			// gives 984 plus one.
 			progressBar2.Maximum = 62976/progSize + 1;
 			progressBar3.Maximum = progressBar2.Maximum;
+			// Another attempt in the same dialog (after a refused file) starts from empty bars.
+			progressBar1.Value = 0;
+			progressBar2.Value = 0;
+			progressBar3.Value = 0;
 
 			// This is reached with a null filePath if no combo entry ever set it, and Equals then
 			// throws.
