@@ -261,6 +261,10 @@ namespace IOBoard_Feature_DigitalIO
                     flowLayoutPanel_pwm.Controls.Add(p);
                 }
             }
+            else
+                // Without a channel the hidden control is left out: under Mono a closing form
+                // validates hidden boxes too, and its boxes have no channel to apply to.
+                flowLayoutPanel_pwm.Controls.Remove(pwmChannel_Control1);
         }
 
         private void DigitalIO_SizeChanged(object sender, System.EventArgs e)

@@ -186,10 +186,10 @@ namespace IOBoard.Tests
 			}
 		}
 
-		// The floating Digital I/O window of an ARM board (no PWM: its PWM boxes stay hidden, with no
-		// channel) closes by its frame's close button, and the program goes on.
+		// The Digital I/O window of an ARM board (no PWM channel) closes by its floating frame's close
+		// button, and the program goes on; docked, it closes with the program.
 		[Fact]
-		public void FloatingDigitalIOOfAnArmBoardClosesByItsFrame()
+		public void DigitalIOOfAnArmBoardClosesByItsFrameAndWithTheProgram()
 		{
 			Exception error = null;
 			ThreadExceptionEventHandler handler = delegate(object s, ThreadExceptionEventArgs e) { error = e.Exception; };
@@ -207,6 +207,12 @@ namespace IOBoard.Tests
 				Assert.Null(error);
 				Assert.Equal(ActiproSoftware.UIStudio.Dock.ToolWindowState.Closed, w.State);
 				Assert.True(main.Visible);
+				// Docked, it goes with the main window (File > Exit), which under Mono validates it.
+				dio = MainWindow.Open(main, "ARM-AD5", "digitalio");
+				MainWindow.Dock(main).ToolWindows.Cast<ActiproSoftware.UIStudio.Dock.ToolWindow>().First(t => t.Tag == dio).State = ActiproSoftware.UIStudio.Dock.ToolWindowState.Docked;
+				MainWindow.Pump();
+				main.Close();
+				Assert.False(main.Visible);
 			}
 			finally
 			{
