@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
@@ -49,6 +50,54 @@ namespace IOBoard.Tests
 			StartStop(scope);
 			Assert.InRange(frequency(), 990, 1010);
 			Assert.InRange(pkpk(), 0.95, 1.05);
+		}
+
+		/// <summary>
+		/// A steady generator measures its frequency on every update of the measurements (each the
+		/// average of ten live frames), on the ARM board and on a RED2 board, whose A1 SE input
+		/// takes generator 1.
+		/// </summary>
+		[Theory]
+		[InlineData("ARM", 1000)]
+		[InlineData("ARM", 5000)]
+		[InlineData("RED2", 1000)]
+		[InlineData("RED2", 5000)]
+		public void SteadyGenerator_MeasuresItsFrequency_OnEveryUpdate(string board, double hz) {
+			IOBoardDevice dev = device;
+			Oscilloscope scope;
+			if (board == "RED2") {
+				Environment.SetEnvironmentVariable("IOBOARD_SIM", "RED2:T-SCOPE-2");
+				IDevicePlugin driver = new IOBoard_Device_RED2.PlugIn();
+				Assert.Equal(1, driver.AttachedDevicesCount);
+				DeviceInformation info = new DeviceInformation { USBDriver = driver, SerialNumber = driver.SerialNumber(0), DeviceType = DeviceType.Mainboard };
+				dev = (IOBoardDevice)host.OpenDevice(info);
+				scope = Show((Oscilloscope)new IOBoard_Feature_Oscilloscope.PlugIn().startFeature(info, host));
+			}
+			else
+				scope = Open();
+			try {
+				dev.FunctionGenerators[0].Frequency = hz;
+				Select(scope, "comboBox_voltsDivCh1", "200 mV", "comboBox_voltsDiv_SelectionChangeCommitted");
+				StartStop(scope);
+				Pump(3000, () => Get<WaveformPlot>(scope, "ch1Plot").GetYData().Length > 0);
+				// Shown only now, so that every update averages live frames
+				Get<ToolWindow>(scope, "toolWindow_measurements").State = ToolWindowState.Floating;
+				List<double> readings = new List<double>();
+				string shown = Get<Label>(scope, "label24").Text;
+				Pump(4500, () => {
+					if (Get<Label>(scope, "label24").Text != shown) {
+						shown = Get<Label>(scope, "label24").Text;
+						readings.Add(Reading(scope, "label24", "label23"));
+					}
+					return false;
+				});
+				StartStop(scope);
+				Assert.NotEmpty(readings);
+				Assert.All(readings, f => Assert.InRange(f, hz * 0.97, hz * 1.03));
+			}
+			finally {
+				if (dev != device) dev.Close();
+			}
 		}
 
 		[Fact]
