@@ -2581,7 +2581,6 @@ namespace IOBoard_Feature_Oscilloscope
             // comboBox_horizontalMode
             // 
             this.comboBox_horizontalMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox_horizontalMode.ItemHeight = 13;
             this.comboBox_horizontalMode.Items.AddRange(new object[] {
             "Y-T",
             "X-Y",
@@ -2603,7 +2602,6 @@ namespace IOBoard_Feature_Oscilloscope
             // 
             // comboBox_timeDiv
             // 
-            this.comboBox_timeDiv.ItemHeight = 13;
             this.comboBox_timeDiv.Items.AddRange(new object[] {
             "200.0 ms",
             "100.0 ms",
