@@ -681,6 +681,7 @@ EXPORT int setScopeSettings(void *h, uint8_t settings)
 {
 	LOCKED_BOARD(h, 0);
 	b->scope_settings = settings;
+	b->scope_nch = (settings & 0x10) ? 2 : 1;	/* bit 4: two channels, also while running */
 	UNLOCK();
 	return 1;
 }
