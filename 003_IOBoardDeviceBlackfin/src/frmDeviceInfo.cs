@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using PlugIn;
 using NationalInstruments.VisaNS;
 
@@ -10,33 +8,14 @@ namespace IOBoard_Device_Blackfin
     /// Dialog listing what the board reports about itself: USB identity, serial number, firmware
     /// and hardware revisions and its power source.
     /// </summary>
-    class frmDeviceInfo : Form
+    class frmDeviceInfo : frmDeviceInfoList
     {
         public UsbRaw USBDevice;
         private Device device;
-        private ListView listView_info = new ListView();
 
         public frmDeviceInfo(IOBoardDevice dev)
         {
             device = (Device)dev;
-            listView_info.View = View.Details;
-            listView_info.FullRowSelect = true;
-            listView_info.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-            listView_info.Columns.Add("Property", 130);
-            listView_info.Columns.Add("Value", 240);
-            listView_info.SetBounds(8, 8, 376, 184);
-            Button button_ok = new Button();
-            button_ok.Text = "OK";
-            button_ok.DialogResult = DialogResult.OK;
-            button_ok.SetBounds(309, 200, 75, 23);
-            Controls.Add(listView_info);
-            Controls.Add(button_ok);
-            AcceptButton = button_ok;
-            ClientSize = new Size(392, 231);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Device Info";
             Load += new EventHandler(frmDeviceInfo_Load);
         }
 
@@ -53,8 +32,7 @@ namespace IOBoard_Device_Blackfin
                 new string[] { "Hardware Revision", device.HardwareRevision.ToString() },
                 new string[] { "Power", device.IsOnExternalPower ? "External supply" : "USB" },
                 new string[] { "USB Resource", USBDevice.ResourceName } };
-            foreach (string[] row in rows)
-                listView_info.Items.Add(new ListViewItem(row));
+            AddRows(rows);
         }
     }
 }
