@@ -426,137 +426,136 @@ namespace IOBoard_Device_RED2
 
                 if (running == false) return null;
 
-                // Every exit below, whether return or throw, releases this mutex. Keep that true
-                // when adding paths, or other users of the transfer block forever.
+                // The finally after the reads releases this mutex on every exit, a thread abort
+                // included: a thread that ended owning it would leave every next WaitOne failing.
                 USBDevice.transfer_mutex.WaitOne();
                 try
                 {
-                    device.BulkOutPipe = 2;
-                    device.Write(needToRead);
-                }
-                catch (Exception)
-                {
-                    status = StreamStatus.Error;
-                    if (StreamStatusChanged != null) StreamStatusChanged(status);
-
-                    USBDevice.transfer_mutex.ReleaseMutex();
-                    return null;
-                }
-
-                int got = 0;
-                for (int received = 0; received < toGet; )
-                {
                     try
                     {
-                        device.Timeout = readDataTimeout;
-                        GetDataThread = Thread.CurrentThread;
-                        IAsyncResult ar_ = device.BeginRead(512, new AsyncCallback(GetDataCallback), null);
+                        device.BulkOutPipe = 2;
+                        device.Write(needToRead);
+                    }
+                    catch (Exception)
+                    {
+                        status = StreamStatus.Error;
+                        if (StreamStatusChanged != null) StreamStatusChanged(status);
+
+                        return null;
+                    }
+
+                    int got = 0;
+                    for (int received = 0; received < toGet; )
+                    {
                         try
                         {
-                            // Blocks until GetDataCallback interrupts this thread.
-                            // EndReadByteArray then yields the data or the VISA error.
-                            Thread.Sleep(Timeout.Infinite);
+                            device.Timeout = readDataTimeout;
+                            GetDataThread = Thread.CurrentThread;
+                            IAsyncResult ar_ = device.BeginRead(512, new AsyncCallback(GetDataCallback), null);
+                            try
+                            {
+                                // Blocks until GetDataCallback interrupts this thread.
+                                // EndReadByteArray then yields the data or the VISA error.
+                                Thread.Sleep(Timeout.Infinite);
+                            }
+                            catch (ThreadInterruptedException)
+                            {
+                            }
+                            fromUSB = device.EndReadByteArray(ar_);
+                            received += fromUSB.Length;
                         }
-                        catch (ThreadInterruptedException)
+                        catch (VisaException e)
                         {
-                        }
-                        fromUSB = device.EndReadByteArray(ar_);
-                        received += fromUSB.Length;
-                    }
-                    catch (VisaException e)
-                    {
 
-                        // These two codes are handled as a read timeout, which counts as a normal
-                        // no-data outcome.
-                        if ((int)e.ErrorCode == unchecked((int)0XBFFF0015) ||
-                            (int)e.ErrorCode == unchecked((int)0XBFFF0030))
+                            // These two codes are handled as a read timeout, which counts as a normal
+                            // no-data outcome.
+                            if ((int)e.ErrorCode == unchecked((int)0XBFFF0015) ||
+                                (int)e.ErrorCode == unchecked((int)0XBFFF0030))
+                            {
+                                status = StreamStatus.NoData;
+                                if (StreamStatusChanged != null) StreamStatusChanged(status);
+
+                                return null; // timeout!
+                            }
+                            if ((int)e.ErrorCode == unchecked((int)0XBFFF00A6) ||
+                                (int)e.ErrorCode == unchecked((int)0XBFFF003E))
+                            {
+                                return null;
+                            }
+
+                            Exception ex = new Exception("VISA-USB Error: " + e.Message);
+                            throw ex;
+                        }
+                        catch (ThreadAbortException ex)
                         {
-                            status = StreamStatus.NoData;
-                            if (StreamStatusChanged != null) StreamStatusChanged(status);
+                            // the read was aborted: cancel the pending operation (the finally releases the USB mutex)
+                            try {
+                                device.Terminate(); // hack for forcing cancel operation on some conditions
+                            }
+                            catch (Exception)
+                            {
+                            }
 
-                            USBDevice.transfer_mutex.ReleaseMutex();
-                            return null; // timeout!
+                            throw ex;
                         }
-                        if ((int)e.ErrorCode == unchecked((int)0XBFFF00A6) ||
-                            (int)e.ErrorCode == unchecked((int)0XBFFF003E))
+                        catch (Exception e)
                         {
-                            USBDevice.transfer_mutex.ReleaseMutex();
-                            return null;
+                            Exception ex = new Exception("Failed to read data from USB", e);
+                            throw ex;
                         }
 
-                        USBDevice.transfer_mutex.ReleaseMutex();
-                        Exception ex = new Exception("VISA-USB Error: " + e.Message);
-                        throw ex;
-                    }
-                    catch (ThreadAbortException ex)
-                    {
-                        // the read was aborted: cancel the pending operation and release the USB mutex
-                        try {
-                            device.Terminate(); // hack for forcing cancel operation on some conditions
-                        }
-                        catch (Exception)
+                        if (fromUSB.Length == 0)
                         {
+                            Exception ex = new Exception("Zero length buffer received");
+                            throw ex;
                         }
-
-                        USBDevice.transfer_mutex.ReleaseMutex();
-                        throw ex;
-                    }
-                    catch (Exception e)
-                    {
-                        USBDevice.transfer_mutex.ReleaseMutex();
-                        Exception ex = new Exception("Failed to read data from USB", e);
-                        throw ex;
-                    }
-
-                    if (fromUSB.Length == 0)
-                    {
-                        USBDevice.transfer_mutex.ReleaseMutex();
-                        Exception ex = new Exception("Zero length buffer received");
-                        throw ex;
-                    }
-                    status = StreamStatus.NoData;
-                    int position = 0;
-                    // Only the first buffer of a run starts with the 32-bit overrange/trigger
-                    // mask. Later buffers are pure interleaved samples.
-                    if (got == 0)
-                    {
-                        overrangeMask = ((uint)fromUSB[0]) + (((uint)fromUSB[1]) << 8) + (((uint)fromUSB[2]) << 16) + (((uint)fromUSB[3]) << 24);
-                        position = 4;
-                    }
-                    else
-                    {
-                        position = 0;
-                    }
-
-                    // Each channel's value is a little-endian 16-bit word, channel 0 then channel
-                    // 1. Excess bytes from the 256-word round-up are dropped by the got >= count
-                    // check.
-                    for (; position < fromUSB.Length - 1; )
-                    {
-                        if (got >= count) break; // buffer overrun 
-
-                        UInt16 rd;
-
-                        if (channels[0].Coupling != StreamChannelCoupling.Ground)
+                        status = StreamStatus.NoData;
+                        int position = 0;
+                        // Only the first buffer of a run starts with the 32-bit overrange/trigger
+                        // mask. Later buffers are pure interleaved samples.
+                        if (got == 0)
                         {
-                            rd = (UInt16)(fromUSB[position] | (fromUSB[position + 1] << 8));
-                            dataArray[0][got] += Convert.ToDouble(rd);
+                            overrangeMask = ((uint)fromUSB[0]) + (((uint)fromUSB[1]) << 8) + (((uint)fromUSB[2]) << 16) + (((uint)fromUSB[3]) << 24);
+                            position = 4;
+                        }
+                        else
+                        {
+                            position = 0;
                         }
 
-                        position += 2;
-                        // A trailing odd word ends this buffer. The pair is then split across
-                        // buffers, and the next buffer restarts at channel 0.
-                        if (position >= fromUSB.Length - 1) break;
-                        if (channels[1].Coupling != StreamChannelCoupling.Ground)
+                        // Each channel's value is a little-endian 16-bit word, channel 0 then channel
+                        // 1. Excess bytes from the 256-word round-up are dropped by the got >= count
+                        // check.
+                        for (; position < fromUSB.Length - 1; )
                         {
-                            rd = (UInt16)(fromUSB[position] | (fromUSB[position + 1] << 8));
-                            dataArray[1][got] += Convert.ToDouble(rd);
+                            if (got >= count) break; // buffer overrun 
+
+                            UInt16 rd;
+
+                            if (channels[0].Coupling != StreamChannelCoupling.Ground)
+                            {
+                                rd = (UInt16)(fromUSB[position] | (fromUSB[position + 1] << 8));
+                                dataArray[0][got] += Convert.ToDouble(rd);
+                            }
+
+                            position += 2;
+                            // A trailing odd word ends this buffer. The pair is then split across
+                            // buffers, and the next buffer restarts at channel 0.
+                            if (position >= fromUSB.Length - 1) break;
+                            if (channels[1].Coupling != StreamChannelCoupling.Ground)
+                            {
+                                rd = (UInt16)(fromUSB[position] | (fromUSB[position + 1] << 8));
+                                dataArray[1][got] += Convert.ToDouble(rd);
+                            }
+                            position += 2;
+                            got++;
                         }
-                        position += 2;
-                        got++;
                     }
                 }
-                USBDevice.transfer_mutex.ReleaseMutex();
+                finally
+                {
+                    USBDevice.transfer_mutex.ReleaseMutex();
+                }
 
                 // last buffer status
                 if (trigger == StreamTriggerMode.Off)  // NORMAL with no trigger

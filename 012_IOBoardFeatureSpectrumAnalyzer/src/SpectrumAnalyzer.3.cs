@@ -593,10 +593,9 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             }
             catch (System.Exception ex)
             {
-                // Aborting the thread from the stop button raises ThreadAbortException (under Mono
-                // wrapped in a TaskSchedulerException when it lands inside a task). Only other
+                // Aborting the thread from the stop button raises ThreadAbortException. Only other
                 // errors are shown to the user, while the control still has its window.
-                if (!(ex.GetBaseException() is System.Threading.ThreadAbortException) && IsHandleCreated)
+                if (!(ex is System.Threading.ThreadAbortException) && IsHandleCreated)
                 {
                     BeginInvoke((MethodInvoker)delegate { MessageBox.Show("Error in Spectrum Data Collection\n\n" + ex.Message); });
                 }

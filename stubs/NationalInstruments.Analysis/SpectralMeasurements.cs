@@ -37,6 +37,15 @@ namespace NationalInstruments.Analysis.SpectralMeasurements
         /// <summary>Lowest level reported in the decibel modes, in place of −∞ for an empty bin.</summary>
         const double DbFloor = -300.0;
 
+        /// <summary>
+        /// The FFT runs on the caller's thread, as one call of the library does, so that a thread
+        /// abort reaches the caller as ThreadAbortException and not wrapped by a task.
+        /// </summary>
+        static Measurements()
+        {
+            MathNet.Numerics.Control.UseSingleThread();
+        }
+
         /// <summary>dc = mean of x; ac = rms of x about that mean. Both 0 for an empty record.</summary>
         public static void ACDCEstimator(double[] x, out double ac, out double dc)
         {

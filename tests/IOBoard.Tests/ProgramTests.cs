@@ -206,24 +206,40 @@ namespace IOBoard.Tests
 			}
 		}
 
+		static object ScopeField(Control scope, string name)
+		{
+			return scope.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scope);
+		}
+
+		static void StartStop(Control scope)
+		{
+			scope.GetType().GetMethod("button_startStop_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new[] { ScopeField(scope, "button_startStop"), EventArgs.Empty });
+		}
+
 		[Fact]
 		public void ResetDeviceClosesTheBoardsWindowsAndTheBoardOpensAgain()
 		{
 			frmMain form = MainWindow.Start("RED2:RED2-0001");
 			try
 			{
-				MainWindow.Open(form, "RED2-0001", "oscilloscope");
+				// The board is reset while its scope runs.
+				StartStop(MainWindow.Open(form, "RED2-0001", "oscilloscope").Control);
+				Application.DoEvents();
 				SmartItem group = MainWindow.Groups(form)[0];
 				MainWindow.Call(form, "devicesBar_ItemClick", group);
 				SmartItem reset = MainWindow.Field<SmartItem>(form, "mainMenuItem_device").Items.Cast<SmartItem>().First(i => i.Text == "Reset Device");
 				MainWindow.Call(form, "menuItem_resetDevice_Click", reset, new SmartItemClickEventArgs(reset));
 				Assert.Equal(0, MainWindow.Dock(form).ToolWindows.Count);
 
-				// The scope opened again from the board's shortcut starts streaming.
+				// The scope opened again from the board's shortcut streams and draws.
 				Control scope = MainWindow.Open(form, "RED2-0001", "oscilloscope").Control;
-				object start = scope.GetType().GetField("button_startStop", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scope);
-				scope.GetType().GetMethod("button_startStop_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new[] { start, EventArgs.Empty });
+				NationalInstruments.UI.WaveformPlot trace = (NationalInstruments.UI.WaveformPlot)ScopeField(scope, "ch1Plot");
+				StartStop(scope);
 				Assert.True(((IOBoardDevice)form.OpenDevice((DeviceInformation)group.Tag)).AnalogStream.Running);
+				for (DateTime end = DateTime.Now.AddSeconds(5); DateTime.Now < end && trace.GetYData().Length == 0; )
+					Application.DoEvents();
+				Assert.NotEmpty(trace.GetYData());
+				StartStop(scope);
 			}
 			finally
 			{

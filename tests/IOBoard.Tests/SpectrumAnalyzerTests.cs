@@ -85,6 +85,38 @@ namespace IOBoard.Tests
 			Assert.Equal(0.080, 1 / (f[1] - f[0]), 3);
 		}
 
+		/// <summary>
+		/// A RED2 board's analyzer is stopped while its collector thread may be inside a transfer,
+		/// again and again: every Stop ends the stream, and a new Start draws a spectrum.
+		/// </summary>
+		[Fact]
+		public void Red2Analyzer_StopsWhereverTheCollectorIs_AndStartsAgain() {
+			Environment.SetEnvironmentVariable("IOBOARD_SIM", "RED2:T-SPEC-2");
+			IDevicePlugin driver = new IOBoard_Device_RED2.PlugIn();
+			Assert.Equal(1, driver.AttachedDevicesCount);
+			DeviceInformation info = new DeviceInformation { USBDriver = driver, SerialNumber = driver.SerialNumber(0), DeviceType = DeviceType.Mainboard };
+			IOBoardDevice red2 = (IOBoardDevice)host.OpenDevice(info);
+			try {
+				SpectrumAnalyzer analyzer = Show((SpectrumAnalyzer)new IOBoard_Feature_SpectrumAnalyzer.PlugIn().startFeature(info, host));
+				WaveformPlot trace = Get<WaveformPlot>(analyzer, "ch1Plot");
+				for (int run = 0; run < 20; run++) {
+					StartStop(analyzer);
+					Pump(20 + 13 * run, () => false);
+					StartStop(analyzer);
+					Assert.False(red2.AnalogStream.Running);
+				}
+				Application.DoEvents();
+				trace.ClearData();
+				StartStop(analyzer);
+				Pump(5000, () => trace.GetYData().Length > 0);
+				StartStop(analyzer);
+				Assert.NotEmpty(trace.GetYData());
+			}
+			finally {
+				red2.Close();
+			}
+		}
+
 		[Fact]
 		public void WindowingMenu_SevenTermBlackmanHarris_IsTheWindowApplied() {
 			SpectrumAnalyzer analyzer = Open();
