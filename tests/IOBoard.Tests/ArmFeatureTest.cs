@@ -57,6 +57,19 @@ namespace IOBoard.Tests
 			return panel;
 		}
 
+		/// <summary>
+		/// Attaches a simulated RED2 board of this serial, opens it through frmMain and starts the
+		/// feature on it, shown alone in the form.
+		/// </summary>
+		protected T StartOnRed2<T>(IFeaturePlugin plugin, string serial, out IOBoardDevice red2) where T : Control {
+			Environment.SetEnvironmentVariable("IOBOARD_SIM", "RED2:" + serial);
+			IDevicePlugin driver = new IOBoard_Device_RED2.PlugIn();
+			Xunit.Assert.Equal(1, driver.AttachedDevicesCount);
+			DeviceInformation info = new DeviceInformation { USBDriver = driver, SerialNumber = driver.SerialNumber(0), DeviceType = DeviceType.Mainboard };
+			red2 = (IOBoardDevice)host.OpenDevice(info);
+			return Show((T)plugin.startFeature(info, host));
+		}
+
 		protected static T Get<T>(object panel, string field) {
 			return (T)panel.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
 		}

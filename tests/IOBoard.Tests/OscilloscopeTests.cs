@@ -65,14 +65,8 @@ namespace IOBoard.Tests
 		public void SteadyGenerator_MeasuresItsFrequency_OnEveryUpdate(string board, double hz) {
 			IOBoardDevice dev = device;
 			Oscilloscope scope;
-			if (board == "RED2") {
-				Environment.SetEnvironmentVariable("IOBOARD_SIM", "RED2:T-SCOPE-2");
-				IDevicePlugin driver = new IOBoard_Device_RED2.PlugIn();
-				Assert.Equal(1, driver.AttachedDevicesCount);
-				DeviceInformation info = new DeviceInformation { USBDriver = driver, SerialNumber = driver.SerialNumber(0), DeviceType = DeviceType.Mainboard };
-				dev = (IOBoardDevice)host.OpenDevice(info);
-				scope = Show((Oscilloscope)new IOBoard_Feature_Oscilloscope.PlugIn().startFeature(info, host));
-			}
+			if (board == "RED2")
+				scope = StartOnRed2<Oscilloscope>(new IOBoard_Feature_Oscilloscope.PlugIn(), "T-SCOPE-2", out dev);
 			else
 				scope = Open();
 			try {

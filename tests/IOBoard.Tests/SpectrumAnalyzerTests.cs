@@ -91,13 +91,9 @@ namespace IOBoard.Tests
 		/// </summary>
 		[Fact]
 		public void Red2Analyzer_StopsWhereverTheCollectorIs_AndStartsAgain() {
-			Environment.SetEnvironmentVariable("IOBOARD_SIM", "RED2:T-SPEC-2");
-			IDevicePlugin driver = new IOBoard_Device_RED2.PlugIn();
-			Assert.Equal(1, driver.AttachedDevicesCount);
-			DeviceInformation info = new DeviceInformation { USBDriver = driver, SerialNumber = driver.SerialNumber(0), DeviceType = DeviceType.Mainboard };
-			IOBoardDevice red2 = (IOBoardDevice)host.OpenDevice(info);
+			IOBoardDevice red2;
+			SpectrumAnalyzer analyzer = StartOnRed2<SpectrumAnalyzer>(new IOBoard_Feature_SpectrumAnalyzer.PlugIn(), "T-SPEC-2", out red2);
 			try {
-				SpectrumAnalyzer analyzer = Show((SpectrumAnalyzer)new IOBoard_Feature_SpectrumAnalyzer.PlugIn().startFeature(info, host));
 				WaveformPlot trace = Get<WaveformPlot>(analyzer, "ch1Plot");
 				for (int run = 0; run < 20; run++) {
 					StartStop(analyzer);
