@@ -619,12 +619,13 @@ namespace IOBoard_Device_ARM
 		}
 
 		/// <summary>
-		/// Only uppercase 0-9 and A-F count. Any other character, including lowercase, adds a zero
+		/// Only 0-9 and A-F count, in either case. Any other character adds a zero
 		/// digit without error.
 		/// </summary>
 		private uint AsciiHexToUInt(string str)
 		{
 			uint ret = 0;
+			str = str.ToUpper();
 			for(int i=0;i<str.Length;i++)
 			{
 				ret = ret<<4;
