@@ -437,9 +437,9 @@ namespace IOBoard_Device_Blackfin
 						{
 							case 0x00:
 								// The final address is the upper part set by an 02 or 04 record
-								// ORed with the 16-bit record address; after an 04 record with
+								// added to the 16-bit record address; after an 04 record with
 								// data 00 0A, address 0x1234 maps to 0xA1234.
-								uint addr = (highAddr&0xFFFF0000) | regAddress;
+								uint addr = highAddr + regAddress;
 								uint firstAddr = addr;
 								for(int n=0; n<regData.Length; n++)
 								{
