@@ -4,6 +4,7 @@ using PlugIn;
 using NationalInstruments.VisaNS;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using System.Globalization;
 
 namespace IOBoard_Device_RED2
 {
@@ -217,8 +218,8 @@ namespace IOBoard_Device_RED2
                             temp = (String[])gain_offset_tuples["AWG1"];
                         else
                             temp = (String[])gain_offset_tuples["AWG2"];
-                        GainFactor = Convert.ToDouble(temp[0]);
-                        OffsetCorrection = Convert.ToDouble(temp[1]);
+                        GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
+                        OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                         inputResistance = -1.0;
                     }
                     else
@@ -234,19 +235,19 @@ namespace IOBoard_Device_RED2
                             // channel.
                             device.ControlOut(0x43, 0x22, 2, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range1"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             // Tuples hold gain, single-ended offset and differential offset in
                             // that order; differential inputs use the third element.
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 5090.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 5090.0;
                             }
                         }
@@ -255,17 +256,17 @@ namespace IOBoard_Device_RED2
                             device.ControlOut(0x43, 0x22, 0, (short)ch_index);
                             device.ControlOut(0x43, 0x22, 1, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range2"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 5990.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 1, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 5990.0;
                             }
                         }
@@ -274,17 +275,17 @@ namespace IOBoard_Device_RED2
                             device.ControlOut(0x43, 0x22, 0, (short)ch_index);
                             device.ControlOut(0x43, 0x22, 0, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range3"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 0, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                         }
@@ -293,17 +294,17 @@ namespace IOBoard_Device_RED2
                             device.ControlOut(0x43, 0x22, 1, (short)ch_index);
                             device.ControlOut(0x43, 0x22, 0, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range4"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 0, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                         }
@@ -312,17 +313,17 @@ namespace IOBoard_Device_RED2
                             device.ControlOut(0x43, 0x22, 2, (short)ch_index);
                             device.ControlOut(0x43, 0x22, 0, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range5"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 0, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                         }
@@ -331,17 +332,17 @@ namespace IOBoard_Device_RED2
                             device.ControlOut(0x43, 0x22, 3, (short)ch_index);
                             device.ControlOut(0x43, 0x22, 0, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range6"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 0, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                         }
@@ -350,17 +351,17 @@ namespace IOBoard_Device_RED2
                             device.ControlOut(0x43, 0x22, 4, (short)ch_index);
                             device.ControlOut(0x43, 0x22, 0, (short)(16 | ch_index));
                             String[] temp = (String[])gain_offset_tuples["range7"];
-                            GainFactor = Convert.ToDouble(temp[0]);
+                            GainFactor = Convert.ToDouble(temp[0], CultureInfo.InvariantCulture);
                             if (!inputChannel.EndsWith("DIF"))
                             {
                                 device.ControlOut(0x43, 0x22, 2, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[1]);
+                                OffsetCorrection = Convert.ToDouble(temp[1], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                             else
                             {
                                 device.ControlOut(0x43, 0x22, 0, (short)(32 | ch_index));
-                                OffsetCorrection = Convert.ToDouble(temp[2]);
+                                OffsetCorrection = Convert.ToDouble(temp[2], CultureInfo.InvariantCulture);
                                 inputResistance = 10000000.0;
                             }
                         }

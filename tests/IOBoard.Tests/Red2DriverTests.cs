@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using PlugIn;
 using Xunit;
 
@@ -67,18 +69,33 @@ namespace IOBoard.Tests
 			Assert.InRange(dev.getAnalogValue("A2 SE", ""), -2.53, -2.47);
 		}
 
-		[Fact]
-		public void StreamSamplesFollowTheGeneratorFrequency()
+		/// <summary>
+		/// Also with a culture whose decimal separator is a comma: the stored calibration reads
+		/// the same.
+		/// </summary>
+		[Theory]
+		[InlineData("")]
+		[InlineData("de-DE")]
+		public void StreamSamplesFollowTheGeneratorFrequency(string culture)
 		{
-			IOBoardDevice dev = Open();
-			dev.FunctionGenerators[0].Frequency = 2000;
-			double[][] data = Capture(dev.AnalogStream);
-			int rising = 0;
-			for (int i = 1; i < data[0].Length; i++)
-				if (data[0][i - 1] < 0 && data[0][i] >= 0) rising++;
-			double periods = 2000 * data[0].Length * dev.AnalogStream.DataRatePeriod;
-			Assert.InRange(rising, periods - 1, periods + 1);
-			Assert.InRange(data[0].Max(), 0.48, 0.52);
+			CultureInfo before = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+			try
+			{
+				IOBoardDevice dev = Open();
+				dev.FunctionGenerators[0].Frequency = 2000;
+				double[][] data = Capture(dev.AnalogStream);
+				int rising = 0;
+				for (int i = 1; i < data[0].Length; i++)
+					if (data[0][i - 1] < 0 && data[0][i] >= 0) rising++;
+				double periods = 2000 * data[0].Length * dev.AnalogStream.DataRatePeriod;
+				Assert.InRange(rising, periods - 1, periods + 1);
+				Assert.InRange(data[0].Max(), 0.48, 0.52);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = before;
+			}
 		}
 
 		[Theory]
