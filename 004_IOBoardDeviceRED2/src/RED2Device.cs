@@ -91,7 +91,7 @@ namespace IOBoard_Device_RED2
                 if (double.IsInfinity(value)) value = Math.Pow(2, 32) - 1;
 
                 // Determine width
-                uint num_ticks = (uint)(value / this.SampleTime);
+                uint num_ticks = (uint)Math.Min(value / this.SampleTime, Math.Pow(2, 32) - 1);
                 // In offset mode the board is sent half the tick count. The stored period is
                 // doubled again below, so the caller still sees the full period. For example, 10
                 // ticks are sent as 5 and stored as 10.
@@ -157,7 +157,7 @@ namespace IOBoard_Device_RED2
                     this.Period = this.Period;
                 }
                 if (double.IsInfinity(value)) value = Math.Pow(2, 32) - 1;
-                uint num_ticks = (uint)(value / this.SampleTime);
+                uint num_ticks = (uint)Math.Min(value / this.SampleTime, Math.Pow(2, 32) - 1);
                 num_ticks = Math.Max(num_ticks, 1);
                 // The offset must stay below half the period. For a 20-tick period the largest
                 // offset is 9 ticks.
