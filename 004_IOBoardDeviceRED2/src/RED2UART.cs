@@ -57,6 +57,7 @@ namespace IOBoard_Device_RED2
             get
             {
                 // calculate baudrate from UART settings, 132708000
+                if (baud_divisor == 0) return baudrate;
                 return 132708000 / (16 * baud_divisor);
             }
         }
