@@ -36,18 +36,30 @@ namespace IOBoard_Device_RED2
         /// <param name="index">Index packet value – can be device/vendor -defined</param>
         public new void ControlOut(Int16 requestType, Int16 request, Int16 data, Int16 index)
         {
-            // If the base transfer throws, ReleaseMutex is skipped and the mutex stays held by
-            // this thread.
+            // If the base transfer throws, the mutex is still released before the exception
+            // leaves this method.
             transfer_mutex.WaitOne();
-            base.ControlOut(requestType, request, data, index);
-            transfer_mutex.ReleaseMutex();
+            try
+            {
+                base.ControlOut(requestType, request, data, index);
+            }
+            finally
+            {
+                transfer_mutex.ReleaseMutex();
+            }
         }
 
         public new void ControlOut(Int16 requestType, Int16 request, Int16 data, Int16 index, byte[] buffer)
         {
             transfer_mutex.WaitOne();
-            base.ControlOut(requestType, request, data, index, buffer);
-            transfer_mutex.ReleaseMutex();
+            try
+            {
+                base.ControlOut(requestType, request, data, index, buffer);
+            }
+            finally
+            {
+                transfer_mutex.ReleaseMutex();
+            }
         }
 
         public new byte[] ControlIn(Int16 requestType, Int16 request, Int16 data, Int16 index, Int16 length)
@@ -56,8 +68,14 @@ namespace IOBoard_Device_RED2
             // The empty array is replaced by the base call's result; it is returned only if that
             // call returns it.
             byte[] ret = new byte[0];
-            ret = base.ControlIn(requestType, request, data, index, length);
-            transfer_mutex.ReleaseMutex();
+            try
+            {
+                ret = base.ControlIn(requestType, request, data, index, length);
+            }
+            finally
+            {
+                transfer_mutex.ReleaseMutex();
+            }
             return ret;
         }
     }
