@@ -209,10 +209,10 @@ namespace IOBoard_Feature_ArbitraryWaveform
 						//Write the data as variables (Time, Ch1 Value, Ch2 Value)
 						for (int i = 0; i < yData1.Length; i+=decimateRate)
 						{
-							buffer = System.Text.Encoding.ASCII.GetBytes((deltaTime1 * i).ToString() + "," + yData1[i].ToString("#0.000"));
+							buffer = System.Text.Encoding.ASCII.GetBytes((deltaTime1 * i).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + yData1[i].ToString("#0.000", System.Globalization.CultureInfo.InvariantCulture));
 							fs.Write(buffer, 0, buffer.Length);
 
-							buffer = System.Text.Encoding.ASCII.GetBytes("," + yData2[i].ToString("#0.000"));
+							buffer = System.Text.Encoding.ASCII.GetBytes("," + yData2[i].ToString("#0.000", System.Globalization.CultureInfo.InvariantCulture));
 							fs.Write(buffer, 0, buffer.Length);
 
 							fs.Write(System.Text.Encoding.ASCII.GetBytes("\n"), 0, 1);
@@ -227,10 +227,10 @@ namespace IOBoard_Feature_ArbitraryWaveform
 						int i;
 						for (i = 0; i < yMinPoint; i+=decimateRate)
 						{
-							buffer = System.Text.Encoding.ASCII.GetBytes((deltaTime1 * i).ToString() + "," + yData1[i].ToString("#0.000"));
+							buffer = System.Text.Encoding.ASCII.GetBytes((deltaTime1 * i).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + yData1[i].ToString("#0.000", System.Globalization.CultureInfo.InvariantCulture));
 							fs.Write(buffer, 0, buffer.Length);
 
-							buffer = System.Text.Encoding.ASCII.GetBytes("," + (deltaTime2 * i).ToString() + "," +yData2[i].ToString("#0.000"));
+							buffer = System.Text.Encoding.ASCII.GetBytes("," + (deltaTime2 * i).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," +yData2[i].ToString("#0.000", System.Globalization.CultureInfo.InvariantCulture));
 							fs.Write(buffer, 0, buffer.Length);
 
 							fs.Write(System.Text.Encoding.ASCII.GetBytes("\n"), 0, 1);
@@ -242,7 +242,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 							//Add Ch1 data
 							for (; i < yMaxPoint; i += decimateRate)
 							{
-								buffer = System.Text.Encoding.ASCII.GetBytes((deltaTime1 * i).ToString() + "," + yData1[i].ToString("#0.000"));
+								buffer = System.Text.Encoding.ASCII.GetBytes((deltaTime1 * i).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + yData1[i].ToString("#0.000", System.Globalization.CultureInfo.InvariantCulture));
 								fs.Write(buffer, 0, buffer.Length);
 
 								buffer = System.Text.Encoding.ASCII.GetBytes(",,");
@@ -261,7 +261,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 								buffer = System.Text.Encoding.ASCII.GetBytes(",");
 								fs.Write(buffer, 0, buffer.Length);
 
-								buffer = System.Text.Encoding.ASCII.GetBytes("," + (deltaTime2 * i).ToString() + "," + yData2[i].ToString("#0.000"));
+								buffer = System.Text.Encoding.ASCII.GetBytes("," + (deltaTime2 * i).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + yData2[i].ToString("#0.000", System.Globalization.CultureInfo.InvariantCulture));
 								fs.Write(buffer, 0, buffer.Length);
 
 								fs.Write(System.Text.Encoding.ASCII.GetBytes("\n"), 0, 1);
