@@ -574,9 +574,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
         public void readSettings()
         {
             skip_signal_regeneration = true;
-            // Only two channel keywords exist, so a device with more than two analog outputs would
-            // index past this array.
-            string[] channelKeywords = new string[] { "Ch1Component", "Ch2Component" };
+            // Every key of a channel, its components' too, is built from the channel's number.
             for (int i = 0; i < USBDevice.AnalogOut.Channels.Length; ++i)
             {
                 // A null result means the key is absent, and the control's current value is then
@@ -597,7 +595,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
                 // entries restore as an empty channel.
                 builderChannels[i].ClearSignals();
 
-                result = host.SettingsFileSettings(device, "ArbitraryWaveform", channelKeywords[i]);
+                result = host.SettingsFileSettings(device, "ArbitraryWaveform", "Ch" + (i + 1).ToString() + "Component");
                 if (result != null)
                 {
                     foreach (string signal in result)
