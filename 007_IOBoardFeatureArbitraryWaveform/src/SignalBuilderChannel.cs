@@ -171,6 +171,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
             else
             {
                 displayText = "Unknown signal type: " + Signal.GetType().ToString();
+                return;
             }
 
             CheckedListBoxItem clbi = new CheckedListBoxItem();
