@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
@@ -134,7 +135,7 @@ namespace IOBoard_Feature_Oscilloscope {
 							// The time column is the sample index times dt, the data-rate period
 							// set in AnalogStream_SampleRateChanged; with decimation it keeps the
 							// original sample times, not the row numbers.
-							buffer = Encoding.ASCII.GetBytes(((dt * i).ToString() + "," + data_ch1[i].ToString("#0.000")));
+							buffer = Encoding.ASCII.GetBytes(((dt * i).ToString(CultureInfo.InvariantCulture) + "," + data_ch1[i].ToString("#0.000", CultureInfo.InvariantCulture)));
 							fs.Write(buffer, 0, buffer.Length);
 						}
 						if (switch_enableCh2.Value) {
@@ -143,16 +144,16 @@ namespace IOBoard_Feature_Oscilloscope {
 								// 3 is written at 3.5 ms, matching the separate Time 2 column in
 								// the header.
 								double t = (dt * i) + (dt / 2);
-								buffer = Encoding.ASCII.GetBytes(("," + t.ToString() + "," + data_ch2[i].ToString("#0.000")));
+								buffer = Encoding.ASCII.GetBytes(("," + t.ToString(CultureInfo.InvariantCulture) + "," + data_ch2[i].ToString("#0.000", CultureInfo.InvariantCulture)));
 								fs.Write(buffer, 0, buffer.Length);
 							}
 							else {
-								buffer = Encoding.ASCII.GetBytes(("," + data_ch2[i].ToString("#0.000")));
+								buffer = Encoding.ASCII.GetBytes(("," + data_ch2[i].ToString("#0.000", CultureInfo.InvariantCulture)));
 								fs.Write(buffer, 0, buffer.Length);
 							}
 						}
-						if (switch_enableMath.Value) {
-							buffer = Encoding.ASCII.GetBytes(("," + data_math[i].ToString("#0.000")));
+						if (switch_enableMath.Value && i < data_math.Length) {
+							buffer = Encoding.ASCII.GetBytes(("," + data_math[i].ToString("#0.000", CultureInfo.InvariantCulture)));
 							fs.Write(buffer, 0, buffer.Length);
 						}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -111,6 +112,40 @@ namespace IOBoard.Tests
 			Pump(3000, () => trace.GetYData().Length > 0);
 			StartStop(scope);
 			Assert.NotEmpty(trace.GetYData());
+		}
+
+		/// <summary>
+		/// Save Data writes a row of comma-separated numbers per sample, also with a culture
+		/// whose decimal separator is a comma.
+		/// </summary>
+		[Fact]
+		public void SaveData_WritesTheTraceOneSamplePerRow_InEveryCulture() {
+			Oscilloscope scope = Open();
+			WaveformPlot trace = Get<WaveformPlot>(scope, "ch1Plot");
+			StartStop(scope);
+			Pump(3000, () => trace.GetYData().Length > 0);
+			StartStop(scope);
+			double[] samples = trace.GetYData();
+			string path = Path.GetTempFileName();
+			CultureInfo before = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try {
+				ArmDriverTests.Drive(() => scope.GetType().GetMethod("tool_saveData_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new object[] { null, null }), f => {
+					Get<TextBox>(f, "textBox_fileName").Text = path;
+					Get<Button>(f, "button_save").PerformClick();
+				});
+				string[] rows = File.ReadAllLines(path);
+				Assert.Equal(samples.Length + 1, rows.Length);
+				for (int i = 0; i < samples.Length; i++) {
+					string[] cells = rows[i + 1].Split(',');
+					Assert.Equal(rows[0].Split(',').Length, cells.Length);
+					Assert.InRange(double.Parse(cells[1], CultureInfo.InvariantCulture), samples[i] - 0.0006, samples[i] + 0.0006);
+				}
+			}
+			finally {
+				Thread.CurrentThread.CurrentCulture = before;
+				File.Delete(path);
+			}
 		}
 
 		[Fact]
