@@ -430,7 +430,7 @@ namespace IOBoard_Device_ARM
 						switch(lineType)
 						{
 							case 0: // Data line
-								uint baseAddr = (extendedAddr & 0xFFFF0000) | pureAddr;
+								uint baseAddr = extendedAddr + pureAddr;
 								// The image is assumed to be linked at 512k, so address 0x80000
 								// lands at index 0. A record below 512k wraps the uint and indexes
 								// out of range, as does one past 63488 bytes; both throw and abort
@@ -447,8 +447,8 @@ namespace IOBoard_Device_ARM
 								for(int i=0;i<dataLine.Length;i++)
 									sb = ((sb<<8) | dataLine[i]);
 								// Type 2 gives a segment base, which is the payload shifted left
-								// by 4; for example, payload 0x1000 gives 0x10000. Only bits 16
-								// and up reach data records, because of the 0xFFFF0000 mask.
+								// by 4; for example, payload 0x1000 gives 0x10000, which data
+								// records add to their address.
 								extendedAddr = (uint)((extendedAddr & 0xFFF00000) | (sb << 4));
 								break;
 							case 3: // Start address
@@ -725,7 +725,7 @@ namespace IOBoard_Device_ARM
 							switch(lineType)
 							{
 								case 0: // Data line
-									uint baseAddr = (extendedAddr & 0xFFFF0000) | pureAddr;
+									uint baseAddr = extendedAddr + pureAddr;
 									uint linInd = (uint)(baseAddr - (512 * 1024)); // 512k
 									for(int j=0;j<dataLine.Length;j++)
 										memFull[linInd+j] = dataLine[j];

@@ -430,9 +430,9 @@ namespace IOBoard_Device_RED2
             switch (recordType)
             {
               case 0:     //Data Record - 0 
-                // The upper 16 bits come from the last extended address record and the low 16 from
-                // this record, e.g. base 0x00010000 with address 0x2000 gives 0x00012000.
-                uint fileAddress = (outputAddress & 0xFFFF0000) | address;
+                // The base from the last extended address record is added to this record's
+                // address, e.g. base 0x00010000 with address 0x2000 gives 0x00012000.
+                uint fileAddress = outputAddress + address;
                 uint startOfData = fileAddress;
                 for (int i = 0; i < inputbytes.Length; i++)
                 {

@@ -111,7 +111,7 @@ namespace IOBoard.Tests
 
 		// Runs show (a device's dialog, modal) and hands each modal window it opens, message
 		// boxes included, to onDialog; returns their titles.
-		static string[] Drive(Action show, Action<Form> onDialog) {
+		internal static string[] Drive(Action show, Action<Form> onDialog) {
 			var seen = new System.Collections.Generic.List<Form>();
 			var timer = new Timer { Interval = 100 };
 			DateTime deadline = DateTime.Now.AddSeconds(30);
@@ -181,18 +181,26 @@ namespace IOBoard.Tests
 			return line.Append(((byte)-sum).ToString("X2")).ToString();
 		}
 
-		// an image linked at 0x80000 with the model at 62944 and the version at 62920/62921
-		static void WriteFirmware(string path, string model, byte major, byte minor) {
-			File.WriteAllLines(path, new[] {
-				HexRecord(0, 4, new byte[] { 0x00, 0x08 }),
-				HexRecord(0x0000, 0, new byte[] { 0x18, 0xF0, 0x9F, 0xE5, 0x14, 0xF0, 0x9F, 0xE5 }),
-				HexRecord(62920, 0, new byte[] { minor, major }),
-				HexRecord(62944, 0, Encoding.ASCII.GetBytes(model)),
-				HexRecord(0, 1, new byte[0]) });
+		// an image linked at 0x80000 with the model at 62944 and the version at 62920/62921;
+		// segmented, it is addressed from segment 0x7FF0 (0x7FF00 + 0x100) in lower-case hex
+		static void WriteFirmware(string path, string model, byte major, byte minor, bool segmented = false) {
+			int at = segmented ? 0x100 : 0;
+			string[] lines = {
+				segmented ? HexRecord(0, 2, new byte[] { 0x7F, 0xF0 }) : HexRecord(0, 4, new byte[] { 0x00, 0x08 }),
+				HexRecord(at + 0x0000, 0, new byte[] { 0x18, 0xF0, 0x9F, 0xE5, 0x14, 0xF0, 0x9F, 0xE5 }),
+				HexRecord(at + 62920, 0, new byte[] { minor, major }),
+				HexRecord(at + 62944, 0, Encoding.ASCII.GetBytes(model)),
+				HexRecord(0, 1, new byte[0]) };
+			File.WriteAllLines(path, segmented ? lines.Select(l => l.ToLower()) : lines);
 		}
 
-		[Fact]
-		public void FirmwareUpgrade_ProgramsAndVerifiesTheImageForThisModel() {
+		/// <summary>
+		/// Also from a file that another tool wrote in segment records and lower-case hex.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void FirmwareUpgrade_ProgramsAndVerifiesTheImageForThisModel(bool segmented) {
 			IOBoardDevice device = Open(1);
 			string dir = Path.Combine(Path.GetTempPath(), "armfw" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(dir, "Firmware"));
@@ -207,7 +215,7 @@ namespace IOBoard.Tests
 				});
 				// a file for another model, even a newer one, is not offered
 				WriteFirmware(Path.Combine(dir, "Firmware", "other.hex"), "OTHER-MODEL-XYZ", 0x02, 0x00);
-				WriteFirmware(Path.Combine(dir, "Firmware", "this.hex"), model, 0x01, 0x60);
+				WriteFirmware(Path.Combine(dir, "Firmware", "this.hex"), model, 0x01, 0x60, segmented);
 				string[] titles = Drive(device.ShowFirmwareUpgrade, f => {
 					if (f is IOBoard_Device_ARM.frmFirmwareUpgrade) {
 						offered = ((ComboBox)f.Controls["comboBox1"]).Items[0];
