@@ -593,12 +593,13 @@ namespace IOBoard_Device_Blackfin
 
 
 		/// <summary>
-		/// Reads only the digits 0-9 and upper-case A-F; any other character, lower-case hex
-		/// included, adds a zero nibble, so "1a" reads as 0x10.
+		/// Reads only the digits 0-9 and A-F, in either case; any other character adds a zero
+		/// nibble, so "1g" reads as 0x10.
 		/// </summary>
 		private uint AsciiHexToUInt(string str)
 		{
 			uint ret = 0;
+			str = str.ToUpper();
 			for(int n=0; n<str.Length; n++)
 			{
 				ret <<= 4;

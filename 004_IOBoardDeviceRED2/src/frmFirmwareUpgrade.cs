@@ -633,12 +633,13 @@ namespace IOBoard_Device_RED2
     }
 
     /// <summary>
-    /// Parses uppercase hex digits; any other character, lowercase included, counts as 0, e.g. "1F"
-    /// gives 31 and "1f" gives 16.
+    /// Parses hex digits in either case; any other character counts as 0, e.g. "1F" and "1f"
+    /// give 31 and "1g" gives 16.
     /// </summary>
     private UInt32 AsciiHexToUInt(string str)
     {
       UInt32 val = 0;
+      str = str.ToUpper();
 
       for (int i = 0; i < str.Length; i++)
       {
