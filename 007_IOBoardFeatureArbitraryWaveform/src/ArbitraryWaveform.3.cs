@@ -727,7 +727,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 					for(int j = 0; j < variableArray.Length; j ++) {
 						// Empty cells are skipped, so columns can end up with different lengths.
 						if(variableArray[j] != "") 
-							((ArrayList) csvVariables[j]).Add(System.Double.Parse(variableArray[j]));
+							((ArrayList) csvVariables[j]).Add(System.Double.Parse(variableArray[j], System.Globalization.CultureInfo.InvariantCulture));
 					}
 				}
 				// This reads one more line just to find out whether the file went past the limit.
