@@ -403,7 +403,7 @@ namespace IOBoard_Feature_RangeFinder
             fs.WriteLine("range,time");
             for (int i = 0; i < ranges.Length && i < times.Length; i++)
             {
-                fs.WriteLine(ranges[i] + "," + times[i]);
+                fs.WriteLine(ranges[i].ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + times[i].ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             fs.Close();
         }
