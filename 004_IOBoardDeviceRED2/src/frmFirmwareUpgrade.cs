@@ -430,9 +430,9 @@ namespace IOBoard_Device_RED2
             switch (recordType)
             {
               case 0:     //Data Record - 0 
-                // The upper 16 bits come from the last extended address record and the low 16 from
-                // this record, e.g. base 0x00010000 with address 0x2000 gives 0x00012000.
-                uint fileAddress = (outputAddress & 0xFFFF0000) | address;
+                // The base from the last extended address record is added to this record's
+                // address, e.g. base 0x00010000 with address 0x2000 gives 0x00012000.
+                uint fileAddress = outputAddress + address;
                 uint startOfData = fileAddress;
                 for (int i = 0; i < inputbytes.Length; i++)
                 {
@@ -633,12 +633,13 @@ namespace IOBoard_Device_RED2
     }
 
     /// <summary>
-    /// Parses uppercase hex digits; any other character, lowercase included, counts as 0, e.g. "1F"
-    /// gives 31 and "1f" gives 16.
+    /// Parses hex digits in either case; any other character counts as 0, e.g. "1F" and "1f"
+    /// give 31 and "1g" gives 16.
     /// </summary>
     private UInt32 AsciiHexToUInt(string str)
     {
       UInt32 val = 0;
+      str = str.ToUpper();
 
       for (int i = 0; i < str.Length; i++)
       {
