@@ -373,21 +373,21 @@ namespace IOBoard_Device_ARM
 			set
 			{
 				this.channelCount = value;
-                byte x1 = 0xFF;
-                byte x2 = 0;
-                while (x1 != x2) { x1 = getScopeSettings(this.device); x2 = getScopeSettings(this.device); };
+                byte settings = 0xFF;
+                byte settingsCheck = 0;
+                while (settings != settingsCheck) { settings = getScopeSettings(this.device); settingsCheck = getScopeSettings(this.device); };
                 if ( this.channelCount == 1)
                 {   
                     // Bit 4 clear selects one channel, set selects two. Counts other than 1 or 2
                     // are stored but leave the register as it is. A count of 0 throws
                     // DivideByZeroException in roll mode.
-                    setScopeSettings(this.device, (byte)(x1 & 0xEF));    // one channel ON
-                    setScopeSettings(this.device, (byte)(x1 & 0xEF));    // one channel ON
+                    setScopeSettings(this.device, (byte)(settings & 0xEF));    // one channel ON
+                    setScopeSettings(this.device, (byte)(settings & 0xEF));    // one channel ON
                 }
                 else if (this.channelCount == 2)
                 {
-                    setScopeSettings(this.device, (byte)(x1 | 0x10));     // two channel ON
-                    setScopeSettings(this.device, (byte)(x1 | 0x10));     // two channel ON
+                    setScopeSettings(this.device, (byte)(settings | 0x10));     // two channel ON
+                    setScopeSettings(this.device, (byte)(settings | 0x10));     // two channel ON
                 }
 
 				if (this.collectionMode == StreamCollectMode.Stream) //If in roll mode, reevaluate points per channel.
@@ -655,15 +655,15 @@ namespace IOBoard_Device_ARM
             //get the unsigned 16-bit data values.
             int[] data16;
 
-            int ixc;
+            int rxCount;
 
             // Raw counts from every run are summed into array and divided by avgRuns afterwards.
             // With Averaging 0 no block is read and every point becomes 0/0, which is NaN.
             for (int ii = 0; ii < this.avgRuns; ii++)
             {
-                // ixc goes in as the requested count and comes back holding the received count.
+                // rxCount goes in as the requested count and comes back holding the received count.
                 // Below 5, the first word is a status code instead of samples.
-                ixc = (int)n;
+                rxCount = (int)n;
                 data16 = new Int32[n512];
 
 
@@ -681,7 +681,7 @@ namespace IOBoard_Device_ARM
                 }
 
                 //default receives from pipe 1. The Buffer receive count is different for streaming.
-                bool sc = ReceiveBuffer(this.device, 1, ref ptrToRxBytes, ref ixc);
+                bool sc = ReceiveBuffer(this.device, 1, ref ptrToRxBytes, ref rxCount);
 
                 //check if data was received
                 if (!sc)
@@ -706,25 +706,25 @@ namespace IOBoard_Device_ARM
                     return null;
                 }
                 //A short reply carries a status code instead of data.
-                if (ixc < 5)
+                if (rxCount < 5)
                 {
                     // 0xf1f1 maps to NormalWaiting, and 0xf1f2 and 0xf000 both map to NoData.
                     // Any other short reply falls through and is decoded as samples.
-                    if ((Int32)data16[0] == 0xf1f1)
+                    if (data16[0] == 0xf1f1)
                     {
                         this.status = StreamStatus.NormalWaiting;
                         if (this.StreamStatusChanged != null)
                             this.StreamStatusChanged(this.status);
                         return null;
                     }
-                    else if ((Int32)data16[0] == 0xf1f2)
+                    else if (data16[0] == 0xf1f2)
                     {
                         this.status = StreamStatus.NoData;
                         if (this.StreamStatusChanged != null)
                             this.StreamStatusChanged(this.status);
                         return null;
                     }
-                    else if ((Int32)data16[0] == 0xf000)
+                    else if (data16[0] == 0xf000)
                     {
                         this.status = StreamStatus.NoData;
                         if (this.StreamStatusChanged != null)
@@ -821,7 +821,7 @@ namespace IOBoard_Device_ARM
 						// Raw count to volts: count / MaxADCresult × MaxADCvoltage, then the fixed
 						// gain and offset, then the device's calibrated offset. The input-specific
 						// step below removes the 1.25 V mid-scale bias.
-						array[0][jj1] = (double)((double)array[0][jj1]/(double)(this.USBDevice.deviceParameter_double("MaxADCresult")))*(double)(this.USBDevice.deviceParameter_double("MaxADCvoltage"));
+						array[0][jj1] = array[0][jj1]/this.USBDevice.deviceParameter_double("MaxADCresult")*this.USBDevice.deviceParameter_double("MaxADCvoltage");
 						array[0][jj1] = array[0][jj1]* 1.035;        //Calibration:   4096 -->  4.24,  47 --> 0.10 
 						array[0][jj1] = array[0][jj1] + 0.072;  
                         array[0][jj1] = array[0][jj1] - ((Device)this.USBDevice).calibratedOffset; 
@@ -848,7 +848,7 @@ namespace IOBoard_Device_ARM
 					{
 						array[1][jj1] /= this.avgRuns;
 
-						array[1][jj1] = (double)((double)array[1][jj1]/(double)(this.USBDevice.deviceParameter_double("MaxADCresult")))*(double)(this.USBDevice.deviceParameter_double("MaxADCvoltage"));
+						array[1][jj1] = array[1][jj1]/this.USBDevice.deviceParameter_double("MaxADCresult")*this.USBDevice.deviceParameter_double("MaxADCvoltage");
 						array[1][jj1] = (array[1][jj1]* 1.035);        //Calibration:   4096 -->  4.24,  47 --> 0.10             
 						array[1][jj1] = array[1][jj1] + 0.072;
                         array[1][jj1] = array[1][jj1] - ((Device)this.USBDevice).calibratedOffset; 

@@ -434,10 +434,10 @@ namespace IOBoard_Device_ARM
 			int[] states = new int[16];
 			int len = 16;
 			int iSize = Marshal.SizeOf(typeof(Int32)) * states.Length;
-			IntPtr dir_ptr = Marshal.AllocCoTaskMem(iSize);
-			GetDigitalStates(device, ref dir_ptr, ref len);
-			Marshal.Copy(dir_ptr, states, 0, len);
-			Marshal.FreeCoTaskMem(dir_ptr);
+			IntPtr states_ptr = Marshal.AllocCoTaskMem(iSize);
+			GetDigitalStates(device, ref states_ptr, ref len);
+			Marshal.Copy(states_ptr, states, 0, len);
+			Marshal.FreeCoTaskMem(states_ptr);
 
 			for (int i = 0; i < 16; i++)
 				state[i] = (states[i] > 0);
@@ -515,7 +515,7 @@ namespace IOBoard_Device_ARM
 			double rawValue = GetAnalogValue(device, posChNum, negChNum);
 			// Every reading has the cached calibration offset subtracted, so the first call may
 			// query the board.
-			return (double)(rawValue - calibratedOffset);
+			return rawValue - calibratedOffset;
 		}
 
 		/// <summary>

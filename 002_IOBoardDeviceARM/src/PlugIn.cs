@@ -62,9 +62,7 @@ namespace IOBoard_Device_ARM
 		/// </summary>
 		public global::PlugIn.IDevice Open(int index)
 		{
-			// The literal 4096 matches USB_PID, so Open and the enumeration members address the
-			// same product ID.
-			return new Device(openDevice(4096, index), this);  // pass in the handle to the USB16Bit device.
+			return new Device(openDevice(USB_PID, index), this);  // pass in the handle to the USB16Bit device.
 		}
 
 
@@ -83,8 +81,7 @@ namespace IOBoard_Device_ARM
 		{
 			get 
 			{ 
-				int count = attachedDevicesCount(USB_PID);
-				return count;
+				return attachedDevicesCount(USB_PID);
 			}
 
 		}

@@ -182,8 +182,7 @@ namespace IOBoard_Device_ARM
         /// <returns></returns>
         public byte Rx()
         {
-            byte[] r = new byte[1] { SerialRx(device) };
-            return r[0];
+            return SerialRx(device);
 
         }
 
@@ -215,7 +214,7 @@ namespace IOBoard_Device_ARM
         /// <param name="toTx"></param>
         public void Tx(byte toTx)
         {
-            SerialTx(device, (byte)(toTx));
+            SerialTx(device, toTx);
 
         }
 

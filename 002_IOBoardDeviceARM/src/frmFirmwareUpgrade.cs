@@ -369,8 +369,7 @@ namespace IOBoard_Device_ARM
 		/// <returns>True if successful, false if not.</returns>
 		private bool RawEndpoint(int EP, ref int len, Byte[] data)
 		{
-			bool ok = RawTransfer(USBDevice, EP, data, ref len);
-			return ok;
+			return RawTransfer(USBDevice, EP, data, ref len);
 		}
 
 		private void button_upgrade_Click(object sender, System.EventArgs e)
