@@ -67,7 +67,7 @@ namespace IOBoard_Device_Blackfin
             // The string descriptor starts with a two-byte length and type header, so only the
             // bytes after it are decoded as UTF-16. The 26-byte request leaves room for 12
             // characters.
-            serNum = System.Text.ASCIIEncoding.Unicode.GetString(buffer, 2, buffer.Length - 2);
+            serNum = System.Text.Encoding.Unicode.GetString(buffer, 2, buffer.Length - 2);
         }
         public string SerialNumber()
         {
@@ -86,10 +86,8 @@ namespace IOBoard_Device_Blackfin
                 version = device.ControlIn(0xc0, 0, 3, 0, 2);				
                 // The second byte is the major version and the first the minor; for example bytes
                 // 5 and 2 give 2.5. Revision is always 0.
-                byte result3 = version[1];
-                byte result2 = version[0];
-                FWVers.Major = result3;
-                FWVers.Minor = result2;
+                FWVers.Major = version[1];
+                FWVers.Minor = version[0];
                 FWVers.Revision = 0;
                 return FWVers;
             }
@@ -212,8 +210,7 @@ namespace IOBoard_Device_Blackfin
         public bool getDigitalDirection(int channel)
         {
             bool[] states = getDigitalDirections();
-            bool bret = states[channel];
-            return bret;
+            return states[channel];
             
         }
         public bool setDigitalDirections(bool[] states)
@@ -271,8 +268,7 @@ namespace IOBoard_Device_Blackfin
         public bool getDigitalState(int channel)
         {
             bool[] states = getDigitalStates();
-            bool bret = states[channel];
-            return bret;
+            return states[channel];
         }
         public bool setDigitalStates(bool[] states)
         {
@@ -371,8 +367,7 @@ namespace IOBoard_Device_Blackfin
             ushort  volt1 = (ushort)((((uint)num8[1] << 8) | (uint)num8[0]));
             // Scales the raw 16-bit count to volts; for example a count of 1024 gives about 2.997
             // V.
-            double res = 0.0029268264770507812 * Convert.ToDouble(volt1);
-            return res;
+            return 0.0029268264770507812 * Convert.ToDouble(volt1);
         }
         public double getAnalogValue(String posCh, string negCh)
         {

@@ -381,9 +381,9 @@ namespace IOBoard_Device_Blackfin
 			// Vendor request 3 returns two bytes, low first; they show as major.minor in hex, so
 			// bytes 05 01 read "Firmware 1.05".
 			ver_ret = USBDevice.ControlIn(0xC0, 0, 3, 0, 2);
-			byte aa = ver_ret[1];
-			byte bb = ver_ret[0];
-			textBox_current.Text = "Firmware " + aa.ToString("X") + "." + bb.ToString("X2");
+			byte major = ver_ret[1];
+			byte minor = ver_ret[0];
+			textBox_current.Text = "Firmware " + major.ToString("X") + "." + minor.ToString("X2");
 		}
 
 		private void frmFirmwareUpgrade_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -439,8 +439,7 @@ namespace IOBoard_Device_Blackfin
 								// The final address is the upper part set by an 02 or 04 record
 								// added to the 16-bit record address; after an 04 record with
 								// data 00 0A, address 0x1234 maps to 0xA1234.
-								uint addr = highAddr + regAddress;
-								uint firstAddr = addr;
+								uint firstAddr = highAddr + regAddress;
 								for(int n=0; n<regData.Length; n++)
 								{
 									// The image buffer is 1 MB, so any address at or above
