@@ -382,7 +382,7 @@ namespace IOBoard
 						MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation );
 					if (doit == DialogResult.Yes)
 					{
-						device.ShowCalibration((PlugIn.IOBoardHost)this); 
+						device.ShowCalibration(this); 
 					}
 				}
 			}
@@ -755,8 +755,8 @@ namespace IOBoard
 				for (int i = 0; i < Math.Min(numDevs, numForDriv); i++)
 				{
 					int vendorID=0, productID=0;
-					string version="", productName="", serialNumber="";
-					ipi[whichPlugin].AttachedDeviceInfo(i, ref vendorID, ref productID, ref version, ref productName, ref serialNumber);
+					string mfgName="", productName="", serialNumber="";
+					ipi[whichPlugin].AttachedDeviceInfo(i, ref vendorID, ref productID, ref mfgName, ref productName, ref serialNumber);
 
 					DeviceInformation dv = new DeviceInformation();
 					dv.USBDriver = ipi[whichPlugin];
@@ -866,8 +866,8 @@ namespace IOBoard
 
 					// get some device info
 					int vendorID=0, productID=0;
-					string version="", productName="", serialNumber="";
-					di.USBDriver.AttachedDeviceInfo(di.DeviceIndex, ref vendorID, ref productID, ref version, ref productName, ref serialNumber);
+					string mfgName="", productName="", serialNumber="";
+					di.USBDriver.AttachedDeviceInfo(di.DeviceIndex, ref vendorID, ref productID, ref mfgName, ref productName, ref serialNumber);
 					
 					PlugIn.IDevice device;
 
@@ -1017,19 +1017,19 @@ namespace IOBoard
 			{
 				// Later matches overwrite earlier ones, so after the loop this holds the highest
 				// index of an expanded red group, or MaxValue if there is none.
-				int earliestUnsupported=Int32.MaxValue;
+				int expandedUnsupported=Int32.MaxValue;
 				for (int i=0; i<devicesBar.Items.Count; i++)
 				{
 					if (((Xceed.SmartUI.Controls.OutlookShortcutBar.Group)(this.devicesBar.Items[i])).Expanded == true &&
 						(this.devicesBar.Items[i].ForeColor==Color.Red))
-						earliestUnsupported=i;
+						expandedUnsupported=i;
 				}
-				if (earliestUnsupported<Int32.MaxValue)
+				if (expandedUnsupported<Int32.MaxValue)
 				{
-					if (earliestUnsupported==0)
+					if (expandedUnsupported==0)
 						label_noDevices.Top = devicesBar.Items[0].DisplayRectangle.Height+15;
 					else
-						label_noDevices.Top = devicesBar.Items[0].DisplayRectangle.Y + ((earliestUnsupported+1)*devicesBar.Items[earliestUnsupported].DisplayRectangle.Height)+15;
+						label_noDevices.Top = devicesBar.Items[0].DisplayRectangle.Y + ((expandedUnsupported+1)*devicesBar.Items[expandedUnsupported].DisplayRectangle.Height)+15;
 
 					label_noDevices.Text = "This device does not have the required firmware version.\n\nPlease upgrade the device's firmware before " +
 						"using it.";
@@ -1450,7 +1450,7 @@ namespace IOBoard
 			if (firmRev < devInfo.USBDriver.MinimumFirmwareVersion)
 				MessageBox.Show("Please upgrade firmware before attempting calibration.");
 			else
-				device.ShowCalibration((PlugIn.IOBoardHost)this); 
+				device.ShowCalibration(this); 
 		}
 
 		private void menuItem_deviceInfo_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
@@ -1901,8 +1901,7 @@ namespace IOBoard
 				stream.Close();
 
 				// convert to text
-				System.Text.Encoding enc = System.Text.Encoding.ASCII;
-				string thedata = enc.GetString(buffer);
+				string thedata = System.Text.Encoding.ASCII.GetString(buffer);
 
 				// The reply is ASCII lines of "Key|Value". Lines without '|' are ignored, and a
 				// repeated key makes Hashtable.Add throw. Because only '\n' splits lines, a CRLF
@@ -1931,8 +1930,7 @@ namespace IOBoard
 			}
 			catch (Exception e)
 			{
-				Exception ex = new ApplicationException("Could not connect to updates server", e);
-				throw ex;
+				throw new ApplicationException("Could not connect to updates server", e);
 			}
 		}
 
@@ -2191,9 +2189,9 @@ namespace IOBoard
 					(JavaScriptObject)serializer.Deserialize(reader);
 
 				// populate device settings
-				object nDevs;
-				settings.TryGetValue("Hardware", out nDevs);
-				JavaScriptArray files = (JavaScriptArray)nDevs;
+				object hardware;
+				settings.TryGetValue("Hardware", out hardware);
+				JavaScriptArray files = (JavaScriptArray)hardware;
 
 				Dictionary<PlugIn.DeviceInformation, JavaScriptObject> samedev
 					= new Dictionary<PlugIn.DeviceInformation,JavaScriptObject>();
@@ -2367,8 +2365,7 @@ namespace IOBoard
 
 					if (section.Equals("") || section==null)
 					{
-						string[] ret = temp.Split(cDel);
-						return ret;
+						return temp.Split(cDel);
 					}
 
 					string[] tempSplit = temp.Split(cDel);
@@ -2466,8 +2463,7 @@ namespace IOBoard
 						}
 						else
 						{
-							string[] ret = temp.Split(cDel);
-							return ret;
+							return temp.Split(cDel);
 						}
 	
 					}
