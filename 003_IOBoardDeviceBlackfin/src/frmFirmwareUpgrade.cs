@@ -417,10 +417,10 @@ namespace IOBoard_Device_Blackfin
 				{
 
 					uint highAddr = 0;
-					bool eofRecord = true;
+					bool beforeEofRecord = true;
 					// The loop ends on the first type 01 record; any lines after it are never
 					// read.
-					while(sr.Peek() >= 0 && eofRecord == true)
+					while(sr.Peek() >= 0 && beforeEofRecord == true)
 					{
 						string line = sr.ReadLine();
 						// Each line is ":LLAAAATT" then LL data bytes as hex; for example
@@ -452,7 +452,7 @@ namespace IOBoard_Device_Blackfin
 								}
 								break;
 							case 0x01:
-								eofRecord = false;
+								beforeEofRecord = false;
 								break;
 							case 0x02:
 								uint addr0_16 = 0;
