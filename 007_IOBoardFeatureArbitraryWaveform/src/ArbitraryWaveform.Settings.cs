@@ -99,8 +99,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
             foreach (String sampleRate in USBDevice.AnalogOut.Channels[0].AvailableSampleRates)
             {
-                String sampleRateName = sampleRate;
-                channelControls[0].SampleRateItems.Add(sampleRateName);
+                channelControls[0].SampleRateItems.Add(sampleRate);
             }
             // The rate is selected only after the items are added, so the device's current rate
             // string can match an existing entry.
@@ -155,8 +154,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
                 foreach (String sampleRate in USBDevice.AnalogOut.Channels[i].AvailableSampleRates)
                 {
-                    String sampleRateName = sampleRate;
-                    channelControls[i].SampleRateItems.Add(sampleRateName);
+                    channelControls[i].SampleRateItems.Add(sampleRate);
                 }
 
                 // The handler is attached before the selected rate is set, so that assignment may
@@ -349,9 +347,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
                                 // The file path is taken as the last '|' field of the serialized
                                 // signal, and the file is reloaded from disk during the restore.
                                 string path = signal_parts[signal_parts.Length - 1];
-                                ushort bits;
-                                uint depth, rate;
-                                double[][] wav = load_wav_file(path, out bits, out depth, out rate);
+                                ushort numChannels;
+                                uint samplesPerSec, bitsPerSample;
+                                double[][] wav = load_wav_file(path, out numChannels, out samplesPerSec, out bitsPerSample);
                                 // A file that cannot be read any more is left out.
                                 if (wav != null)
                                     builderChannels[i].AddSignal(new AudioSignal(wav, signal));
@@ -361,11 +359,11 @@ namespace IOBoard_Feature_ArbitraryWaveform
                         case "CSV":
                             {
                                 string path = signal_parts[signal_parts.Length - 1];
-                                double min, max;
+                                double sampleRateLeft, sampleRateRight;
                                 // A file that no longer exists is left out.
                                 if (System.IO.File.Exists(path))
                                 {
-                                    double[][] csv = load_csv_file(path, out min, out max);
+                                    double[][] csv = load_csv_file(path, out sampleRateLeft, out sampleRateRight);
                                     builderChannels[i].AddSignal(new CSVSignal(csv, signal));
                                 }
                             }
@@ -642,9 +640,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
                             case "Audio":
                                 {
                                     string path = signal_parts[signal_parts.Length - 1];
-                                    ushort bits;
-                                    uint depth, rate;
-                                    double[][] wav = load_wav_file(path, out bits, out depth, out rate);                                    
+                                    ushort numChannels;
+                                    uint samplesPerSec, bitsPerSample;
+                                    double[][] wav = load_wav_file(path, out numChannels, out samplesPerSec, out bitsPerSample);                                    
                                     // A file that cannot be read any more is left out.
                                     if (wav != null)
                                         builderChannels[i].AddSignal(new AudioSignal(wav, signal));
@@ -654,11 +652,11 @@ namespace IOBoard_Feature_ArbitraryWaveform
                             case "CSV":
                                 {
                                     string path = signal_parts[signal_parts.Length - 1];
-                                    double min, max;
+                                    double sampleRateLeft, sampleRateRight;
                                     // A file that no longer exists is left out.
                                     if (System.IO.File.Exists(path))
                                     {
-                                        double[][] csv = load_csv_file(path, out min, out max);
+                                        double[][] csv = load_csv_file(path, out sampleRateLeft, out sampleRateRight);
                                         builderChannels[i].AddSignal(new CSVSignal(csv, signal));
                                     }
                                 }

@@ -128,10 +128,9 @@ namespace IOBoard_Feature_ArbitraryWaveform
 
 			if(yData.Length <= 0) return;
 
-			// Despite its name, period holds a rate, and dT is the sample interval derived from
-			// it.
-			double period = builderChannels[index].calc_rate_for_plots();
-			double dT = 1.0 / period;
+			// dT is the sample interval of the plotting rate.
+			double plotRate = builderChannels[index].calc_rate_for_plots();
+			double dT = 1.0 / plotRate;
 			
 			// Find max duration
 			double maxDuration = (yData.Length - 1) * dT;
@@ -139,7 +138,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
 				if(i != index) {
 					// Other channels are measured at this channel's plotting rate, so that all
 					// durations are on one time base.
-					double d = builderChannels[i].NumberOfSamplesAtRate(period) * dT;
+					double d = builderChannels[i].NumberOfSamplesAtRate(plotRate) * dT;
 					if(d > maxDuration) maxDuration = d;
 				}
 			}

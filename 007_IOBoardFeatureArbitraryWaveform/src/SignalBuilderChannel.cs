@@ -476,13 +476,13 @@ namespace IOBoard_Feature_ArbitraryWaveform
             System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix(colorAdjust);
             imgAttr.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
 
-            Image ii = new Bitmap(bm.Width, bm.Height);
-            Graphics iig = Graphics.FromImage(ii);
+            Image greyedImage = new Bitmap(bm.Width, bm.Height);
+            Graphics greyedGraphics = Graphics.FromImage(greyedImage);
             // The snapshot is redrawn through the colour matrix to produce the greyed image used
             // as the overlay background.
-            iig.DrawImage(bm, new Rectangle(0, 0, ii.Width, ii.Height), 0, 0, bm.Width, bm.Height, GraphicsUnit.Pixel, imgAttr);
-            label_greyout.BackgroundImage = ii;
-            iig.Dispose();
+            greyedGraphics.DrawImage(bm, new Rectangle(0, 0, greyedImage.Width, greyedImage.Height), 0, 0, bm.Width, bm.Height, GraphicsUnit.Pixel, imgAttr);
+            label_greyout.BackgroundImage = greyedImage;
+            greyedGraphics.Dispose();
             // The label covers the whole control, so clicks land on it and raise GreyedOutClicked
             // instead of reaching the list.
             label_greyout.Left = 0;

@@ -61,8 +61,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
         }
         public double[] Generate(double samplingRate, long numberOfSamples)
         {
-            double[] d=gns.Generate(samplingRate,numberOfSamples);
-            return d;
+            return gns.Generate(samplingRate,numberOfSamples);
         }
         public int    Seed              { get { return seed_initial; } }
         public double MinDuration       { get { return min_dur; } }
@@ -164,8 +163,7 @@ namespace IOBoard_Feature_ArbitraryWaveform
         }
         public double[] Generate(double samplingRate, long numberOfSamples)
         {
-            double[] d=wns.Generate(samplingRate,numberOfSamples);
-            return d;
+            return wns.Generate(samplingRate,numberOfSamples);
         }
         public int    Seed         { get { return seed_initial; } }
         public double Amplitude    { get { return wns.Amplitude*2; } }

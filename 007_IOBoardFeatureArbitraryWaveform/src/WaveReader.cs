@@ -162,16 +162,16 @@ namespace IOBoard_Feature_ArbitraryWaveform
         /// The contents must hold at least 16 bytes.
         /// </summary>
         public WaveReaderChunk_Fmt(string sChunkID, uint dwChunkSize, byte[] contents) {            
-            System.IO.Stream stream_wdc=new MemoryStream(contents);
-            BinaryReader r_wdc = new BinaryReader(stream_wdc);
+            System.IO.Stream stream=new MemoryStream(contents);
+            BinaryReader reader = new BinaryReader(stream);
             this.sChunkID = sChunkID;
             this.dwChunkSize = dwChunkSize;
-            wFormatTag = (ushort)r_wdc.ReadInt16();
-            wChannels = (ushort)r_wdc.ReadInt16();
-            dwSamplesPerSec = (uint)r_wdc.ReadInt32();
-            dwAvgBytesPerSec = (uint)r_wdc.ReadInt32();
-            wBlockAlign = (ushort)r_wdc.ReadInt16();
-            dwBitsPerSample = (uint)r_wdc.ReadInt16();                
+            wFormatTag = (ushort)reader.ReadInt16();
+            wChannels = (ushort)reader.ReadInt16();
+            dwSamplesPerSec = (uint)reader.ReadInt32();
+            dwAvgBytesPerSec = (uint)reader.ReadInt32();
+            wBlockAlign = (ushort)reader.ReadInt16();
+            dwBitsPerSample = (uint)reader.ReadInt16();                
         }
     }
     /// <summary>
