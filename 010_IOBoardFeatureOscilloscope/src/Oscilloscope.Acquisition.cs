@@ -378,13 +378,10 @@ namespace IOBoard_Feature_Oscilloscope
                 double[] maxVals, maxLoc, maxLocIndex;
                 double[] minVals, minLoc, minLocIndex;
 
-                PeakPolarity isPositivePeak = PeakPolarity.Peaks;
-                PeakPolarity isNegativePeak = PeakPolarity.Valleys;
-
                 // Peaks and valleys are counted relative to the channel mean with a width of 11
                 // samples
-                PeakDetector detectMaxPeaks = new PeakDetector(channelMean, 11, isPositivePeak);
-                PeakDetector detectMinPeaks = new PeakDetector(channelMean, 11, isNegativePeak);
+                PeakDetector detectMaxPeaks = new PeakDetector(channelMean, 11, PeakPolarity.Peaks);
+                PeakDetector detectMinPeaks = new PeakDetector(channelMean, 11, PeakPolarity.Valleys);
 
                 detectMaxPeaks.Detect(channelData, true, out maxVals, out maxLoc, out maxLocIndex);
                 detectMinPeaks.Detect(channelData, true, out minVals, out minLoc, out minLocIndex);

@@ -344,9 +344,9 @@ namespace IOBoard_Feature_Oscilloscope
         {
             // Math view shift by one sub-division, with no limit on the new range.
             double increment = (yAxisMath.Range.Maximum - yAxisMath.Range.Minimum) / (channelMeasurementsNumToStore * verticalDivisions);
-            Range newYAxisRangeCh2 = new Range(yAxisMath.Range.Minimum - increment, yAxisMath.Range.Maximum - increment);
+            Range newYAxisRangeMath = new Range(yAxisMath.Range.Minimum - increment, yAxisMath.Range.Maximum - increment);
 
-            	yAxisMath.Range = newYAxisRangeCh2;
+            	yAxisMath.Range = newYAxisRangeMath;
         }
 
         internal void button_chMathDn_Click(object sender, EventArgs e)
@@ -598,7 +598,7 @@ namespace IOBoard_Feature_Oscilloscope
                 if (this.device.USBDriver.SupportsFeature("ScopeCh2SelectInput"))
                 {
                     // Update Input for Source for Dual Input 
-                    String ch2Index = comboBox_inputCh2.Text;
+                    String previousCh2Input = comboBox_inputCh2.Text;
                     
                     // The list is rebuilt without Ch1's input. Index 0 is chosen first, and then
                     // the previous choice is restored if it is still allowed. Ch2's labels need at
@@ -610,7 +610,7 @@ namespace IOBoard_Feature_Oscilloscope
                     }
                     comboBox_inputCh2.SelectedIndex = 0;
                     
-                    if (!ch2Index.Equals(comboBox_inputCh1.Text)) comboBox_inputCh2.Text = ch2Index;
+                    if (!previousCh2Input.Equals(comboBox_inputCh1.Text)) comboBox_inputCh2.Text = previousCh2Input;
                     // The Ch2 input that is now shown is pushed to the device.
                     comboBox_inputCh2_SelectionChangeCommitted(null, null);
                 }

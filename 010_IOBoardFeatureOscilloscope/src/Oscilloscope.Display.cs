@@ -277,7 +277,7 @@ namespace IOBoard_Feature_Oscilloscope
             double vPerDiv = System.Convert.ToDouble((words[0].ToString()), System.Globalization.CultureInfo.InvariantCulture);
             // Only the first unit character is kept as the prefix, e.g. "m" from "mV", or "V"
             // itself when there is no prefix.
-            string newDiv = words[1].Substring(0, 1); ;
+            string unitPrefix = words[1].Substring(0, 1);
 
             // SmallDecrement raises the value and SmallIncrement lowers it, so the arrows are
             // inverted relative to the scroll bar's numeric direction.
@@ -295,8 +295,8 @@ namespace IOBoard_Feature_Oscilloscope
             String updatedText = "";
             // Rebuilds the text with the kept prefix, e.g. 3 and "m" give "3 mV", while a bare "V"
             // gives "3 V".
-            if (newDiv != "V")
-                updatedText = vPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + newDiv + "V";
+            if (unitPrefix != "V")
+                updatedText = vPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + unitPrefix + "V";
             else
                 updatedText = vPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " V";
             // Setting Text replaces the selection with a string that may not be one of the list
@@ -313,7 +313,7 @@ namespace IOBoard_Feature_Oscilloscope
             double tPerDiv = System.Convert.ToDouble((words[0].ToString()), System.Globalization.CultureInfo.InvariantCulture);
             // Same "<number> <unit>" format as the volts boxes, with the first unit character kept
             // as the prefix.
-            string newDiv = words[1].Substring(0, 1); ;
+            string unitPrefix = words[1].Substring(0, 1);
 
             if (e.Type == ScrollEventType.SmallDecrement)
                 tPerDiv += 1;
@@ -326,8 +326,8 @@ namespace IOBoard_Feature_Oscilloscope
                 tPerDiv = 1;
 
             String updatedText = "";
-            if (newDiv != "s")
-                updatedText = tPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + newDiv + "s";
+            if (unitPrefix != "s")
+                updatedText = tPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + unitPrefix + "s";
             else
                 updatedText = tPerDiv.ToString(System.Globalization.CultureInfo.InvariantCulture) + " s";
             comboBox_timeDiv.Text = updatedText;

@@ -174,8 +174,7 @@ namespace IOBoard_Feature_Oscilloscope
                 comboBox_timeDiv.Items.Clear();
                 foreach (string value in USBDevice.AnalogStream.suggestedTimeDiv)
                 {
-                    String s = value;
-                    comboBox_timeDiv.Items.Add(s);
+                    comboBox_timeDiv.Items.Add(value);
                 }
             }
             if (comboBox_timeDiv.Text == "")

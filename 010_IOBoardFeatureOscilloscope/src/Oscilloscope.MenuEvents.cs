@@ -63,9 +63,7 @@ namespace IOBoard_Feature_Oscilloscope {
 
 			// The longest array is given to the save dialog, presumably so it can offer decimation
 			// against the real point count.
-			int d = Math.Max(Math.Max(data_ch1.Length, data_ch2.Length), data_math.Length);
-
-			frmFileSaveOptions frm = new frmFileSaveOptions(d);
+			frmFileSaveOptions frm = new frmFileSaveOptions(Math.Max(Math.Max(data_ch1.Length, data_ch2.Length), data_math.Length));
 			frm.ShowDialog(this);
 			if (frm.Result == DialogResult.OK) {
 
@@ -122,14 +120,14 @@ namespace IOBoard_Feature_Oscilloscope {
 
 					// A step of 1 writes every sample; with decimation enabled, only every
 					// DecimateRate-th row is written, e.g. rate 10 on 1000 points gives 100 rows.
-					int nTblock = 1;
+					int decimateRate = 1;
 					if (frm.Decimate)
-						nTblock = frm.DecimateRate;
+						decimateRate = frm.DecimateRate;
 
 
 					// Rows are counted from the Ch1 array, and Ch2 and math are indexed by the
 					// same i, so all enabled arrays are expected to be at least as long as Ch1.
-					for (int i = 0; i < data_ch1.Length; i += nTblock) {
+					for (int i = 0; i < data_ch1.Length; i += decimateRate) {
 						
 						if (switch_enableCh1.Value) {
 							// The time column is the sample index times dt, the data-rate period

@@ -117,16 +117,16 @@ namespace IOBoard_Feature_Oscilloscope
 			Hashtable windowStates = new Hashtable();
 			foreach (string window in windowNames)
 			{
-				bool autoHidden;
+				bool hidden;
 
-				// Missing entries default to docked (not auto-hidden). Every window gets a
+				// Missing entries default to docked (not hidden). Every window gets a
 				// Hashtable entry, so setToolWindowStates always receives all seven.
 				if ((savedVal = host.SettingsFileSettings(device, "Oscilloscope", window + "_Window")) != null)
-					autoHidden = System.Convert.ToBoolean(savedVal[0].ToLower());
+					hidden = System.Convert.ToBoolean(savedVal[0].ToLower());
 				else
-					autoHidden = false;
+					hidden = false;
 
-				windowStates.Add(window, autoHidden);
+				windowStates.Add(window, hidden);
 			}
 			setToolWindowStates(windowStates);
 			#endregion
@@ -210,7 +210,7 @@ namespace IOBoard_Feature_Oscilloscope
 				}
 			}
 
-			ComboBox[] timeDivs = new ComboBox[] { comboBox_voltsDivCh1, comboBox_voltsDivCh2, comboBox_voltsDivMath };
+			ComboBox[] voltsDivBoxes = new ComboBox[] { comboBox_voltsDivCh1, comboBox_voltsDivCh2, comboBox_voltsDivMath };
 			ComboBox[] couplings = new ComboBox[] { comboBox_couplingCh1, comboBox_couplingCh2 };
 			ComboBox[] inputs = new ComboBox[] { comboBox_inputCh1, comboBox_inputCh2 };
 
@@ -221,7 +221,7 @@ namespace IOBoard_Feature_Oscilloscope
 			{
 				NationalInstruments.UI.WindowsForms.Switch switch_ = switches[i];
 				string chan = chans[i];
-				ComboBox voltDiv = timeDivs[i];
+				ComboBox voltDiv = voltsDivBoxes[i];
 
 				if ((savedVal = host.SettingsFileSettings(device, "Oscilloscope", "VoltsDiv" + chan)) != null)
 				{

@@ -147,7 +147,7 @@ namespace IOBoard_Feature_Oscilloscope
 			xAxis_zoom_primary.MajorDivisions.Base = xAxis_zoom_primary.CustomDivisions[0].Value;
 			// The time axis is always split into 10 divisions. A span of 0.002 s therefore reads
 			// as 0.0002 s/Div.
-			xAxis_zoom_primary.MajorDivisions.Interval = Math.Abs(xAxis_zoom_primary.Range.Maximum - xAxis_zoom_primary.Range.Minimum)/10;
+			xAxis_zoom_primary.MajorDivisions.Interval = Math.Abs(xAxis_zoom_primary.Range.Maximum - xAxis_zoom_primary.Range.Minimum)/horizontalDivisions;
 			
 			label_zoomTDiv.Text = "Time/Div: " + timeToString(xAxis_zoom_primary.MajorDivisions.Interval) + "/Div";
 		}
