@@ -393,10 +393,10 @@ namespace IOBoard_Feature_SpectrumAnalyzer
 
             // It would affect the efficiency of the application if the stream time range was changed on every plot iteration (even if it wasn't)
             // check to see if the settings make sense to be changed
-            AnalogStreamTimeRange temp = USBDevice.AnalogStream.TimeRange;
+            AnalogStreamTimeRange currentRange = USBDevice.AnalogStream.TimeRange;
             // The new range is compared to the current one within 1e-12 s, so identical settings
             // are not pushed back to the stream.
-            if (Math.Abs(timeRange.Minimum - temp.Minimum) < 1e-12 && Math.Abs(timeRange.Maximum - temp.Maximum) < 1e-12)
+            if (Math.Abs(timeRange.Minimum - currentRange.Minimum) < 1e-12 && Math.Abs(timeRange.Maximum - currentRange.Maximum) < 1e-12)
                 return;
 
             USBDevice.AnalogStream.TimeRange = timeRange;
@@ -651,28 +651,28 @@ namespace IOBoard_Feature_SpectrumAnalyzer
         private double calcThreshold(double[] plotData)
         {
             double mean = 0;
-            double mean2 = 0;
+            double sumOfSquares = 0;
             int N = plotData.Length;
             foreach (double d in plotData)
             {
                 mean += d;
-                mean2 += d * d;
+                sumOfSquares += d * d;
             }
             mean /= N;
             // Example: the data 1, 2, 3 give mean 2 and a sum of squares of 14. (14 − 12) / 2 = 1,
             // so sigma is 1.
-            double sigma = Math.Sqrt((mean2 - N * mean * mean) / (N - 1));
+            double sigma = Math.Sqrt((sumOfSquares - N * mean * mean) / (N - 1));
             return mean + sigmaThreshold * sigma;
         }
         #endregion
 
         private void updateManualYRange()
         {
-            decimal temp = 0;
-            decimal temp2 = 0;
+            decimal minValue = 0;
+            decimal maxValue = 0;
             try
             {
-                temp = numericUpDown_verticalMin.Value;
+                minValue = numericUpDown_verticalMin.Value;
                 numericUpDown_verticalMin.BackColor = Color.White;
             }
             catch (Exception)
@@ -682,7 +682,7 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             }
             try
             {
-                temp2 = numericUpDown_verticalMax.Value;
+                maxValue = numericUpDown_verticalMax.Value;
                 numericUpDown_verticalMax.BackColor = Color.White;
             }
             catch (Exception)
@@ -692,12 +692,11 @@ namespace IOBoard_Feature_SpectrumAnalyzer
             }
             // The bounds are ordered before the range is built, so entering min greater than max
             // still gives a valid range.
-            double temp3 = (double)Math.Min(temp, temp2);
-            double temp4 = (double)Math.Max(temp, temp2);
+            double lower = (double)Math.Min(minValue, maxValue);
+            double upper = (double)Math.Max(minValue, maxValue);
             try
             {
-                NationalInstruments.UI.Range temp5 = new NationalInstruments.UI.Range(temp3, temp4);
-                yAxis.Range = temp5;
+                yAxis.Range = new NationalInstruments.UI.Range(lower, upper);
                 numericUpDown_verticalMin.BackColor = Color.White;
                 numericUpDown_verticalMax.BackColor = Color.White;
             }
@@ -783,8 +782,8 @@ namespace IOBoard_Feature_SpectrumAnalyzer
                 }
                 else
                 {
-                    System.Threading.ThreadStart dummy = new System.Threading.ThreadStart(DataCollect);
-                    DataCollectThread = new System.Threading.Thread(dummy);
+                    System.Threading.ThreadStart threadStart = new System.Threading.ThreadStart(DataCollect);
+                    DataCollectThread = new System.Threading.Thread(threadStart);
                     DataCollectThread.Priority = System.Threading.ThreadPriority.Normal;
                     // As a background thread it does not keep the process alive if the host closes
                     // without stopping it.
