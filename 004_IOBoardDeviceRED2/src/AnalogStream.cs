@@ -100,7 +100,7 @@ namespace IOBoard_Device_RED2
             get {
                 // Upper divisor bound from the device clock. For example, SCLK = 100 MHz gives
                 // floor(50 - 1) = 49.
-                return (uint)Math.Floor((((Device)USBDevice).SCLK / 2000000.0) - 1.0); 
+                return (uint)Math.Floor((USBDevice.SCLK / 2000000.0) - 1.0); 
             }
         }
         private uint SamplingDivMin { 
@@ -123,7 +123,7 @@ namespace IOBoard_Device_RED2
 
                 // SCLK / (2 * (div + 1)) / 16. Assigning through the property also refreshes the
                 // periods and bandwidth, and raises SampleRateChanged.
-                SamplingFreq = (((Device)USBDevice).SCLK / (2 * (samplingDiv + 1))) / 16.0;
+                SamplingFreq = (USBDevice.SCLK / (2 * (samplingDiv + 1))) / 16.0;
            } 
            get {
                 return samplingDiv;
@@ -334,8 +334,7 @@ namespace IOBoard_Device_RED2
             catch
             {
                 running = false;
-                ExternalException ex = new ExternalException("Could not start");
-                throw (ex);
+                throw new ExternalException("Could not start");
             }
         }
 
@@ -354,8 +353,7 @@ namespace IOBoard_Device_RED2
             }
             catch
             {
-                ExternalException ex = new ExternalException("Could not stop");
-                throw (ex);
+                throw new ExternalException("Could not stop");
             }
         }
 
@@ -408,7 +406,7 @@ namespace IOBoard_Device_RED2
 	        uint toReadModBuff = toRead % 256;
 	        if (toReadModBuff != 0) toRead += (256 - toReadModBuff);	//round it up to a full buffer
 
-	        uint toGet = (uint)(toRead * 2);
+	        uint toGet = toRead * 2;
             for (int runs = 0; runs < avgRuns; runs++)
             {
                 // 8-byte request: little-endian word count, then little-endian offset.
@@ -483,8 +481,7 @@ namespace IOBoard_Device_RED2
                                 return null;
                             }
 
-                            Exception ex = new Exception("VISA-USB Error: " + e.Message);
-                            throw ex;
+                            throw new Exception("VISA-USB Error: " + e.Message);
                         }
                         catch (ThreadAbortException ex)
                         {
@@ -500,14 +497,12 @@ namespace IOBoard_Device_RED2
                         }
                         catch (Exception e)
                         {
-                            Exception ex = new Exception("Failed to read data from USB", e);
-                            throw ex;
+                            throw new Exception("Failed to read data from USB", e);
                         }
 
                         if (fromUSB.Length == 0)
                         {
-                            Exception ex = new Exception("Zero length buffer received");
-                            throw ex;
+                            throw new Exception("Zero length buffer received");
                         }
                         status = StreamStatus.NoData;
                         int position = 0;

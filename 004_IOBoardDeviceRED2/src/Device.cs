@@ -181,7 +181,7 @@ namespace IOBoard_Device_RED2
         public void ShowDeviceInfo()
         {
             frmDeviceInfo dInfo = new frmDeviceInfo(this);
-            dInfo.USBDevice = (RED2UsbRaw)device;
+            dInfo.USBDevice = device;
 
             dInfo.ShowDialog();
         }
@@ -300,8 +300,7 @@ namespace IOBoard_Device_RED2
         public bool getDigitalDirection(int channel)
         {
            // Gets the direction configuration state for the specified digital channel
-            bool state = getDigitalDirections()[channel];
-            return state;
+            return getDigitalDirections()[channel];
         }
 
         /// <summary>
@@ -373,8 +372,7 @@ namespace IOBoard_Device_RED2
         public bool getDigitalState(int channel)
         {
             bool[] state = getDigitalStates();
-            bool retstate = state[channel];
-            return retstate;
+            return state[channel];
         }
 
         /// <summary>
@@ -664,7 +662,7 @@ namespace IOBoard_Device_RED2
         {
             frmFirmwareUpgrade frm = new frmFirmwareUpgrade(this);
 
-            frm.USBDevice = (RED2UsbRaw)device;
+            frm.USBDevice = device;
 
             frm.ShowDialog();
 
@@ -753,23 +751,23 @@ namespace IOBoard_Device_RED2
 
         public bool Enabled
         {
-            get { return ( device.ControlIn( 0xC0, 128, 0, 0x02, 1 ))[0] == 1; }
+            get { return ( device.ControlIn( 0xC0, FirmwareCodes.TOPIC_ENABLE, 0, 0x02, 1 ))[0] == 1; }
             set {
                 if (value)
-                    device.ControlOut(0x43, 128, 0, 1);
+                    device.ControlOut(0x43, FirmwareCodes.TOPIC_ENABLE, 0, 1);
                 else
-                    device.ControlOut(0x43, 128, 0, 0);
+                    device.ControlOut(0x43, FirmwareCodes.TOPIC_ENABLE, 0, 0);
             }
         }
 
         public void ScanForOpenChannel()
         {
-            device.ControlOut(0x43, 129, 0, 0);
+            device.ControlOut(0x43, FirmwareCodes.TOPIC_CHANNEL, 0, 0);
         }
 
         public bool IsOpenChannelFound()
         {
-            byte b = (device.ControlIn(0xC0, 129, 0, 1, 1)[0]);
+            byte b = (device.ControlIn(0xC0, FirmwareCodes.TOPIC_CHANNEL, 0, 1, 1)[0]);
             return b == 1;
         }
 
@@ -777,12 +775,12 @@ namespace IOBoard_Device_RED2
         {
             // Scale the 0-100 threshold to the device's 0-31 range
             short sendint = (short)Math.Round((31.0) * (signal_threshold / 100.0));
-            device.ControlOut(0x43, 130, sendint, 0);
+            device.ControlOut(0x43, FirmwareCodes.TOPIC_DEVICES, sendint, 0);
         }
 
         public bool IsDeviceFound()
         {
-            byte b = (device.ControlIn(0xC0, 130, 0, 1, 1)[0]);
+            byte b = (device.ControlIn(0xC0, FirmwareCodes.TOPIC_DEVICES, 0, 1, 1)[0]);
             return b == 1;
         }
 
@@ -794,8 +792,8 @@ namespace IOBoard_Device_RED2
 
         public void RemoveWirelessDevice( global::PlugIn.ISerialPort serialPort )
         {
-            // Index 0x04 on request 130 removes the paired device whose ID is given.
-            device.ControlOut(0x43, 130, serialPort.ID, 0x04 );
+            // Index 0x04 on TOPIC_DEVICES removes the paired device whose ID is given.
+            device.ControlOut(0x43, FirmwareCodes.TOPIC_DEVICES, serialPort.ID, 0x04 );
         }
 
         public string UniqueID
@@ -810,7 +808,7 @@ namespace IOBoard_Device_RED2
         {
             if (!IsDeviceFound())
                 return "";
-            byte[] b = device.ControlIn( 0xC0, 130, 0, 2, 32 );
+            byte[] b = device.ControlIn( 0xC0, FirmwareCodes.TOPIC_DEVICES, 0, 2, 32 );
             // 32 bytes hold 16 two-byte characters. Only the low byte of each is kept, so
             // characters above 0xFF are truncated and any padding stays in the string.
             char[] str = new char[ b.Length/2 ];

@@ -39,8 +39,7 @@ namespace IOBoard_Device_RED2
             }
             catch (Exception e)
             {
-                Exception x = new System.Runtime.InteropServices.ExternalException("Could not start", e);
-                throw x;
+                throw new System.Runtime.InteropServices.ExternalException("Could not start", e);
             }
         }
 
@@ -53,8 +52,7 @@ namespace IOBoard_Device_RED2
             }
             catch (Exception e)
             {
-                Exception x = new System.Runtime.InteropServices.ExternalException("Could not stop", e);
-                throw x;
+                throw new System.Runtime.InteropServices.ExternalException("Could not stop", e);
             }
         }
 

@@ -73,8 +73,7 @@ namespace IOBoard_Device_RED2
             // int.MaxValue is taken to mean a default of 64 bytes. The request length is never
             // below 64, even for smaller len.
             if (len == int.MaxValue) len = 64;
-            byte[] back = device.ControlIn(195, 0x61, 0, 0, (short)Math.Max(len, 64));
-            return back;
+            return device.ControlIn(195, 0x61, 0, 0, (short)Math.Max(len, 64));
         }
 
         public int RxBufferCount()

@@ -370,9 +370,9 @@ namespace IOBoard_Device_RED2
       // Two bytes come back; byte 0 is shown after the dot as two hex digits and byte 1 before it
       // as at least one.
       version = USBDevice.ControlIn(192, 0, 3, 0, 2);
-      byte minor = version[1];
-      byte major = version[0];
-      textBox_current.Text = "Firmware " + minor.ToString("X") + "." + major.ToString("X2");
+      byte major = version[1];
+      byte minor = version[0];
+      textBox_current.Text = "Firmware " + major.ToString("X") + "." + minor.ToString("X2");
     }
 
     private void frmFirmwareUpgrade_Closing(object sender, System.ComponentModel.CancelEventArgs e)
