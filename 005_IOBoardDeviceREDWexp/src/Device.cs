@@ -184,7 +184,7 @@ namespace IOBoard_Device_REDWexp
             foreach (AnalogData d in data)
             {
                 // Each axis is big-endian, high byte first: bytes 0x01,0x2C give 300.
-                d.Data = (uint)(((byte)analogData[j] << 8) + (uint)((byte)analogData[++j]));
+                d.Data = (uint)((analogData[j] << 8) + (uint)analogData[++j]);
                 j++;
             }
 
