@@ -246,10 +246,10 @@ namespace IOBoard_Feature_AnalogIO
                     {
                         if (i < strings.Length)
                         {
-                            double min = USBDevice.deviceParameter_double("AnalogOutputMaxRealistic");
-                            double max = USBDevice.deviceParameter_double("AnalogOutputMinRealistic");
+                            double max = USBDevice.deviceParameter_double("AnalogOutputMaxRealistic");
+                            double min = USBDevice.deviceParameter_double("AnalogOutputMinRealistic");
                             double value = Convert.ToDouble(strings[i]);
-                            value = Math.Min(Math.Max(max, value), min); // bound the value
+                            value = Math.Min(Math.Max(min, value), max); // bound the value
                             DACvalueBoxes[i].Value = Convert.ToDecimal(value);
                         }
                         if (i < enable.Length)
@@ -922,28 +922,28 @@ namespace IOBoard_Feature_AnalogIO
                 else
                 { // order by rows and columns
                     // Computes how many 230 px panels fit across the group.
-                    int rows = groupBox_analogOut.ClientSize.Width / 230;
+                    int perRow = groupBox_analogOut.ClientSize.Width / 230;
                     // Ceiling division. For example, 8 channels with 3 per row gives 2 and then 3
                     // lines.
-                    int cols = USBDevice.deviceParameter_int("AnalogOutputChannels") / rows;
-                    if (cols * rows < USBDevice.deviceParameter_int("AnalogOutputChannels"))
-                        ++cols;
-                    for (int j = 0; (j < cols); ++j)
-                        for (int i = 0; (i < rows); ++i)
+                    int rowCount = USBDevice.deviceParameter_int("AnalogOutputChannels") / perRow;
+                    if (rowCount * perRow < USBDevice.deviceParameter_int("AnalogOutputChannels"))
+                        ++rowCount;
+                    for (int j = 0; (j < rowCount); ++j)
+                        for (int i = 0; (i < perRow); ++i)
                         {
                             // Skips grid cells beyond the last panel when the channel count does
                             // not fill the grid.
-                            if (j * rows + i < groupBox_analogOut.Controls.Count)
+                            if (j * perRow + i < groupBox_analogOut.Controls.Count)
                             {
-                                groupBox_analogOut.Controls[j * rows + i].Width = 224;
-                                groupBox_analogOut.Controls[j * rows + i].Left = 8 + groupBox_analogOut.Controls[j * rows + i].Width * i;
-                                groupBox_analogOut.Controls[j * rows + i].Top = 16 + groupBox_analogOut.Controls[j * rows + i].Height * j;
+                                groupBox_analogOut.Controls[j * perRow + i].Width = 224;
+                                groupBox_analogOut.Controls[j * perRow + i].Left = 8 + groupBox_analogOut.Controls[j * perRow + i].Width * i;
+                                groupBox_analogOut.Controls[j * perRow + i].Top = 16 + groupBox_analogOut.Controls[j * perRow + i].Height * j;
                             }
                         }
                     // The group is resized to fit the grid exactly, which raises this handler
                     // again with the new size.
-                    groupBox_analogOut.Height = panel_DACchannel.Height * cols + panel_DACchannel.Top * 2;
-                    groupBox_analogOut.Width = panel_DACchannel.Width * rows + panel_DACchannel.Left * 2;
+                    groupBox_analogOut.Height = panel_DACchannel.Height * rowCount + panel_DACchannel.Top * 2;
+                    groupBox_analogOut.Width = panel_DACchannel.Width * perRow + panel_DACchannel.Left * 2;
                 }
             }
         }
@@ -957,11 +957,11 @@ namespace IOBoard_Feature_AnalogIO
         {
             // I have made the selected channel to be a channel name 
             // and since the name is the same o both input (voltage) channels it should work
-			double tmp = USBDevice.getAnalogValue(this.selectedChannel, "");
+			double volts = USBDevice.getAnalogValue(this.selectedChannel, "");
             // Raw readings are multiplied by the factor from the last gain change before being
             // accumulated.
-            tmp *= gainFactor;
-            avgSum += tmp;
+            volts *= gainFactor;
+            avgSum += volts;
             ++avgCount;
 			// A point is produced only when the sample count reaches the selected averaging count.
 			// At the 500 ms timer interval, "16" yields one plotted point every 8 seconds.
@@ -969,10 +969,10 @@ namespace IOBoard_Feature_AnalogIO
 			{
 				// The running sum and count are cleared right after use, so each plotted point
 				// averages a disjoint block of samples.
-				tmp = avgSum/avgCount;
+				volts = avgSum/avgCount;
 				avgCount = 0;
 				avgSum = 0;
-				waveformGraph1.PlotYAppend(tmp);
+				waveformGraph1.PlotYAppend(volts);
 
 				// added the cursor a reference
 				double[] ys = waveformPlot1.GetYData();
@@ -986,13 +986,13 @@ namespace IOBoard_Feature_AnalogIO
 
                 // Readings strictly between -1 V and 1 V are shown in millivolts, for example
                 // 0.0123 becomes "12.3mV". Everything else is shown in volts with four decimals.
-                if ((tmp < 1) && (tmp > -1))
+                if ((volts < 1) && (volts > -1))
                 {
-                    label_voltage.Text = (tmp * 1000).ToString("#0.0") + "mV";
+                    label_voltage.Text = (volts * 1000).ToString("#0.0") + "mV";
                 }
                 else
                 {
-                    label_voltage.Text = tmp.ToString("#0.0000") + "V";
+                    label_voltage.Text = volts.ToString("#0.0000") + "V";
                 }
             }
         }
