@@ -190,9 +190,7 @@ namespace IOBoard_Feature_DigitalIO
 
         public String saveSettings()
         {
-            String vr = "";
-
-            return vr;
+            return "";
         }
 
         public Control Control

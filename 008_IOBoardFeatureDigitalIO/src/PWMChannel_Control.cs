@@ -384,31 +384,31 @@ namespace IOBoard_Feature_DigitalIO
         /// Example: 0.0025 s is shown as 2.5 ms. Values below 1 µs are always shown in ns, and
         /// infinity shows the field minimum in seconds.
         /// </summary>
-        void setValueUnitsPair_Time(double calc_period, NumericUpDown valueNUD, ComboBox unitsCB)
+        void setValueUnitsPair_Time(double seconds, NumericUpDown valueNUD, ComboBox unitsCB)
         {
-            if (double.IsInfinity(calc_period))
+            if (double.IsInfinity(seconds))
             {
                 valueNUD.Value = valueNUD.Minimum;
                 unitsCB.SelectedItem = "s";
             }
-            else if (calc_period >= 1)
+            else if (seconds >= 1)
             {
-                valueNUD.Value = (decimal)(Math.Round(calc_period * 1e+3) / 1e+3);
+                valueNUD.Value = (decimal)(Math.Round(seconds * 1e+3) / 1e+3);
                 unitsCB.SelectedItem = "s";
             }
-            else if (calc_period >= 1e-3)
+            else if (seconds >= 1e-3)
             {
-                valueNUD.Value = (decimal)(Math.Round(calc_period * 1e+3 * 1e+3) / 1e+3);
+                valueNUD.Value = (decimal)(Math.Round(seconds * 1e+3 * 1e+3) / 1e+3);
                 unitsCB.SelectedItem = "ms";
             }
-            else if (calc_period >= 1e-6)
+            else if (seconds >= 1e-6)
             {
-                valueNUD.Value = (decimal)(Math.Round((calc_period * 1e+6 * 1e+3)) / 1e3);
+                valueNUD.Value = (decimal)(Math.Round((seconds * 1e+6 * 1e+3)) / 1e3);
                 unitsCB.SelectedItem = "μs";
             }
             else
             {
-                valueNUD.Value = (decimal)(Math.Round((calc_period * 1e+9 * 1e+3)) / 1e3);
+                valueNUD.Value = (decimal)(Math.Round((seconds * 1e+9 * 1e+3)) / 1e3);
                 unitsCB.SelectedItem = "ns";
             }
         }
