@@ -1842,7 +1842,7 @@ namespace IOBoard_Feature_FunctionGenerator
         {
             if (USBDevice.AnalogOut == null) return;
             // set the sample rate to be 500x the waveform output frequency
-            double samplePerWaveTarget = 500 * USBDevice.FunctionGenerators[index].Frequency;
+            double targetSampleRate = 500 * USBDevice.FunctionGenerators[index].Frequency;
 
             string[] availableRates = USBDevice.AnalogOut.Channels[index].AvailableSampleRates;
             string best = availableRates[availableRates.Length - 1];
@@ -1852,7 +1852,7 @@ namespace IOBoard_Feature_FunctionGenerator
             for (int i = availableRates.Length - 1; i >= 0; i--)
             {
                 best = availableRates[i];
-                if (interpretUnits(best) >= samplePerWaveTarget)
+                if (interpretUnits(best) >= targetSampleRate)
                 {
                     break;
                 }
@@ -2306,8 +2306,7 @@ namespace IOBoard_Feature_FunctionGenerator
             double sliderMax = (double)(fineMax - fineMin);
             // One slider tick equals one resolution step. For example, a 10 Hz range with 0.1 Hz
             // resolution gives a maximum of 100.
-            int maximum = (int)Math.Ceiling(sliderMax / USBDevice.FunctionGenerators[index].FrequencyResolution);
-            fineTrackBar[index].Maximum = maximum;
+            fineTrackBar[index].Maximum = (int)Math.Ceiling(sliderMax / USBDevice.FunctionGenerators[index].FrequencyResolution);
         }
 
         /// <summary>
