@@ -151,7 +151,7 @@ namespace IOBoard_Feature_RangeFinder
         {
             byte[] rangeData = new byte[2];
             int range_ADC = 0;
-            double range_in = 0;
+            double range_m = 0;
 
             double time = 0;
             double prevTime = 0;
@@ -187,7 +187,7 @@ namespace IOBoard_Feature_RangeFinder
                         // below, 11600 counts give 11600 * 0.75 / 5800 = 1.5.
                         range_ADC = (rangeData[0] << 8) + rangeData[1];
                         //convert to metres
-                        range_in = (range_ADC * 0.75 / 5800);
+                        range_m = (range_ADC * 0.75 / 5800);
                         //figure out time
                         time = (System.TimeSpan.FromTicks(System.DateTime.Now.Ticks - startTime)).TotalSeconds;
                         // Reads less than 0.05 s after the last kept sample are discarded and i--
@@ -200,9 +200,9 @@ namespace IOBoard_Feature_RangeFinder
                         prevTime = time;
                         plotTime[i] = time;
                         timeHistory.Add(time);
-                        plotVal[i] = range_in;
-                        rangeHistory.Add(range_in);
-                        setTextBox(range_in.ToString("F2"));
+                        plotVal[i] = range_m;
+                        rangeHistory.Add(range_m);
+                        setTextBox(range_m.ToString("F2"));
                     }
                    
                     // Points are plotted live for the first 8 s. After that, the velocity curve is
