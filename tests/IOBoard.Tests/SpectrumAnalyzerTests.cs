@@ -100,6 +100,9 @@ namespace IOBoard.Tests
 					Pump(20 + 13 * run, () => false);
 					StartStop(analyzer);
 					Assert.False(red2.AnalogStream.Running);
+					// a user's next click: Mono can hang reading the state of a thread
+					// whose abort is still running
+					Pump(100, () => false);
 				}
 				Application.DoEvents();
 				trace.ClearData();
