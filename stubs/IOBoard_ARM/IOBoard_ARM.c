@@ -1,5 +1,5 @@
 /*
- * Stand-in for IOBoard_ARM.dll, the native USB library that 002_IOBoardDeviceARM imports.
+ * Stand-in for IOBoard_ARM.dll, the native USB library that IOBoard_Device_ARM imports.
  * No board is attached here: this library simulates the ARM boards ("Red IOBoard") that the
  * IOBOARD_SIM setting names (entries "ARM:<serial>", e.g. "ARM:ARM-0001,ARM:ARM-0002,RED2:...";
  * entries of other kinds are left to their own stand-ins).

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the program's update server (checkForUpdates in 013_IOBoard/src/frmMain.cs).
+"""Stand-in for the program's update server (checkForUpdates in IOBoard/src/frmMain.cs).
 
 A small HTTP server on 127.0.0.1. The program keeps its own URL; it reaches this server through
 the standard http_proxy setting, so requests arrive with the absolute URL
