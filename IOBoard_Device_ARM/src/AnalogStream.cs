@@ -302,10 +302,6 @@ namespace IOBoard_Device_ARM
 				// The conversion runs backwards from the clamped level, so the property reads back
 				// what was sent to the board rather than the requested value.
 				triggerLevel = newlevel;
-                if (this.channels[(int)this.triggerChannel].Coupling == StreamChannelCoupling.AC)
-                {
-                    triggerLevel = triggerLevel - ((AnalogStreamChannel)this.channels[(int)this.triggerChannel]).ACoffset;
-                }
 
                 if (this.channels[triggerChannel].InputChannel.Equals("ADC1") || this.channels[triggerChannel].InputChannel.Equals("ADC2"))
                 {
@@ -315,6 +311,10 @@ namespace IOBoard_Device_ARM
                 else if (this.channels[triggerChannel].InputChannel.Equals("FUNC1") || this.channels[triggerChannel].InputChannel.Equals("FUNC2"))
                 {
                     triggerLevel = triggerLevel -1.25;
+                }
+                if (this.channels[(int)this.triggerChannel].Coupling == StreamChannelCoupling.AC)
+                {
+                    triggerLevel = triggerLevel - ((AnalogStreamChannel)this.channels[(int)this.triggerChannel]).ACoffset;
                 }
 			}
 		}
@@ -520,19 +520,20 @@ namespace IOBoard_Device_ARM
 		public void Start()
 		{
             // Writes the mode bit and endpoint timeout again on every start, whereas
-            // CollectionMode writes them only on a change.
+            // CollectionMode writes them only on a change; the timeout follows the link speed
+            // as it does there.
             byte settings = getScopeSettings(this.device);
             if (this.collectionMode == StreamCollectMode.Stream)
             {
                 settings &= 0xBF;               //1011 1111
                 setScopeSettings(this.device, settings);
-                setEPTimeout(this.device, 1, 50);
+                setEPTimeout(this.device, 1, ((Device)this.USBDevice).highSpeed ? 50u : 200u);
             }
             else if (this.collectionMode == StreamCollectMode.Buffered)
             {
                 settings |= 0x40;               //0100 0000
                 setScopeSettings(this.device, settings);
-                setEPTimeout(this.device, 1, EP1_HIGHSPEED_STREAMTIMEOUT);
+                setEPTimeout(this.device, 1, ((Device)this.USBDevice).highSpeed ? EP1_HIGHSPEED_STREAMTIMEOUT : 500u);
 
             }
 

@@ -582,7 +582,7 @@ namespace IOBoard_Device_ARM
 			len = 1;
 			RawEndpoint(2, ref len, flashCmd);
 			// Verify resends the same blocks after the 0xF5 command. The device does the
-			// comparing, and the final reply is read but not checked.
+			// comparing, and its final reply 0x5F means the flash matches.
 			for(uint Ind=0;Ind<(uint)62976;Ind += (uint)progSize)
 			{
 				Byte[] progSection = new Byte[progSize];
@@ -603,7 +603,15 @@ namespace IOBoard_Device_ARM
 			{
 				len = 1;
 				RawEndpoint(1, ref len, dataBack);
-			} while (len == 0);
+			} while ((len == 0) || (dataBack[0] == 0x11));
+
+			if(dataBack[0] != 0x5F)
+			{
+				MessageBox.Show("Error verifying!", "Error");
+				button_upgrade.Enabled = true;
+				canClose = true;
+				return;
+			}
 			checkMark3.Visible = true;
 			checkMark3.Refresh();
 

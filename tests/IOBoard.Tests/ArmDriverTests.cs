@@ -109,6 +109,25 @@ namespace IOBoard.Tests
 			device.Close();
 		}
 
+		[Fact]
+		public void AcCoupledTrigger_ReadsBackTheLevelThatWasSet() {
+			IOBoardDevice device = Open(0);
+			device.setAnalogValue(0, 1.0);
+			IOBoardAnalogStream stream = device.AnalogStream;
+			stream.CollectionMode = StreamCollectMode.Buffered;
+			stream.ChannelCount = 1;
+			stream.Channels[0].InputChannel = "ADC1";
+			stream.Channels[0].DisplayVerticalRange = new AnalogStreamRange { Minimum = -1.5, Maximum = 1.5 };
+			stream.Channels[0].Coupling = StreamChannelCoupling.AC;
+			stream.TriggerChannel = 0;
+			stream.Start();
+			Record(stream);	// measures the 1 V that AC coupling takes off
+			stream.Stop();
+			stream.TriggerLevel = 0.1;
+			Assert.Equal(0.1, stream.TriggerLevel, 2);
+			device.Close();
+		}
+
 		// Runs show (a device's dialog, modal) and hands each modal window it opens, message
 		// boxes included, to onDialog; returns their titles.
 		internal static string[] Drive(Action show, Action<Form> onDialog) {
