@@ -497,13 +497,13 @@ namespace IOBoard_Device_RED2
       USBDevice.ControlOut(64, 15, 0, 0);
       arrowBox1.Visible = true;
       arrowBox1.Refresh();
-      for (int i = 0; i < 15; i++)
+      for (int i = 0; i < 16; i++)
       {
         USBDevice.Timeout = 7000;
         try
         {
           // Each step passes the block offset divided by 8, e.g. i = 2 gives 131072 >> 3 = 16384;
-          // the loop covers 15 steps of 64 KB while the bar's maximum is 16.
+          // the loop covers the 16 blocks of 64 KB of the 1 MB image, one bar step each.
           USBDevice.ControlOut(64, 15, (short)(65536 * i >> 3), 1);
           progressBar1.Value = i + 1;
         }
