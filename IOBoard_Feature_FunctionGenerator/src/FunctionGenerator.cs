@@ -204,7 +204,15 @@ namespace IOBoard_Feature_FunctionGenerator
             comboBox_freqUnits.SelectedIndex = 0;
             comboBox_sweepFromUnits.SelectedIndex = 0;
             comboBox_sweepToUnits.SelectedIndex = 0;
-            comboBox_waveform.SelectedIndex = (int)USBDevice.FunctionGenerators[0].Waveform;
+            // A waveform index the list does not contain marks the box red instead of failing.
+            try
+            {
+                comboBox_waveform.SelectedIndex = (int)USBDevice.FunctionGenerators[0].Waveform;
+            }
+            catch (Exception)
+            {
+                comboBox_waveform.BackColor = Color.Red;
+            }
             comboBox_fineMinUnits.SelectedIndex = 0;
             comboBox_fineMaxUnits.SelectedIndex = 0;
             if (comboBox_sampleRates.Items.Count > 0) comboBox_sampleRates.SelectedIndex = 0;
@@ -731,7 +739,14 @@ namespace IOBoard_Feature_FunctionGenerator
                     freqUnits.SelectedIndex = 0; //assuming freq.value will only be <1000 if its Hz
                 }
                 phase.Value = (decimal)Math.Round(USBDevice.FunctionGenerators[index].Phase, 0);
-                waveform.SelectedIndex = (int)USBDevice.FunctionGenerators[index].Waveform;
+                try
+                {
+                    waveform.SelectedIndex = (int)USBDevice.FunctionGenerators[index].Waveform;
+                }
+                catch (Exception)
+                {
+                    waveform.BackColor = Color.Red;
+                }
             }
             if (USBDevice.FunctionGenerators[0].Frequency > 999)
             {
@@ -810,11 +825,11 @@ namespace IOBoard_Feature_FunctionGenerator
         /// <param name="settings"></param>
         public void readSettingsJSON( ISettingsFile settings )
         {
-            // Reads one section per array item into channel i. The file must have no more items
-            // than there are channels.
+            // Reads one section per array item into channel i. Items past the board's channels
+            // are ignored.
             settings.BeginReadArray("FunctionGenerators");
             int i = 0;
-            while (settings.HasMoreArrayItems())
+            while (settings.HasMoreArrayItems() && i < USBDevice.FunctionGenerators.Length)
 	        {
                 settings.BeginReadSection();
                 // Value and unit are both restored before updateFreq, so the frequency is applied

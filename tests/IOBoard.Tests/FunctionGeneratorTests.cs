@@ -132,6 +132,9 @@ namespace IOBoard.Tests
 			Find<ComboBox>(fg, "comboBox_waveform").SelectedIndex = (int)FunctionGeneratorWaveform.Sine;
 			fg.Dispose();
 
+			// as from a board with more generators: the extra one is left out
+			JavaScriptArray generators = (JavaScriptArray)saved["FunctionGenerators"];
+			generators.Add(generators[0]);
 			FunctionGenerator reopened = Start("RED2");
 			reopened.readSettingsJSON(new IOBoard.SettingsFile(saved));
 			Assert.Equal(1.5m, Find<NumericUpDown>(reopened, "numericUpDown_freq").Value);
