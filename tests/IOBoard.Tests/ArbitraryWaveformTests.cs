@@ -125,6 +125,12 @@ namespace IOBoard.Tests
 			Assert.Equal(new double[] { -0.5, 0.25 }, wav[0]);
 			Assert.Equal(new double[] { 0.5, -1 }, wav[1]);
 
+			// a file cut short in its header is refused and not held open
+			args[0] = Path.Combine(dir, "short.wav");
+			File.WriteAllText((string)args[0], "RIFF");
+			ArmDriverTests.Drive(() => Assert.Null(Call("load_wav_file", args)), f => f.Close());
+			File.WriteAllText((string)args[0], "");
+
 			string csv = Path.Combine(dir, "two.csv");
 			File.WriteAllText(csv, "Time:,Ch1:,Time 2:,Ch2:\n0,1.5,0,-1\n0.001,2.5,0.0005,-2\n0.002,3.5,0.001,-3\n");
 			args = new object[] { csv, null, null };
