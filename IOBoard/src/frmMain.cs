@@ -503,8 +503,8 @@ namespace IOBoard
 			SplashForm.statusText = "Finding device drivers...";
 			string path = System.Windows.Forms.Application.StartupPath;
 			string[] files = System.IO.Directory.GetFiles(path, "IOBoard_Device_*.dll");
-			// The array is sized to the file count, and entries stay null for files whose assembly
-			// or type fails to load.
+			// The array is sized to the file count; entries left null by files whose assembly or
+			// type fails to load are dropped after the loop.
 			this.ipi = new PlugIn.IDevicePlugin[files.Length];
 
 			for (int i = 0; i < files.Length; i++)
@@ -546,6 +546,7 @@ namespace IOBoard
 				} 
 				catch (System.Exception ex) {}
 			}
+			this.ipi = Array.FindAll(this.ipi, plugin => plugin != null);
 		}
 		
 		public void FindIFeaturePlugns()
@@ -675,6 +676,7 @@ namespace IOBoard
 				} 
 				catch (System.Exception ex) {}
 			}
+			daughterboards = Array.FindAll(daughterboards, plugin => plugin != null);
 		}
 
 		//=================================================================
@@ -1731,9 +1733,8 @@ namespace IOBoard
 
 			foreach (Xceed.SmartUI.SmartItem itm in pmi.Items)
 			{
-				// Separators and popups carry no Tag. Every tagged entry under a popup must wrap a
-				// DeviceMenu_CheckedItem, because the cast below does not test the type.
-				if (itm.Tag == null) continue;
+				// Only checked entries are polled; separators, popups and standard items are skipped.
+				if (!(itm is Xceed.SmartUI.Controls.MenuBar.CheckMenuItem)) continue;
 				DeviceMenuCustomItem custItm = (DeviceMenuCustomItem)itm.Tag;
 				PlugIn.DeviceMenu_CheckedItem.HandleCheckedItemPoll handler = 
 				((PlugIn.DeviceMenu_CheckedItem)custItm.devMenuItem).MenuPollHandler;

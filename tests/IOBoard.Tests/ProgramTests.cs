@@ -100,11 +100,15 @@ namespace IOBoard.Tests
 		[Fact]
 		public void StartFindsThePlugInsOfBinAndListsEveryBoard()
 		{
-			frmMain form = MainWindow.Start(AllBoards);
+			// a driver file that does not load is left out
+			string broken = Path.Combine(Application.StartupPath, "IOBoard_Device_Broken.dll");
+			File.WriteAllText(broken, "not an assembly");
+			frmMain form = null;
 			try
 			{
+				form = MainWindow.Start(AllBoards);
 				string[] drivers = Directory.GetFiles(form.startupPath, "IOBoard_Device_*.dll");
-				Assert.Equal(drivers.Length, form.ipi.Count(p => p != null));
+				Assert.Equal(drivers.Length - 1, form.ipi.Length);
 				Assert.Equal(Directory.GetFiles(form.startupPath, "IOBoard_Feature_*.dll").Length, form.features.Count);
 
 				string[] groups = MainWindow.Groups(form).Select(g => g.Text).ToArray();
@@ -126,7 +130,8 @@ namespace IOBoard.Tests
 			}
 			finally
 			{
-				form.Close();
+				File.Delete(broken);
+				if (form != null) form.Close();
 			}
 		}
 
