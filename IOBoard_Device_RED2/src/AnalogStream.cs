@@ -37,7 +37,6 @@ namespace IOBoard_Device_RED2
         internal bool running = false;
         StreamStatus status = StreamStatus.NoData;
         byte[] fromUSB;
-        Thread GetDataThread;
         bool throwOutData = false;
         uint samplingDiv = 1;
         double samplingFreq = 1;
@@ -358,16 +357,6 @@ namespace IOBoard_Device_RED2
         }
 
         /// <summary>
-        /// Completion callback of BeginRead. It wakes the thread parked in Thread.Sleep(Infinite)
-        /// in GetData. If it fires before the sleep starts, the pending interrupt makes the sleep
-        /// throw at once, so no wake-up is lost.
-        /// </summary>
-        public void GetDataCallback(IAsyncResult ar)
-        {
-            GetDataThread.Interrupt();
-        }
-
-        /// <summary>
         /// Returns one block per channel in volts, averaged over avgRuns reads. Null means not
         /// running, a write failure, a timeout or a cancelled read, or a discarded block. Other USB
         /// errors throw after the transfer mutex is released.
@@ -448,17 +437,11 @@ namespace IOBoard_Device_RED2
                         try
                         {
                             device.Timeout = readDataTimeout;
-                            GetDataThread = Thread.CurrentThread;
-                            IAsyncResult ar_ = device.BeginRead(512, new AsyncCallback(GetDataCallback), null);
-                            try
-                            {
-                                // Blocks until GetDataCallback interrupts this thread.
-                                // EndReadByteArray then yields the data or the VISA error.
-                                Thread.Sleep(Timeout.Infinite);
-                            }
-                            catch (ThreadInterruptedException)
-                            {
-                            }
+                            IAsyncResult ar_ = device.BeginRead(512, null, null);
+                            // Blocks on the read's handle, where a Stop's abort still reaches this
+                            // thread; an interrupt from the completion raced that abort, which Mono
+                            // does not survive. EndReadByteArray then yields the data or the VISA error.
+                            ar_.AsyncWaitHandle.WaitOne();
                             fromUSB = device.EndReadByteArray(ar_);
                             received += fromUSB.Length;
                         }
